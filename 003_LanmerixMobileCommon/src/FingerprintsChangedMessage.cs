@@ -1,0 +1,6 @@
+namespace Lanmerix.Mobile.Common
+{
+    public class FingerprintsChangedMessage
+    {
+    }
+}

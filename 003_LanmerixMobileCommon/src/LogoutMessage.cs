@@ -1,0 +1,9 @@
+namespace Lanmerix.Mobile.Common
+{
+    public class LogoutMessage
+	{
+		public LogoutMessage()
+		{
+		}
+	}
+}

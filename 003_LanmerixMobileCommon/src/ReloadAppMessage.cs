@@ -1,0 +1,8 @@
+namespace Lanmerix.Mobile.Common
+{
+    /// <summary>
+    /// Message type with no data; only its type is signalled.
+    /// </summary>
+    public class ReloadAppMessage
+    { }
+}

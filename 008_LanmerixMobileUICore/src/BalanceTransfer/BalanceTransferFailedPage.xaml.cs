@@ -1,0 +1,16 @@
+using CommunityToolkit.Maui.Converters;
+using CommunityToolkit.Maui.Core;
+using CommunityToolkit.Maui.Extensions;
+using Lanmerix.Mobile.UI.Core.Controls;
+
+namespace Lanmerix.Mobile.UI.Core.BalanceTransfer;
+
+public partial class BalanceTransferFailedPage : FullPageDialogPage
+{
+    public BalanceTransferFailedPage()
+    {
+        // Buttons bind CloseCommand and TryAgainCommand from whatever BindingContext the page
+        // receives.
+        InitializeComponent();
+    }
+}

@@ -1,0 +1,31 @@
+using System.Text.RegularExpressions;
+using Lanmerix.Mobile.UI.Core.Controls;
+
+namespace Lanmerix.Mobile.UI.Core.Behaviors
+{
+    public class DigitsOnlyFlatEntryBehavior : Behavior<FlatEntry>
+    {
+        private Regex noDigitsRegex = new Regex("[^0-9]");
+        
+        protected override void OnAttachedTo(FlatEntry bindable)
+        {
+            base.OnAttachedTo(bindable);
+            bindable.TextChanged += TextChanged;
+        }
+
+        protected override void OnDetachingFrom(FlatEntry bindable)
+        {
+            base.OnDetachingFrom(bindable);
+            bindable.TextChanged -= TextChanged;
+        }
+        private void TextChanged(object sender, TextChangedEventArgs args)
+        {
+            // Every character that is not a digit is removed. The new text is assumed to be
+            // non-null.
+            var cleaned = noDigitsRegex.Replace(args.NewTextValue, string.Empty);
+
+            if (cleaned != args.NewTextValue)
+                (sender as Entry).Text = cleaned;
+        }
+    }
+}

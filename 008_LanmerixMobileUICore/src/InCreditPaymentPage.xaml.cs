@@ -1,0 +1,14 @@
+using Lanmerix.Mobile.Common.Extensions;
+using Lanmerix.Mobile.UI.Common.Views;
+using Lanmerix.Mobile.UI.Core.Controls;
+
+namespace Lanmerix.Mobile.UI.Core;
+
+public partial class InCreditPaymentPage : LanmerixContentPage
+{
+	public InCreditPaymentPage()
+	{
+		// Builds the XAML layout; CloseCommand binds to a BindingContext not set here.
+		InitializeComponent();
+	}
+}

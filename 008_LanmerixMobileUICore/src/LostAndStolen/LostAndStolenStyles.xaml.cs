@@ -1,0 +1,16 @@
+namespace Lanmerix.Mobile.UI.Core.LostAndStolen
+{
+    using Microsoft.Maui.Controls;
+    using Microsoft.Maui.Controls.Xaml;
+
+    [XamlFilePath("LostAndStolen/LostAndStolenStyles.xaml")]
+    public partial class LostAndStolenStyles : ResourceDictionary
+    {
+        public LostAndStolenStyles()
+        {
+            // Loads the XAML styles; the GlobalColorTextBlack and GlobalBrandBackground keys must
+            // already resolve.
+            InitializeComponent();
+        }
+    }
+}

@@ -1,0 +1,9 @@
+namespace Lanmerix.Mobile.UI.Core.Payments;
+
+public partial class PaymentDeclinedPage
+{
+    public PaymentDeclinedPage()
+    {
+        InitializeComponent();
+    }
+}

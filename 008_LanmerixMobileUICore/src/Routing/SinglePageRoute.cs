@@ -1,0 +1,12 @@
+namespace Lanmerix.Mobile.UI.Core.Routing
+{
+    /// <summary>
+    /// Route that shows one page, optionally brought to the front of the stack.
+    /// </summary>
+    public class SinglePageRoute : RouteBase
+    {
+        public bool BrintToFront { get; set;  }
+
+        public PageMapping Mapping { get; set; }
+    }
+}
