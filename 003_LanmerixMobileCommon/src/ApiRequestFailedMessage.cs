@@ -11,7 +11,7 @@ namespace Lanmerix.Mobile.Common
         public ApiRequestFailedMessage(ResultStatus status)
         {
             // Ok is not a failure, so it is refused rather than stored as a reason.
-            if (status == ResultStatus.Ok)
+            if (status == ResultStatus.ApiResult)
             {
                 throw new ArgumentOutOfRangeException(nameof(status));
             }

@@ -8,7 +8,7 @@ using Lanmerix.Mobile.Common.Domain.Security;
 using Lanmerix.Mobile.Common.Network;
 using Microsoft.Maui.ApplicationModel;
 using Microsoft.Maui.Graphics;
-using BuildData = Lanmerix.Mobile.Common.Builds.BuildData;
+using BuildData = Lanmerix.Mobile.Common.BuildData;
 
 
 namespace Lanmerix.Mobile.Common
@@ -62,7 +62,10 @@ namespace Lanmerix.Mobile.Common
 		Dev = 1 << 4,
 		ExternalOpenBanking = 1 << 5,
 		UAT = 1 << 6,
-		Production = 1 << 7
+		Production = 1 << 7,
+		Staging = 1 << 8,
+		Release = 1 << 9,
+		Prerelease = 1 << 10
 	}
 
 	#endregion

@@ -67,7 +67,7 @@ namespace Lanmerix.Mobile.Common
 
         public async Task UpdatePushNotificationStatus(bool notificationStatus)
         {
-            await api.PostNotificationPreference(notificationStatus ? NotificationPreference.Set : NotificationPreference.NotSet);
+            await api.PostNotificationPreference(notificationStatus ? NotificationPreference.On : NotificationPreference.Off);
         }
 
         public async Task<PermissionStatus> AcquireCameraPermissionAsync()

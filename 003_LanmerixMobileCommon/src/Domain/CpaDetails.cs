@@ -23,16 +23,4 @@ namespace Lanmerix.Mobile.Common.Domain
 
         public string Description { get; set; }
     }
-
-    /// <summary>
-    /// Frequency of a recurring payment. The names are the wire values.
-    /// </summary>
-    public enum CpaRecurrence
-    {
-        OneTime,
-        Weekly,
-        Fortnightly,
-        FourWeekly,
-        Monthly
-    }
 }

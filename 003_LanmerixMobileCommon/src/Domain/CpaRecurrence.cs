@@ -10,5 +10,6 @@ public enum CpaRecurrence
     Weekly,
     Biweekly,
     FourWeekly,
-    Monthly
+    Monthly,
+    MinimumPayment
 }

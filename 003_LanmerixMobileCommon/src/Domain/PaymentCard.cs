@@ -211,14 +211,4 @@ namespace Lanmerix.Mobile.Common.Domain
         // Requires a word character followed by at least three word characters or spaces somewhere in the name.
         static readonly Regex NameRegex = new Regex(@"\w[\w\s]{3}");
     }
-    /// <summary>
-    /// Unknown must stay the default value, because validation treats it as "detect the type".
-    /// </summary>
-    public enum PaymentCardType
-    {
-        Unknown,
-        AmericanExpress,
-        MasterCard,
-        Visa
-    }
 }

@@ -16,6 +16,10 @@ namespace Lanmerix.Mobile.Common.Domain
         [EnumMember(Value = "MT")]
         MT,
         [EnumMember(Value = "LOANS")]
-        LOANS
+        LOANS,
+        [EnumMember(Value = "ALERT")]
+        Alert,
+        [EnumMember(Value = "TEXT")]
+        Text
     }
 }

@@ -60,5 +60,5 @@ public class Transaction
     public PaymentDirection Direction { get; set; }
 
     [JsonIgnore]
-    public int SignedAmount => Direction == PaymentDirection.Negative ? -Amount : Amount;
+    public int SignedAmount => Direction == PaymentDirection.Debit ? -Amount : Amount;
 }

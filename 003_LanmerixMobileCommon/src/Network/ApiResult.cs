@@ -33,8 +33,8 @@ internal struct ApiResult<T> : IApiResult<T>
 	/// Keeps the original response and gives a new success with a fresh TimeStamp, for example
 	/// after mapping the model.
 	/// </summary>
-	public ApiResult<TNew> WithResult<TNew>(TNew newResult)
-		=> new ApiResult<TNew>(this.OriginalResponse, newResult);
+	public ApiResult<TNew> WithResult<TNew>(TNew result)
+		=> new ApiResult<TNew>(this.OriginalResponse, result);
 
 	/// <summary>
 	/// Always reports ApiError, whatever status the source result held.

@@ -98,7 +98,7 @@ namespace Lanmerix.Mobile.Common.Network
         {
             APIEndpointAttribute endpoint = GetAPIEndpointForMethod("PostPayitPaymentInitiate", paymentinfo, status);
 
-            return await GetResultAsync<PayitPaymentInitiateResponse>(endpoint, content: await SerialiseContentAsync(paymentinfo, endpoint.ShouldUseSecureMessaging), queryParams: "?status=" + status);
+            return await GetResultAsync<PayitPaymentInitiateResponse>(endpoint, content: await SerialiseContentAsync(paymentinfo, endpoint.ShouldUseSecureMessaging), queryString: "?status=" + status);
         }
         [APIEndpoint(APIDefinitionIdentifier.ExternalLanmerix | APIDefinitionIdentifier.UAT, "/my/products/creditcardsv2/{productId}/verification", APIDefinitionHttpMethod.Post, true, true, true, false, 0, false)]
         public async Task<bool> PostRequestCreditCardVerificationV2(string productId, VerificationChoice choice)
@@ -120,7 +120,7 @@ namespace Lanmerix.Mobile.Common.Network
                 { "productId", productId }
             });
 
-            return await GetResultAsync<ProductCreditCardVerificationResult>(endpoint, content: await SerialiseContentAsync(new p<string>(otp), endpoint.ShouldUseSecureMessaging), formattedEndpoint: fep);
+            return await GetResultAsync<ProductCreditCardVerificationResult>(endpoint, content: await SerialiseContentAsync(new { otp }, endpoint.ShouldUseSecureMessaging), formattedEndpoint: fep);
         }
 
         [APIEndpoint(APIDefinitionIdentifier.ExternalLanmerix | APIDefinitionIdentifier.UAT, "/my/products/creditcards/{productId}", true, true, true, false, 0, false)]
@@ -234,9 +234,9 @@ namespace Lanmerix.Mobile.Common.Network
             ApiResult<string> v = await GetResultAsync<string>(endpoint, content: await SerialiseContentAsync(input, endpoint.ShouldUseSecureMessaging), formattedEndpoint: fep, succeedUnlessCertainErrorCode: true);
             int? num = v.StatusCode;
             // With succeedUnlessCertainErrorCode set, an HTTP error can still come back as
-            // ApiError or None; any other status is a transport or client failure and is passed on
+            // ApiError or ApiResult; any other status is a transport or client failure and is passed on
             // as a failure, not as false.
-            if (v.Status != ResultStatus.ApiError && v.Status != ResultStatus.None)
+            if (v.Status != ResultStatus.ApiError && v.Status != ResultStatus.ApiResult)
             {
                 return v.WithFailure<bool>();
             }
@@ -255,7 +255,7 @@ namespace Lanmerix.Mobile.Common.Network
             });
             ApiResult<string> v = await GetResultAsync<string>(endpoint, content: await SerialiseContentAsync(input, endpoint.ShouldUseSecureMessaging), formattedEndpoint: fep, succeedUnlessCertainErrorCode: true);
             int? num = v.StatusCode;
-            if (v.Status != ResultStatus.ApiError && v.Status != ResultStatus.None)
+            if (v.Status != ResultStatus.ApiError && v.Status != ResultStatus.ApiResult)
             {
                 return v.WithFailure<bool>();
             }
@@ -546,9 +546,9 @@ namespace Lanmerix.Mobile.Common.Network
             });
             ApiResult<string> v = await GetResultAsync<string>(endpoint, content: await SerialiseContentAsync(accountDetails, endpoint.ShouldUseSecureMessaging), formattedEndpoint: fep, succeedUnlessCertainErrorCode: true);
             int? num = v.StatusCode;
-            // Same guard as for direct debits: only ApiError or None go on to the status code
+            // Same guard as for direct debits: only ApiError or ApiResult go on to the status code
             // check below.
-            if (v.Status != ResultStatus.ApiError && v.Status != ResultStatus.None)
+            if (v.Status != ResultStatus.ApiError && v.Status != ResultStatus.ApiResult)
             {
                 return v.WithFailure<bool>();
             }
@@ -580,8 +580,8 @@ namespace Lanmerix.Mobile.Common.Network
             });
             ApiResult<string> v = await GetResultAsync<string>(endpoint, content: await SerialiseContentAsync(moneyTransfer, endpoint.ShouldUseSecureMessaging), formattedEndpoint: fep, succeedUnlessCertainErrorCode: true);
             int? num = v.StatusCode;
-            // Only ApiError or None reach the status check; anything else becomes a failure.
-            if (v.Status != ResultStatus.ApiError && v.Status != ResultStatus.None)
+            // Only ApiError or ApiResult reach the status check; anything else becomes a failure.
+            if (v.Status != ResultStatus.ApiError && v.Status != ResultStatus.ApiResult)
             {
                 return v.WithFailure<bool>();
             }
@@ -654,8 +654,8 @@ namespace Lanmerix.Mobile.Common.Network
             });
             ApiResult<string> v = await GetResultAsync<string>(endpoint, content: await SerialiseContentAsync(new StringContent("{}"), endpoint.ShouldUseSecureMessaging), formattedEndpoint: fep, succeedUnlessCertainErrorCode: true);
             int? num = v.StatusCode;
-            // Only 201 counts as created; 200 or any other code maps to Failed.
-            return v.WithResult((num == 201) ? CreateCpaResult.Created : CreateCpaResult.Failed);
+            // Only 201 counts as created; 200 or any other code maps to NotEligible.
+            return v.WithResult((num == 201) ? CreateCpaResult.Created : CreateCpaResult.NotEligible);
         }
 
         [APIEndpoint(APIDefinitionIdentifier.ExternalLanmerix | APIDefinitionIdentifier.UAT, "/my/products/creditcards/{productId}/cli_preferences", APIDefinitionHttpMethod.Post, true, true, true, false, 0, false)]
@@ -1093,9 +1093,9 @@ namespace Lanmerix.Mobile.Common.Network
             APIEndpointAttribute endpoint = GetAPIEndpointForMethod("PostStepUpRequestOutcome", outcome);
             ApiResult<string> response = await GetResultAsync<string>(endpoint, content: await SerialiseContentAsync(outcome, endpoint.ShouldUseSecureMessaging), succeedUnlessCertainErrorCode: true);
 
-            // The status code is read only when the call reached the server as ApiError or None
+            // The status code is read only when the call reached the server as ApiError or ApiResult
             // and a code exists; everything else falls through to Failed.
-            if ((response.Status == ResultStatus.ApiError || response.Status == ResultStatus.None) && response.StatusCode != null)
+            if ((response.Status == ResultStatus.ApiError || response.Status == ResultStatus.ApiResult) && response.StatusCode != null)
             {
                 // 409 and 410 are separate outcomes so the caller can tell a request already
                 // answered or expired from a plain failure.

@@ -89,7 +89,7 @@ namespace Lanmerix.Mobile.Common.Network
                 NullValueHandling = NullValueHandling.Ignore,
             };
 
-        [APIEndpoint(APIDefinitionIdentifier.ExternalOpenBanking | APIDefinitionIdentifier.UAT, "/connect/authorize", APIDefinitionHttpMethod.Get, true)]
+        [APIEndpoint(APIDefinitionIdentifier.ExternalOpenBanking | APIDefinitionIdentifier.UAT, "/connect/authorize", APIDefinitionHttpMethod.Get, requiresBearer: true)]
         public async Task<IApiResult<ConsentResponse>> GetOpenBankingAuthorize(Uri universalUriToIdentityServerAuthorize)
         {
             APIEndpointAttribute ap = GetAPIEndpointForMethod("GetOpenBankingAuthorize", new Type[] { typeof(Uri) });
@@ -104,12 +104,12 @@ namespace Lanmerix.Mobile.Common.Network
             return result;
         }
 
-        [APIEndpoint(APIDefinitionIdentifier.ExternalOpenBanking | APIDefinitionIdentifier.UAT, "/app/consent", APIDefinitionHttpMethod.Post, true)]
+        [APIEndpoint(APIDefinitionIdentifier.ExternalOpenBanking | APIDefinitionIdentifier.UAT, "/app/consent", APIDefinitionHttpMethod.Post, requiresBearer: true)]
         public async Task<IApiResult<RedirectResponse>> PostOpenBankingConsent(ConsentRequest consentRequest)
         {
             APIEndpointAttribute ap = GetAPIEndpointForMethod("PostOpenBankingConsent", new Type[] { typeof(ConsentRequest) });
             var content = await SerialiseContentAsync(consentRequest, ap.ShouldUseSecureMessaging);
-            var result = await this.GetResultAsync<RedirectResponse>(ap, requestBody: content);
+            var result = await this.GetResultAsync<RedirectResponse>(ap, content: content);
 
             if (result.HasResponse)
                 result.Response.StatusCode = result.StatusCode;
@@ -119,7 +119,7 @@ namespace Lanmerix.Mobile.Common.Network
         /// <summary>
         /// No fixed path: the path comes from the redirect URL at call time.
         /// </summary>
-        [APIEndpoint(APIDefinitionIdentifier.ExternalOpenBanking | APIDefinitionIdentifier.UAT, null, APIDefinitionHttpMethod.Get, true)]
+        [APIEndpoint(APIDefinitionIdentifier.ExternalOpenBanking | APIDefinitionIdentifier.UAT, null, APIDefinitionHttpMethod.Get, requiresBearer: true)]
         public async Task<IApiResult<RedirectResponse>> ProcessFragmentConsentResponse(string redirectUrl)
         {
             APIEndpointAttribute ap = GetAPIEndpointForMethod("ProcessFragmentConsentResponse", new Type[] { typeof(string) });
@@ -128,7 +128,7 @@ namespace Lanmerix.Mobile.Common.Network
             var uri = new Uri(new Uri(APIDefinition.APIs[ap.APIDefinition]), redirectUrl);
             var path = uri.GetComponents(UriComponents.Path, UriFormat.SafeUnescaped);
             var query = uri.GetComponents(UriComponents.Query, UriFormat.SafeUnescaped);
-            var result = await this.GetResultAsync<RedirectResponse>(ap, relativeUrl: path, queryString: query);
+            var result = await this.GetResultAsync<RedirectResponse>(ap, formattedEndpoint: path, queryString: query);
 
             if (result.HasResponse)
                 result.Response.StatusCode = result.StatusCode;

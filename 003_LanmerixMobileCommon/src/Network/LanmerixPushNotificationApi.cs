@@ -41,20 +41,20 @@ namespace Lanmerix.Mobile.Common.Network
                 NullValueHandling = NullValueHandling.Ignore,
             };
 
-        [APIEndpoint(APIDefinitionIdentifier.ExternalPushNotification | APIDefinitionIdentifier.UAT, "/notifications/devices", APIDefinitionHttpMethod.Put, true, true, true)]
+        [APIEndpoint(APIDefinitionIdentifier.ExternalPushNotification | APIDefinitionIdentifier.UAT, "/notifications/devices", APIDefinitionHttpMethod.Put, requiresBearer: true, true, true)]
         public async Task<IApiResult<StatusReply>> PutPushNotificationToken(string token, PlatformType platform)
         {
             // Any platform other than Android is registered as APNs.
             var devicePlatform = platform == PlatformType.Android ? "fcmv1" : "apns";                                      
             APIEndpointAttribute ep = GetAPIEndpointForMethod("PutPushNotificationToken", new Type[] { typeof(string), typeof(PlatformType) });
             var content = await SerialiseContentAsync(new PushNotificationData { DevicePlatform = devicePlatform, PnsHandle = token }, ep.ShouldUseSecureMessaging);
-            var result = await SubmitClientAsync(ep, requestBody: content);
+            var result = await SubmitClientAsync(ep, content: content);
             // The reply body is always the fixed status OK; the status code on the submitted
             // result carries the real outcome.
             return new ApiResult<StatusReply>(result, new StatusReply { Status = "OK" });
         }
 
-        [APIEndpoint(APIDefinitionIdentifier.ExternalPushNotification | APIDefinitionIdentifier.UAT, "/notifications/preference", APIDefinitionHttpMethod.Post, true, true, true)]
+        [APIEndpoint(APIDefinitionIdentifier.ExternalPushNotification | APIDefinitionIdentifier.UAT, "/notifications/preference", APIDefinitionHttpMethod.Post, requiresBearer: true, true, true)]
         public async Task<bool> PostNotificationPreference(NotificationPreference notificationPreference)
         {
             var request = new NotificationPreferenceRequest { NotificationPreference = notificationPreference };
@@ -62,7 +62,7 @@ namespace Lanmerix.Mobile.Common.Network
             var content = await SerialiseContentAsync(request, ep.ShouldUseSecureMessaging);
             // The submit result is discarded, so this returns true even when the server rejects
             // the preference.
-            await SubmitClientAsync(ep, requestBody: content);
+            await SubmitClientAsync(ep, content: content);
             return true;
         }
     }

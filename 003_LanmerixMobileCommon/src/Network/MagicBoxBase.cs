@@ -105,6 +105,16 @@ namespace Lanmerix.Mobile.Common.Network
         }
 
         /// <summary>
+        /// Same lookup from the calling method's argument values: picks the public overload whose
+        /// parameters take those values (a null fits any reference or nullable parameter).
+        /// </summary>
+        protected APIEndpointAttribute GetAPIEndpointForMethod(string methodName, params object[] args)
+            => GetAPIEndpointForMethod(methodName, GetType().GetRuntimeMethods()
+                .FirstOrDefault(m => m.Name == methodName && m.IsPublic && m.GetParameters().Length == args.Length
+                    && m.GetParameters().Zip(args, (p, a) => a is null ? !p.ParameterType.IsValueType || Nullable.GetUnderlyingType(p.ParameterType) != null : p.ParameterType.IsInstanceOfType(a)).All(fits => fits))
+                ?.GetParameters().Select(p => p.ParameterType).ToArray());
+
+        /// <summary>
         /// Replaces each {name} placeholder with the URL-encoded value from attributes, for example
         /// "/users/{id}" with id "a b" gives "/users/a+b".
         /// </summary>
@@ -352,7 +362,7 @@ namespace Lanmerix.Mobile.Common.Network
         }
 
         internal async Task<ApiResult<T>> GetResultAsync<T>(APIEndpointAttribute ep, HttpClient? client = null,
-              HttpContent? content = null, string? formattedEndpoint = null, bool allowNullResponseIfSuccess = false, CancellationToken cancellationToken = default, string? querystring = null) where T : class
+              HttpContent? content = null, string? formattedEndpoint = null, bool succeedUnlessCertainErrorCode = false, CancellationToken cancellationToken = default, string? queryString = null) where T : class
         {
             try
             {
@@ -374,7 +384,7 @@ namespace Lanmerix.Mobile.Common.Network
 
             try
             {
-                HttpResponseMessage response = await SubmitClientAsync(ep, client, content, formattedEndpoint, cancellationToken, querystring).ConfigureAwait(false);
+                HttpResponseMessage response = await SubmitClientAsync(ep, client, content, formattedEndpoint, cancellationToken, queryString).ConfigureAwait(false);
                 DecodedResponse decodedResponse = await DecodedResponse
                                                         .Create(response, securityProvider.Resolve()).ConfigureAwait(false);
 
@@ -386,7 +396,7 @@ namespace Lanmerix.Mobile.Common.Network
                     return ApiResult<T>.Failure(globalErrorState.Value, response);
                 }
 
-                return await Task.Run(() => this.DeserialiseResponseAsync<T>(ep, decodedResponse, allowNullResponseIfSuccess))
+                return await Task.Run(() => this.DeserialiseResponseAsync<T>(ep, decodedResponse, succeedUnlessCertainErrorCode))
                     .ConfigureAwait(false);
             }
             catch (WebException e)

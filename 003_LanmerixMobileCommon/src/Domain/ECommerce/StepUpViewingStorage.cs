@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
-using BuildData = Lanmerix.Mobile.Common.Builds.BuildData;
+using BuildData = Lanmerix.Mobile.Common.BuildData;
 
 namespace Lanmerix.Mobile.Common.Domain.ECommerce;
 

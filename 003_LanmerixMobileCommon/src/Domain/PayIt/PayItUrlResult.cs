@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Specialized;
 using System.Web;
-using Lanmerix.Microservice.Shared.Constants;
-using Lanmerix.Mobile.Common.Constants;
 
 namespace Lanmerix.Mobile.Common.Domain.PayIt
 {

@@ -103,7 +103,16 @@ public enum SecurityLoginResult {
     /// <summary>
     /// Account over configured limit
     /// </summary>
-    AccountBlacklisted
+    AccountBlacklisted,
+
+    DeviceNotLinkedToAccount,
+    PasscodeInUse,
+    PasscodePreviouslyUsed,
+
+    /// <summary>
+    /// No answer in time
+    /// </summary>
+    Timeout
 }
 
 /// <summary>
@@ -155,11 +164,6 @@ public enum SecurityRegistrationState {
     /// Setup pin is completed
     /// </summary>
     Completed
-}
-
-public enum SecurityItem {
-    Login,
-    ActivationCode
 }
 
 public enum PinEntryMethod {

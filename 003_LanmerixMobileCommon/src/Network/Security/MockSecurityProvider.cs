@@ -70,10 +70,10 @@ namespace Lanmerix.Mobile.Common.Network.Security
             // Completion is stored as the key's own name, so any other value, including empty
             // after a nuke, means activation.
             if (status != null && status == KeyRegistrationComplete) {
-                return SecurityRegistrationState.Complete;
+                return SecurityRegistrationState.Completed;
             }
 
-            return SecurityRegistrationState.Activation;
+            return SecurityRegistrationState.NotCompleted;
         }
 
         public async Task MarkRegistrationCompleted()
@@ -104,7 +104,7 @@ namespace Lanmerix.Mobile.Common.Network.Security
             ++attemptsMade[SecurityItem.Login];
 
             var validationResult = await ValidatePin(pin, method);
-            if (validationResult == SecurityValidatePinResult.Valid) {
+            if (validationResult == SecurityValidatePinResult.OK) {
                 // The last PIN character is passed on, so PINs differing only in that character
                 // sign in differently.
                 await session.DevLoginAsync(api, pin.Substring(pin.Length - 1));
@@ -170,7 +170,7 @@ namespace Lanmerix.Mobile.Common.Network.Security
             if (response.StatusCode >= 200 && response.StatusCode <= 299) {
                 // Only the first four characters are compared, so a PIN shorter than four
                 // characters throws here.
-                return pin.Substring(0, 4) == expectedPin ? SecurityValidatePinResult.Valid : SecurityValidatePinResult.Invalid;
+                return pin.Substring(0, 4) == expectedPin ? SecurityValidatePinResult.OK : SecurityValidatePinResult.NotValid;
             }
 
             if (response.Error?.ErrorName == "AccountBlackListed") {

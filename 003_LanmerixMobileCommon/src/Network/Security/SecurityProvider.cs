@@ -679,14 +679,14 @@ namespace Lanmerix.Mobile.Common.Network.Security
 			{
 				await this.LoadVectors();
 				// NotCompleted needs any of user id, SV or DV missing. With all three present, the
-				// persisted completion flag picks Completed or Partial.
+				// persisted completion flag picks Completed or LicenceCompleted.
 				if (string.IsNullOrEmpty(this.securityUserId) || this.securityStaticVector == null || this.securityDynamicVector == null)
 				{
 					return SecurityRegistrationState.NotCompleted;
 				}
 				else
 				{
-					return this.HasCompleted ? SecurityRegistrationState.Completed : SecurityRegistrationState.Partial;
+					return this.HasCompleted ? SecurityRegistrationState.Completed : SecurityRegistrationState.LicenceCompleted;
 				}
 			});
 		}
