@@ -9,7 +9,6 @@ using Microsoft.Maui.Storage;
 using Lanmerix.Mobile.Common;
 using Lanmerix.Mobile.Common.Domain;
 using Lanmerix.Mobile.Common.Network;
-using Lanmerix.Mobile.Common.Encryption;
 using Lanmerix.Mobile.UI.Model.ContactDetails;
 using ContactDetails = Lanmerix.Mobile.Common.Domain.ContactDetails;
 using ContactDetailsPage = Lanmerix.Mobile.UI.Model.ContactDetails.ContactDetailsSummaryViewModel;
@@ -23,7 +22,7 @@ namespace Lanmerix.Mobile.UI.Model
     public class C2NmaPopUpViewModel : ContactDetailsViewModelBase
     {
         private readonly ILanmerixApi _lanmerixApi;
-        private ContactDetails _contactDetails { get; set; }
+        private Lanmerix.Mobile.Common.Domain.ContactDetails _contactDetails { get; set; }
 
         public async override Task InitAsync()
         {

@@ -8,7 +8,6 @@ using Microsoft.Maui.Devices;
 using Microsoft.Maui.Storage;
 using Lanmerix.Mobile.Common;
 using Lanmerix.Mobile.Common.Domain;
-using Lanmerix.Mobile.Common.Encryption;
 using Lanmerix.Mobile.Common.FirebaseLytics;
 using Lanmerix.Mobile.Common.Network;
 using Lanmerix.Mobile.UI.Model.ContactDetails;
@@ -25,7 +24,7 @@ namespace Lanmerix.Mobile.UI.Model
     {
         private readonly ILanmerixApi _lanmerixApi;
         private readonly IFirebaseCrashlyticsService _fcs;        
-        private ContactDetails _contactDetails { get; set; }
+        private Lanmerix.Mobile.Common.Domain.ContactDetails _contactDetails { get; set; }
 
         public async override Task InitAsync()
         {

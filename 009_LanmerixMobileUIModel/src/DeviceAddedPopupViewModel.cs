@@ -3,7 +3,6 @@ using System.Threading.Tasks;
 using System.Windows.Input;
 using Lanmerix.Mobile.Common;
 using Lanmerix.Mobile.Common.Domain;
-using Lanmerix.Mobile.Common.Enums;
 using Lanmerix.Mobile.Common.Network;
 
 namespace Lanmerix.Mobile.UI.Model

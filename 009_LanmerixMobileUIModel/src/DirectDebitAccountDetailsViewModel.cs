@@ -3,12 +3,9 @@ using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Input;
 using Lanmerix.Mobile.Common.Domain;
-using Lanmerix.Mobile.Common.Logging;
 using Lanmerix.Mobile.Common.Network;
-using Lanmerix.Mobile.UI.Common.Styles;
 using Strings = Lanmerix.Mobile.Common.Strings;
 using Lanmerix.Mobile.Common;
-using Lanmerix.Mobile.Common.Network.Logging;
 
 namespace Lanmerix.Mobile.UI.Model
 {

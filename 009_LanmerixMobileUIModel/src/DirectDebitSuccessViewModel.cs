@@ -1,10 +1,6 @@
 using Lanmerix.Mobile.Common;
-using Lanmerix.Mobile.Common.Logging;
 using System.Windows.Input;
 using Lanmerix.Mobile.UI.Model.Account;
-using Lanmerix.Mobile.UI.Common.Styles;
-using Color = Lanmerix.Mobile.Common.Color;
-using Lanmerix.Mobile.UI.Common;
 using System;
 
 namespace Lanmerix.Mobile.UI.Model

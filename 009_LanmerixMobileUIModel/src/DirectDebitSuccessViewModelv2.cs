@@ -1,14 +1,10 @@
 using Microsoft.Maui.Storage;
 using Lanmerix.Mobile.Common;
 using Lanmerix.Mobile.Common.Domain;
-using Lanmerix.Mobile.Common.Logging;
 using Lanmerix.Mobile.Common.Network;
 using System;
 using System.Windows.Input;
 using Lanmerix.Mobile.UI.Model.Account;
-using Lanmerix.Mobile.UI.Common.Styles;
-using Color = Lanmerix.Mobile.Common.Color;
-using Lanmerix.Mobile.UI.Common;
 
 namespace Lanmerix.Mobile.UI.Model
 {

@@ -4,7 +4,6 @@ using Microsoft.Maui.ApplicationModel;
 using Microsoft.Maui.Devices;
 using Lanmerix.Mobile.Common;
 using Lanmerix.Mobile.Common.Domain;
-using Lanmerix.Mobile.Common.Encryption;
 using Lanmerix.Mobile.Common.Network;
 using Lanmerix.Mobile.UI.Model.ContactDetails;
 using ContactDetails = Lanmerix.Mobile.Common.Domain.ContactDetails;

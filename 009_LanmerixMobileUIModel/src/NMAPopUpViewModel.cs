@@ -24,7 +24,7 @@ namespace Lanmerix.Mobile.UI.Model
     {
         private readonly ILanmerixApi _lanmerixApi;
 
-        private ContactDetails _contactDetails { get; set; }
+        private Lanmerix.Mobile.Common.Domain.ContactDetails _contactDetails { get; set; }
 
         public async override Task InitAsync()
         {

@@ -1,8 +1,6 @@
 using System.Windows.Input;
 using Lanmerix.Mobile.Common;
 using Lanmerix.Mobile.UI.Model.Account;
-using Lanmerix.Mobile.UI.Model.Registration;
-using static Lanmerix.Mobile.UI.Model.ForgottenDetailsViewModel;
 
 namespace Lanmerix.Mobile.UI.Model
 {

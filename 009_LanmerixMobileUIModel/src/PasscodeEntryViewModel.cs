@@ -7,7 +7,6 @@ using Lanmerix.Mobile.Common.Domain.Wallet;
 using Lanmerix.Mobile.Common.Network;
 using Lanmerix.Mobile.Common.Network.Security;
 using Lanmerix.Mobile.UI.Model.Account;
-using Lanmerix.Mobile.UI.Model.Registration;
 
 namespace Lanmerix.Mobile.UI.Model
 {

@@ -6,7 +6,6 @@ using Lanmerix.Mobile.Common.Domain;
 using Lanmerix.Mobile.Common.Network;
 using Lanmerix.Mobile.UI.Model.PaymentJourneyModels;
 using Lanmerix.Mobile.Common.Domain.PayIt;
-using Lanmerix.Mobile.Common.Logging;
 using System.Threading;
 
 namespace Lanmerix.Mobile.UI.Model;

@@ -4,7 +4,6 @@ using Lanmerix.Mobile.Common;
 using Lanmerix.Mobile.Common.Domain;
 using Lanmerix.Mobile.Common.Domain.PayIt;
 using Lanmerix.Mobile.Common.Network;
-using Lanmerix.Mobile.UI.Common;
 using Lanmerix.Mobile.UI.Model.Account;
 using Lanmerix.Mobile.UI.Model.PaymentJourneyModels;
 

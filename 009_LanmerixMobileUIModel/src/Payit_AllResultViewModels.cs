@@ -8,7 +8,6 @@ using Lanmerix.Mobile.Common.Network;
 using Lanmerix.Mobile.UI.Model;
 using Lanmerix.Mobile.UI.Model.Account;
 using Lanmerix.Mobile.UI.Model.PaymentJourneyModels;
-using static Lanmerix.Mobile.Common.Network.VqRequests;
 
 // ViewModels of Payit Used to Display Payit Payment Wizard Results
 

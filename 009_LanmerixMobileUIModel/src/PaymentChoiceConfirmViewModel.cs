@@ -3,7 +3,6 @@ using System.Windows.Input;
 using Lanmerix.Mobile.Common;
 using Lanmerix.Mobile.Common.Domain.PayIt;
 using Lanmerix.Mobile.Common.Network;
-using Lanmerix.Mobile.UI.Model.PayitV2.LoadingV2;
 
 namespace Lanmerix.Mobile.UI.Model
 {

@@ -2,7 +2,6 @@ using System;
 using System.Threading.Tasks;
 using System.Windows.Input;
 using Lanmerix.Mobile.Common.Domain;
-using Lanmerix.Mobile.Common.Enums;
 using Lanmerix.Mobile.Common;
 using Lanmerix.Mobile.Common.Network;
 

@@ -4,10 +4,8 @@ using Lanmerix.Mobile.Common;
 using Lanmerix.Mobile.Common.Domain;
 using Lanmerix.Mobile.Common.Domain.ECommerce;
 using Lanmerix.Mobile.Common.Network;
-using Lanmerix.Mobile.UI.Common;
 using Lanmerix.Mobile.UI.Model.Account;
 using Lanmerix.Mobile.UI.Model.ECommerce;
-using Lanmerix.Mobile.UI.Shell;
 
 namespace Lanmerix.Mobile.UI.Model
 {

@@ -3,9 +3,7 @@ using System.Threading.Tasks;
 using System.Windows.Input;
 using Lanmerix.Mobile.Common;
 using Lanmerix.Mobile.Common.Domain;
-using Lanmerix.Mobile.Common.Domain.Account;
 using Lanmerix.Mobile.Common.Network;
-using Lanmerix.Mobile.UI.Model.Common;
 using Lanmerix.Mobile.UI.Model.Cpa;
 
 namespace Lanmerix.Mobile.UI.Model

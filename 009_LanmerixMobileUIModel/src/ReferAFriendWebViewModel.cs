@@ -2,8 +2,6 @@ using System;
 using System.Threading.Tasks;
 using Lanmerix.Mobile.Common;
 using Lanmerix.Mobile.Common.Network;
-using Lanmerix.Mobile.UI.Common;
-using Lanmerix.Mobile.UI.Common.Navigation;
 using Lanmerix.Mobile.UI.Model;
 
 namespace Lanmerix.Mobile.UI.Model

@@ -1,6 +1,5 @@
 using System.Windows.Input;
 using Lanmerix.Mobile.Common;
-using Lanmerix.Mobile.UI.Common;
 
 namespace Lanmerix.Mobile.UI.Model
 {

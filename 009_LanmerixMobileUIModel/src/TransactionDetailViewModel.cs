@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Linq;
 using Lanmerix.Mobile.Common;
 using Lanmerix.Mobile.Common.Domain;
-using Lanmerix.Mobile.Common.Domain.Extensions;
 
 namespace Lanmerix.Mobile.UI.Model
 {

@@ -10,7 +10,6 @@ using Lanmerix.Mobile.Common.Domain.Wallet;
 using Lanmerix.Mobile.Common.Network;
 using Lanmerix.Mobile.UI.Model.BalanceTransfer;
 using Lanmerix.Mobile.UI.Model.Commands;
-using Lanmerix.Mobile.UI.Model.Common;
 using Lanmerix.Mobile.UI.Model.CreditLimit;
 using Lanmerix.Mobile.UI.Model.PersistentDebt;
 using Lanmerix.Mobile.UI.Model.PromiseToPayV2;

@@ -2,7 +2,6 @@ using System.Windows.Input;
 using Lanmerix.Mobile.Common;
 using Lanmerix.Mobile.Common.Domain;
 using Lanmerix.Mobile.Common.Network;
-using Lanmerix.Mobile.UI.Common;
 
 namespace Lanmerix.Mobile.UI.Model.Affordability;
 

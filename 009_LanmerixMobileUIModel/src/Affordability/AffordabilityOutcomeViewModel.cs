@@ -2,7 +2,6 @@ using System.Windows.Input;
 using Lanmerix.Mobile.Common;
 using Lanmerix.Mobile.Common.Domain;
 using Lanmerix.Mobile.UI.Model.Account;
-using Lanmerix.Mobile.UI.Model.Payment;
 using Lanmerix.Mobile.Common.Network;
 
 namespace Lanmerix.Mobile.UI.Model.Affordability;

@@ -3,7 +3,6 @@ using System.Windows.Input;
 using Lanmerix.Mobile.Common;
 using Lanmerix.Mobile.Common.Domain;
 using Lanmerix.Mobile.Common.Network;
-using Lanmerix.Mobile.Common.Network.Api.Affordability.CreditFileCheckRequest;
 
 namespace Lanmerix.Mobile.UI.Model.Affordability;
 

@@ -1,6 +1,5 @@
 using System.Diagnostics.CodeAnalysis;
 using Lanmerix.Mobile.Common;
-using Lanmerix.Mobile.Common.Logging;
 
 namespace Lanmerix.Mobile.UI.Model.BalanceTransfer;
 

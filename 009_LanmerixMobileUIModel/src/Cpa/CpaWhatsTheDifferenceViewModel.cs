@@ -1,8 +1,6 @@
 using System.Windows.Input;
 
 
-using Lanmerix.Mobile.UI.Model.PaymentCard;
-using Lanmerix.Mobile.UI.Model.DirectDebit;
 using Lanmerix.Mobile.Common;
 using Lanmerix.Mobile.Common.Network;
 using Lanmerix.Mobile.Common.Domain;

@@ -3,7 +3,6 @@ using Lanmerix.Mobile.Common;
 using Lanmerix.Mobile.Common.Domain;
 using Lanmerix.Mobile.Common.Domain.ECommerce;
 using Lanmerix.Mobile.Common.Network;
-using Lanmerix.Mobile.UI.Common;
 
 namespace Lanmerix.Mobile.UI.Model.ECommerce;
 

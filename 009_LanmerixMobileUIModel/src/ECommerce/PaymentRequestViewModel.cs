@@ -1,5 +1,4 @@
 using Lanmerix.Mobile.Common.Domain.ECommerce;
-using Lanmerix.Mobile.UI.Common;
 
 namespace Lanmerix.Mobile.UI.Model.ECommerce;
 

@@ -214,7 +214,7 @@ public class ManageMyCardViewModel : LostAndStolenBaseViewModel
         await SetCards(IsLostOrStolen);
     }
 
-    private void PopulateData(LostAndStolen lostAndStolenDetails)
+    private void PopulateData(Lanmerix.Mobile.Common.Domain.LostAndStolen lostAndStolenDetails)
     {
         CardDigits = lostAndStolenDetails.CardDigits;
         CardNumber = GetCardNumber(lostAndStolenDetails.CardDigits);

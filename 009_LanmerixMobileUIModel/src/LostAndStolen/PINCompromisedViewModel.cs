@@ -2,11 +2,6 @@ using System.Threading.Tasks;
 using System.Windows.Input;
 using Lanmerix.Mobile.Common;
 using Lanmerix.Mobile.Common.Network;
-using Lanmerix.Mobile.UI.Common;
-using Lanmerix.Mobile.UI.Common.ValueTypes;
-using Lanmerix.Mobile.UI.Common.ViewModels;
-using Lanmerix.Mobile.UI.Model.Products;
-using Lanmerix.Mobile.UI.Model.Services;
 
 namespace Lanmerix.Mobile.UI.Model.LostAndStolen
 {

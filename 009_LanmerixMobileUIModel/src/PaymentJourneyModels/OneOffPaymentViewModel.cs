@@ -4,13 +4,9 @@ using System.Threading.Tasks;
 using System.Windows.Input;
 using Lanmerix.Mobile.Common;
 using Lanmerix.Mobile.Common.Domain;
-using Lanmerix.Mobile.Common.Domain.Login;
-using Lanmerix.Mobile.Common.Domain.NotYetRegistered;
-using Lanmerix.Mobile.Common.Domain.Notifications;
 using Lanmerix.Mobile.Common.Domain.PayIt;
 using Lanmerix.Mobile.Common.Domain.ViewPin;
 using Lanmerix.Mobile.Common.Network;
-using Lanmerix.Mobile.UI.Common;
 
 namespace Lanmerix.Mobile.UI.Model.PaymentJourneyModels;
 

@@ -8,7 +8,6 @@ using Lanmerix.Mobile.Common.Domain;
 using Lanmerix.Mobile.Common.Domain.PayIt;
 using Lanmerix.Mobile.Common.Domain.ViewPin;
 using Lanmerix.Mobile.Common.Network;
-using Lanmerix.Mobile.UI.Model.Transactions.PaymentJourneys;
 
 namespace Lanmerix.Mobile.UI.Model.PaymentJourneyModels;
 

@@ -6,7 +6,6 @@ using Lanmerix.Mobile.Common;
 using Lanmerix.Mobile.Common.Domain;
 using System.ComponentModel;
 using System.Runtime.CompilerServices;
-using Lanmerix.Mobile.UI.Model.Legal;
 using Lanmerix.Mobile.UI.Model.Account;
 
 namespace Lanmerix.Mobile.UI.Model.Shared

@@ -1,7 +1,6 @@
 using System.Windows.Input;
 using Lanmerix.Mobile.Common;
 using Lanmerix.Mobile.Common.Domain;
-using Lanmerix.Mobile.Common.ExtensionMethods;
 using Lanmerix.Mobile.Common.Network;
 using Lanmerix.Mobile.UI.Model.Shared;
 
