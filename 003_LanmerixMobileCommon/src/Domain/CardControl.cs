@@ -5,6 +5,6 @@ namespace Lanmerix.Mobile.Common.Domain
     /// </summary>
     public class CardControl
     {
-        public bool CardRestricted { get; set; }
+        public bool? CardRestricted { get; set; }
     }
 }

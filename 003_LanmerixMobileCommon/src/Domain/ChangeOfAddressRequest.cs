@@ -15,5 +15,7 @@ namespace Lanmerix.Mobile.Common.Domain
         public string County { get; set; }
 
         public string Postcode { get; set; }
+
+        public ChangeOfAddressOutcome Outcome { get; set; }
     }
 }

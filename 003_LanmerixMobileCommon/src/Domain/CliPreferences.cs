@@ -10,5 +10,10 @@ namespace Lanmerix.Mobile.Common.Domain
         public bool? PermanentExclusion { get; set; }
 
         public bool? TemporaryExclusion { get; set; }
+
+        /// <summary>
+        /// True while the customer has made none of the choices.
+        /// </summary>
+        public bool ShouldAskForPreferences() => OptOut == null && PermanentExclusion == null && TemporaryExclusion == null;
     }
 }

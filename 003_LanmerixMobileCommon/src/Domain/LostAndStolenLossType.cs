@@ -14,6 +14,7 @@ namespace Lanmerix.Mobile.Common.Domain
         [EnumMember(Value = "Stolen")]
         Stolen,
         [EnumMember(Value = "NR")]
-        NotReceived
+        NotReceived,
+        StolenCardOrDetails
     }
 }

@@ -20,6 +20,11 @@ namespace Lanmerix.Mobile.Common.Domain
         [EnumMember(Value = "DisputedTransactions")]
         DisputedTransactions,
         [EnumMember(Value = "NoDisputedTransactions")]
-        NoDisputedTransactions
+        NoDisputedTransactions,
+        CardIssuedRecently,
+        CardBlocked,
+        ErrorFromMobile,
+        BlockCard,
+        ReplacementCardReport
     }
 }

@@ -14,5 +14,11 @@ public enum PayitPaymentStatus
     TechnicalError,
     PaymentAwaitingApproval,
     PaymentInProgress,
-    OtherError
+    OtherError,
+    Approved,
+    Rejected,
+    RejectedPendingPayment,
+    PaymentNotTaken,
+    ApprovedPendingCompletion,
+    DuplicatePayment
 }

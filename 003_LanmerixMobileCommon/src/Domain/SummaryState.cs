@@ -10,6 +10,8 @@ namespace Lanmerix.Mobile.Common.Domain
         OverLimit,
         MissedPayment,
         OverLimitMissedPayment,
-        PreDeliquent
+        PreDeliquent,
+        NoPaymentDue,
+        PaymentOverdue
     }
 }

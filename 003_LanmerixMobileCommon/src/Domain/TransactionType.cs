@@ -26,5 +26,6 @@ public enum TransactionType
     PostedDebit,
 
     [EnumMember(Value = "3")]
-    PostedDirectDebit
+    PostedDirectDebit,
+    PendingCredit
 }

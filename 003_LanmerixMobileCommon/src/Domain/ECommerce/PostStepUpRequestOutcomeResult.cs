@@ -9,5 +9,6 @@ public enum PostStepUpRequestOutcomeResult
     AlreadyActedUpon = 409,
     Expired = 410,
     NotFound = 403,
-    Failed = 500
+    Failed = 500,
+    BadRequest = 400
 }

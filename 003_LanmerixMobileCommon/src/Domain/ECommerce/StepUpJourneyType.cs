@@ -10,5 +10,8 @@ public enum StepUpJourneyType
     /// Automatic is 0 and is the default.
     /// </summary>
     Automatic,
-    Manual
+    Manual,
+    InApp,
+    NotInApp,
+    Push
 }
