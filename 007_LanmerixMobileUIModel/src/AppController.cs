@@ -42,7 +42,7 @@ public class AppController : IAppController
         messenger.Subscribe<AppStateMessage>(async msg =>
         {
             // Only resume events matter; other app state changes are ignored.
-            if (msg.State != AppStateMessage.AppState.OnResume) return;
+            if (msg.State != AppStateMessage.AppState.Foreground) return;
             try
             {
                 // After an obsolete-app response the upgrade screen owns the app, so no token
@@ -57,9 +57,9 @@ public class AppController : IAppController
         });
         messenger.Subscribe<ApiRequestFailedMessage>(msg =>
         {
-            if (msg.FailureReason == ResultStatus.ServerMaintenance)
+            if (msg.FailureReason == ResultStatus.Maintenance)
                 messenger.Broadcast(OpenViewMessage.ForQueue<MaintenanceViewModel>(x => x.RetryAction = StartAsync));
-            if (msg.FailureReason == ResultStatus.AppObsolete)
+            if (msg.FailureReason == ResultStatus.AppIsObsolete)
             {
                 var message = platformService.CurrentPlatformType == PlatformType.Android
                     ? Strings.AppUpgradeMessagePlayStore
@@ -67,13 +67,13 @@ public class AppController : IAppController
                 isObsolete = true;
                 ShowApplicationUpgrade(message);
             }
-            if (msg.FailureReason == ResultStatus.SessionTimeout)
+            if (msg.FailureReason == ResultStatus.BearerTokenExpired)
                 messenger.Broadcast(OpenViewMessage.ForQueue<LoginViewModel>(x => { x.LoggedOut = true; }));
         });
         messenger.Subscribe<AccountErrorMessage>(
             (_) => messenger.Broadcast(OpenViewMessage.ForQueue<AccountErrorViewModel>()));
 
-        messenger.Subscribe<LogoutMessage>(async _ =>
+        messenger.Subscribe<LogoutMessage>(async logout =>
         {
             try
             {
@@ -153,7 +153,7 @@ public class AppController : IAppController
     private async Task<OpenViewMessage> GetStartViewMessageAsync(bool hasLoggedOut = false)
     {
         var securityState = await security.Resolve().GetRegistrationState();
-        var toggles = await security.Resolve().GetPreLoginToggles();
+        await security.Resolve().GetPreLoginToggles();
         var buildToggles = BuildData.Instance.PreLoginToggles;
         // Any non-empty build toggle list without "DisableApp" sends every launch to the takeover
         // screen, ahead of terms and registration checks.
@@ -169,7 +169,7 @@ public class AppController : IAppController
 
         switch (securityState)
         {
-            case SecurityRegistrationState.NotRegistered:
+            case SecurityRegistrationState.NotCompleted:
                 // A stored OTP phone number means registration stopped mid-OTP, so the login
                 // screen is opened instead of the welcome flow.
                 if (!string.IsNullOrEmpty(await security.Resolve().GetOtpPhoneNumber())) // If we're stuck in OTP, go and get the OTP (forever)
@@ -179,7 +179,7 @@ public class AppController : IAppController
                 // Other unregistered cases fall through to the registration and welcome screens
                 // below.
                 break;
-            case SecurityRegistrationState.Registered:
+            case SecurityRegistrationState.Completed:
                 return OpenViewMessage.For<LoginViewModel>(x => x.LoggedOut = hasLoggedOut);
         }
 

@@ -60,7 +60,7 @@ namespace Lanmerix.Mobile.UI.Model
             {
                 switch (PaymentType)
                 {
-                    case DirectDebitMethod.MinimumPayment:
+                    case DirectDebitMethod.MinimumAmount:
                         IsMinimumSelected = true;
                         break;
 
@@ -72,7 +72,7 @@ namespace Lanmerix.Mobile.UI.Model
                         IsFixedAmountSelected = true;
                         break;
 
-                    case DirectDebitMethod.FixedPercentage:
+                    case DirectDebitMethod.Percentage:
                         IsFixedPercentageSelected = true;
                         break;
                 }
@@ -98,7 +98,7 @@ namespace Lanmerix.Mobile.UI.Model
                     // The indicator positions follow the order of DirectDebitAmounts: 0 minimum, 1
                     // full balance, 2 fixed amount, 3 percentage.
                     PageIndicatorPosition = 0;
-                    PaymentType = DirectDebitMethod.MinimumPayment;
+                    PaymentType = DirectDebitMethod.MinimumAmount;
                     TrackPaymentButtonEvent("MinPayment");
                 }
             }
@@ -143,7 +143,7 @@ namespace Lanmerix.Mobile.UI.Model
                 if (SetAmountSelection(ref isFixedPercentageSelected, value) && isFixedPercentageSelected)
                 {
                     PageIndicatorPosition = 3;
-                    PaymentType = DirectDebitMethod.FixedPercentage;
+                    PaymentType = DirectDebitMethod.Percentage;
                     TrackPaymentButtonEvent("FixedPercentage");
                 }
             }
@@ -170,7 +170,7 @@ namespace Lanmerix.Mobile.UI.Model
 
             if (!isMinimumSelected && !isFullBalanceSelected && !isFixedAmountSelected && !isFixedPercentageSelected)
             {
-                PaymentType = DirectDebitMethod.Unknown;
+                PaymentType = DirectDebitMethod.NotSelected;
             }
 
             return ret;
@@ -183,12 +183,12 @@ namespace Lanmerix.Mobile.UI.Model
         protected override bool GetCanContinue()
         {
             if (PaymentType == DirectDebitMethod.FixedAmount 
-                || PaymentType == DirectDebitMethod.FixedPercentage)
+                || PaymentType == DirectDebitMethod.Percentage)
             {
                 if (Parameter == 0)
                     return false;
             }
-            return PaymentType != DirectDebitMethod.Unknown && !HasParameterError;
+            return PaymentType != DirectDebitMethod.NotSelected && !HasParameterError;
         }
 
         public ICommand IncrementPercentageCommand { get; }
@@ -211,7 +211,7 @@ namespace Lanmerix.Mobile.UI.Model
             get => Parameter;
             set
             {
-                if (PaymentType == DirectDebitMethod.FixedPercentage)
+                if (PaymentType == DirectDebitMethod.Percentage)
                 {
                     Parameter = value;
                 }

@@ -144,7 +144,7 @@ namespace Lanmerix.Mobile.UI.Model
                 {
                     // Reset the parameter on payment type change so that it is
                     // correctly shown on the set amounts page.
-                    if (paymentType == DirectDebitMethod.Set)
+                    if (paymentType == DirectDebitMethod.Percentage)
                     {
                         // The percentage defaults to 10, which is above the 5 minimum, so a fresh
                         // selection shows no error.
@@ -251,11 +251,11 @@ namespace Lanmerix.Mobile.UI.Model
             if (Parameter == 0)
                 return false;
 
-            if (PaymentType == DirectDebitMethod.Fixed)
+            if (PaymentType == DirectDebitMethod.FixedAmount)
             {
                 if (Parameter < MinimumFixedAmount)
                 {
-                    PrimaryErrorMessage = string.Format(Common.Strings.DirectDebitEnterFixedAmountMinimum, CurrencyFormatter.FormatAmount(MinimumFixedAmount, DecimalPlaces: "N2"));
+                    PrimaryErrorMessage = string.Format(Common.Strings.DirectDebitEnterFixedAmountMinimum, CurrencyFormatter.FormatAmount(MinimumFixedAmount, format: "N2"));
                     SecondaryErrorMessage = Common.Strings.DirectDebitEnterFixedAmountIncrease;
                     ErrorPlaceholderText = Common.Strings.PaymentInvalidAmountTooLow;
                     return true;
@@ -264,13 +264,13 @@ namespace Lanmerix.Mobile.UI.Model
                 // fixed amount of at least 1000 is rejected as too high.
                 if (Parameter > CreditLimit)
                 {
-                    PrimaryErrorMessage = string.Format(Common.Strings.DirectDebitEnterFixedAmountMaximum, CurrencyFormatter.FormatAmount(CreditLimit, DecimalPlaces: "N2"));
+                    PrimaryErrorMessage = string.Format(Common.Strings.DirectDebitEnterFixedAmountMaximum, CurrencyFormatter.FormatAmount(CreditLimit, format: "N2"));
                     SecondaryErrorMessage = Common.Strings.DirectDebitEnterFixedAmountDecrease;
                     ErrorPlaceholderText = Common.Strings.PaymentInvalidAmountTooHigh;
                     return true;
                 }
             }
-            else if (PaymentType == DirectDebitMethod.Set && Parameter < minPercentage)
+            else if (PaymentType == DirectDebitMethod.Percentage && Parameter < minPercentage)
             {
                 PrimaryErrorMessage = string.Format(Common.Strings.DirectDebitEnterPercentageMinimum, minPercentage);
                 SecondaryErrorMessage = Common.Strings.DirectDebitEnterPercentageIncrease;

@@ -16,7 +16,7 @@ namespace Lanmerix.Mobile.UI.Model
             this.Api = api;
 
             // The TakeFive section of the FAQ page is hidden while the feedback feature is off.
-            if (!FeatureExtension.IsEnabled(Common.Feature.Feedback))
+            if (!FeatureExtension.IsEnabled(Common.Feature.SendFeedback))
             {
                 SectionsToHide.Add("TakeFive");
             }

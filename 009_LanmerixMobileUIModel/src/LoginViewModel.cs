@@ -117,7 +117,7 @@ namespace Lanmerix.Mobile.UI.Model
 			// Check if user is actually logged in via Universal Links in which case we need to take them to
 			// the correct page instead of doing everything else
 			var registrationState = (await security.Resolve().GetRegistrationState());
-			if (registrationState == SecurityRegistrationState.Registered)
+			if (registrationState == SecurityRegistrationState.Completed)
 			{
 				// A true result means a universal link page was already shown, so nothing else is
 				// opened.

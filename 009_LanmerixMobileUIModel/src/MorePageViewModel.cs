@@ -119,8 +119,8 @@ namespace Lanmerix.Mobile.UI.Model
             // Build info is shown only for DEV, FEATURE or UAT build types, matched
             // case-insensitively.
             ShowBuildInfo = new[] { "DEV", "FEATURE", "UAT" }.Any(x => string.Equals(x, BuildData.Instance.Constants.BuildType, StringComparison.CurrentCultureIgnoreCase));
-            if ((platform.CurrentPlatformType == PlatformType.Android && FeatureExtension.IsEnabled(Feature.SHOWWALLETANDROID)) ||
-                (platform.CurrentPlatformType == PlatformType.IOS && FeatureExtension.IsEnabled(Feature.SHOWWALLETIOS)))
+            if ((platform.CurrentPlatformType == PlatformType.Android && FeatureExtension.IsEnabled(Feature.WalletGoogle)) ||
+                (platform.CurrentPlatformType == PlatformType.iOS && FeatureExtension.IsEnabled(Feature.WalletApple)))
             {
                 _isWalletToggledOn = true;
             }
@@ -152,8 +152,8 @@ namespace Lanmerix.Mobile.UI.Model
             UpdateBiometricsMenuEntry();
 
             ShowBuildInfo = new[] { "DEV", "FEATURE", "UAT" }.Any(x => string.Equals(x, BuildData.Instance.Constants.BuildType, StringComparison.CurrentCultureIgnoreCase));
-            if ((platform.CurrentPlatformType == PlatformType.Android && FeatureExtension.IsEnabled(Feature.SHOWWALLETANDROID)) ||
-                (platform.CurrentPlatformType == PlatformType.IOS && FeatureExtension.IsEnabled(Feature.SHOWWALLETIOS)))
+            if ((platform.CurrentPlatformType == PlatformType.Android && FeatureExtension.IsEnabled(Feature.WalletGoogle)) ||
+                (platform.CurrentPlatformType == PlatformType.iOS && FeatureExtension.IsEnabled(Feature.WalletApple)))
             {
                 _isWalletToggledOn = true;
             }
@@ -191,7 +191,7 @@ namespace Lanmerix.Mobile.UI.Model
             UpdateBiometricsMenuEntry();
 
             // Both platforms run the same parallel loads. Other platform types run none of them.
-            if (platform.CurrentPlatformType == PlatformType.IOS)
+            if (platform.CurrentPlatformType == PlatformType.iOS)
             {
                 // These loads run concurrently. Each one writes separate properties, but
                 // GetWalletStatus reads IsWalletAvailable, which may still hold the value from
@@ -221,7 +221,7 @@ namespace Lanmerix.Mobile.UI.Model
                 await PostMiActivity("ReferAFriend", "MoreMenuItem", "Show");
             }
 
-            if (FeatureExtension.IsEnabled(Feature.SNOOP))
+            if (FeatureExtension.IsEnabled(Feature.Snoop))
             {
                 await PostMiActivity("Snoop", "SnoopMenuList", "Show");
             }
@@ -402,7 +402,7 @@ namespace Lanmerix.Mobile.UI.Model
         private void LoadSnoopBadge()
         {
 
-            if (FeatureExtension.IsEnabled(Feature.SNOOP) && BuildData.Instance.ShouldShowPopup("SnoopBadge") == true)
+            if (FeatureExtension.IsEnabled(Feature.Snoop) && BuildData.Instance.ShouldShowPopup("SnoopBadge") == true)
             {
                 CanShowSnoopBadgeMenu = true;
 
@@ -512,7 +512,7 @@ namespace Lanmerix.Mobile.UI.Model
 
             // iOS provisions straight into the native wallet. Other platforms go through a
             // confirmation page with the card details.
-            if (platform.CurrentPlatformType == PlatformType.IOS)
+            if (platform.CurrentPlatformType == PlatformType.iOS)
             {
                 await OpenNativeAppleWallet();
             }
@@ -732,7 +732,7 @@ namespace Lanmerix.Mobile.UI.Model
         {
             // The journey type must be set before the list page opens so the step-up flow knows it
             // started from Home.
-            eCommerceService.CurrentJourney = StepUpJourneyType.Home;
+            eCommerceService.CurrentJourney = StepUpJourneyType.InApp;
 
             return Task.WhenAll(
                 PostMiActivity("ReviewPaymentRequests", "MenuItem"),
@@ -751,7 +751,7 @@ namespace Lanmerix.Mobile.UI.Model
             Task didShowPopupTask = null;
             // The popup is reported to the server and removed locally only once. Later taps find
             // ShouldShowPopup false and pass a completed task instead.
-            if (FeatureExtension.IsEnabled(Feature.SNOOP) && BuildData.Instance.ShouldShowPopup("SnoopBadge") == true)
+            if (FeatureExtension.IsEnabled(Feature.Snoop) && BuildData.Instance.ShouldShowPopup("SnoopBadge") == true)
             {
                didShowPopupTask = api.DidShowPopup(new DidShowPopupRequest { PopupName = "SnoopBadge" });
                BuildData.Instance.RemovePopup("SnoopBadge");
@@ -939,15 +939,15 @@ namespace Lanmerix.Mobile.UI.Model
                     ShowBiometricAuthItem = false;
                     BiometricAuthTitle = string.Empty;
                     break;
-                case BiometicType.FaceId:
+                case BiometicType.FacialRecognition:
                     ShowBiometricAuthItem = true;
                     BiometricAuthTitle = "Face ID Authentication";
                     break;
-                case BiometicType.TouchId:
+                case BiometicType.FingerPrint:
                     ShowBiometricAuthItem = true;
                     // The same TouchId value is labelled "Touch ID" on iOS and "Fingerprint"
                     // elsewhere.
-                    BiometricAuthTitle = platform.CurrentPlatformType == PlatformType.IOS ? "Touch ID Authentication" : "Fingerprint Authentication";
+                    BiometricAuthTitle = platform.CurrentPlatformType == PlatformType.iOS ? "Touch ID Authentication" : "Fingerprint Authentication";
                     break;
                 default:
                     ShowBiometricAuthItem = false;

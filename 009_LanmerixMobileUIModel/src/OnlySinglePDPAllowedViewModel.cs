@@ -24,7 +24,7 @@ namespace Lanmerix.Mobile.UI.Model
             NoCommand = new DelegateCommand((_) =>
             {
                 // If user don't want to proceed payment with different card then load accounts screen.
-                if (Feature.NewPaymentJourney.IsEnabled())
+                if (Feature.PaymentJourneyNew.IsEnabled())
                     Messenger.Broadcast(OpenViewMessage.For<AccountsViewModel>());
                 else
                     Messenger.Broadcast(OpenViewMessage.For<AccountsViewModel>());

@@ -44,8 +44,8 @@ namespace Lanmerix.Mobile.UI.Model
 
             switch (biometricService.GetBiometicType())
             {
-                case BiometicType.Fingerprint: BiometricsIcon = "touchIdIcon.png"; break;
-                case BiometicType.FaceId: BiometricsIcon = "faceIdIcon.png"; break;
+                case BiometicType.FingerPrint: BiometricsIcon = "touchIdIcon.png"; break;
+                case BiometicType.FacialRecognition: BiometricsIcon = "faceIdIcon.png"; break;
             }
 
             GetPinFromBiometricCommand = new AsyncCommand(GetPinFromBiometric);
@@ -89,7 +89,7 @@ namespace Lanmerix.Mobile.UI.Model
                 pinEntryMethod = PinEntryMethod.Biometric;
                 Pin = result.Data;
                 await PinChanged();
-                pinEntryMethod = PinEntryMethod.Pin;
+                pinEntryMethod = PinEntryMethod.Manual;
             }
         }
 
@@ -211,7 +211,7 @@ namespace Lanmerix.Mobile.UI.Model
 
                 switch (result)
                 {
-                    case SecurityLoginResult.Success:
+                    case SecurityLoginResult.OK:
                         if (platformService.SupportsExtensions &&
                             Feature.WalletExtensions.IsEnabled() &&
                             Purpose == PassCodeEntryPurpose.Login)
@@ -221,7 +221,7 @@ namespace Lanmerix.Mobile.UI.Model
                         await HandleCorrectPin();
                         break;
 
-                    case SecurityLoginResult.Deregistered:
+                    case SecurityLoginResult.NoRegistrationData:
                         var message = OpenViewMessage.For<RegistrationActivateViewModel>(x => x.HistoryCleared = true);
                         message.HistoryAction = new HistoryAction.ClearAllHistoryAction();
                         Messenger.Broadcast(message);
@@ -235,7 +235,7 @@ namespace Lanmerix.Mobile.UI.Model
                         Messenger.Broadcast(OpenViewMessage.For<LoadingFailedViewModel>(x => x.Message = Strings.ConnectionFailedLoginMessage));
                         break;
 
-                    case SecurityLoginResult.CardBlocked: // your card is blocked message
+                    case SecurityLoginResult.AccountBlacklisted: // your card is blocked message
                         // A blocked card or a blacklisted device wipes the wallet extension
                         // settings before the lockout page is shown.
                         await walletExtensionsService.NukeSettingsAsync();
@@ -243,7 +243,7 @@ namespace Lanmerix.Mobile.UI.Model
                         await ShowPage<AccountLevelLockOutViewModel>();
                         break;
 
-                    case SecurityLoginResult.BlackListed: // Blacklisted message
+                    case SecurityLoginResult.DeviceBlacklisted: // Blacklisted message
                         await walletExtensionsService.NukeSettingsAsync();
                         Pin = string.Empty;
                         await ShowPage<DeviceBlacklistedErrorViewModel>();

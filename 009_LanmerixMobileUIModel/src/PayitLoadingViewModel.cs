@@ -94,7 +94,7 @@ public class PayitLoadingViewModel: PayitPaymentWizardViewModel
                 }
                 else
                 {
-                    if (Feature.NewPaymentJourney.IsEnabled())
+                    if (Feature.PaymentJourneyNew.IsEnabled())
                         Messenger.Broadcast(OpenViewMessage.For<MakeOneOffPaymentViewModel>());
                     else
                         Messenger.Broadcast(OpenViewMessage.For<PaymentChoiceViewModel>());
@@ -103,7 +103,7 @@ public class PayitLoadingViewModel: PayitPaymentWizardViewModel
             catch (Exception ex)
             {
                 Logger.Exception(ex);
-                if (Feature.NewPaymentJourney.IsEnabled())
+                if (Feature.PaymentJourneyNew.IsEnabled())
                     Messenger.Broadcast(OpenViewMessage.For<MakeOneOffPaymentViewModel>());
                 else
                     Messenger.Broadcast(OpenViewMessage.For<PaymentChoiceViewModel>());

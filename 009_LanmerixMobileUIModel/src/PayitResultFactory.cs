@@ -38,7 +38,7 @@ public static class PayitResultFactory
                 ResultModel = new PayitStatusUnknownViewModel(messenger, api, ViewModel);
                 await builder.Construct(ResultModel);
                 return ResultModel;
-            case PayitPaymentStatus.CustomerAbandonJourney:
+            case PayitPaymentStatus.CustomerAbortedJourney:
                 ResultModel = new PayitCustomerAbortedJourneyViewModel(messenger, api, ViewModel);
                 await builder.Construct(ResultModel);
                 return ResultModel;

@@ -24,7 +24,7 @@ namespace Lanmerix.Mobile.UI.Model
 
                 // Marks the retry as following a failed payment before the loading screen receives
                 // this view model's values.
-                UpdateRetry(PayitPaymentStatus.PaymentFailed);
+                UpdateRetry(PayitPaymentStatus.TechnicalError);
 
                 await Messenger.BroadcastAsync(OpenViewMessage.For<PayitLoadingViewModel>(vm => vm.SetWizardValues(this)));
             });

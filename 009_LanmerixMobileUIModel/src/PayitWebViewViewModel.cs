@@ -90,7 +90,7 @@ namespace Lanmerix.Mobile.UI.Model
                 // A cancelled payment carries no amount, so the result page shows zero.
                 PaymentAmount = 0;
 
-                State = PayitPaymentStatus.PaymentCancelled;
+                State = PayitPaymentStatus.CustomerAbortedJourney;
 
                 // ForQueue is used so the result page is queued instead of replacing the stack
                 // directly.
@@ -120,7 +120,7 @@ namespace Lanmerix.Mobile.UI.Model
                 {
                     // If the payment is successful, and the full account redesign feature is enabled,
                     // change to the payment success page.
-                    if (urlResult.Status == PayitPaymentStatus.PaymentSucessful && FeatureExtension.IsEnabled(Feature.FullAccountRedesign))
+                    if (urlResult.Status == PayitPaymentStatus.Approved && FeatureExtension.IsEnabled(Feature.FullAccountRedesign))
                     {
                         // Redesign success path goes to the shared success screen with the amount,
                         // skipping the Payit result page.

@@ -50,7 +50,7 @@ namespace Lanmerix.Mobile.UI.Model
         /// </summary>
         public ICommand PayWithPayit => new DelegateCommand(async x =>
         {
-            if (PaymentJourney == PaymentJourney.Payment)
+            if (PaymentJourney == PaymentJourney.PayNow)
             {
                 BackButtonEnabled = true;
                 ShowTryPayitMsg = false;

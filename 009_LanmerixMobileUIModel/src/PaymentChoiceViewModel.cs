@@ -55,7 +55,7 @@ namespace Lanmerix.Mobile.UI.Model
                 var productId = await LanmerixApiSingleProduct.GetSingleProductId(Api);
                 var productDetailsTask = Api.GetProductDetails(productId).TryGetResult();
                 var paymentCardsTask = Api.GetPaymentCards(productId).TryGetResult();
-                var statementsTask = Api.GetStatements(productId).TryGetResult();
+                var statementsTask = Api.GetStatements(productId, CancellationToken.None).TryGetResult();
                 // The three requests run in parallel. All of them must finish before any result is
                 // read.
                 await Task.WhenAll(productDetailsTask, paymentCardsTask, statementsTask);
@@ -144,7 +144,7 @@ namespace Lanmerix.Mobile.UI.Model
                 }
                 else
                 {
-                    if (PaymentJourney == PaymentJourney.Payment)
+                    if (PaymentJourney == PaymentJourney.PayNow)
                     {
                         Messenger.Broadcast(OpenViewMessage.For<CollectionsStateInfoViewModel>());
                     }
@@ -231,7 +231,7 @@ namespace Lanmerix.Mobile.UI.Model
             else
             {
                 UpdatePaymentOtherAmountState(true);
-                if (PaymentJourney == PaymentJourney.Payment)
+                if (PaymentJourney == PaymentJourney.PayNow)
                 {
                     elementShownMIActivities.Add(PostMIActivityAsync(nameof(PaymentJourney), paymentJourneyScreenString, PaymentChoice.ToString(), "Click"));
 
@@ -271,7 +271,7 @@ namespace Lanmerix.Mobile.UI.Model
             }
         });
 
-        public string NextButtonText => PaymentJourney == PaymentJourney.Payment ? "Next" : "Continue";
+        public string NextButtonText => PaymentJourney == PaymentJourney.PayNow ? "Next" : "Continue";
 
         private void SetupWidgets()
         {
@@ -326,7 +326,7 @@ namespace Lanmerix.Mobile.UI.Model
                         case SummaryState.MissedPayment:
                             Icon1 = new MissedPaymentPaymentChoiceWidget(productDetails);
                             break;
-                        case SummaryState.OverLimitAndMissedPayment:
+                        case SummaryState.OverLimitMissedPayment:
                             // When both conditions apply and the two amounts are equal, the
                             // overlimit label is shown. Otherwise the missed-payment label is
                             // shown.

@@ -411,7 +411,7 @@ public class PaymentOptionsViewModel : ViewModelBase
         this.FullBalanceAmount = productData.FullBalancePaymentAmount;
         this.RecommendedPaymentAmount = productData.RecommendedPaymentAmount;
         // An overlimit amount is kept only for the overlimit states and is 0 in every other state.
-        this.OverlimitPaymentAmount = productData.Status == SummaryState.Overlimit || productData.Status == SummaryState.OverlimitAndInArrears ?
+        this.OverlimitPaymentAmount = productData.Status == SummaryState.OverLimit || productData.Status == SummaryState.OverLimitMissedPayment ?
             productData.OverlimitAmount :
             0;
 
@@ -425,15 +425,15 @@ public class PaymentOptionsViewModel : ViewModelBase
         // change notification.
         OnPropertyChanged(nameof(HasOptions), nameof(ShowOtherAmount));
 
-        if (productData.Status == SummaryState.InArrears)
+        if (productData.Status == SummaryState.MissedPayment)
         {
             minimumCarouselData.Description = Strings.MinimumPaymentArrearsDescription;
         }
-        else if (productData.Status == SummaryState.Overlimit)
+        else if (productData.Status == SummaryState.OverLimit)
         {
             minimumCarouselData.Description = Strings.MinimumPaymentOverlimitDescription;
         }
-        else if (productData.Status == SummaryState.OverlimitAndInArrears)
+        else if (productData.Status == SummaryState.OverLimitMissedPayment)
         {
             minimumCarouselData.Description = Strings.MinimumPaymentOverlimitAndInArrearsDescription;
         }

@@ -179,7 +179,7 @@ namespace Lanmerix.Mobile.UI.Model
                     {
                         switch (result.Response.PaymentOutcome)
                         {
-                            case PaymentOutcome.Accepted:
+                            case PaymentOutcome.Authorised:
                                 targetViewMessage = OpenViewMessage.For<PaymentReceivedViewModel>(vm => vm.PaymentAmount = PaymentAmount);
                                 break;
 
@@ -197,7 +197,7 @@ namespace Lanmerix.Mobile.UI.Model
                         switch (result.Status)
                         {
                             case ResultStatus.ServerError:
-                            case ResultStatus.DeviceOfflineOrRemoteDown:
+                            case ResultStatus.NoConnection:
                                 //server error or device offline handled centrally
                                 return;
                         }

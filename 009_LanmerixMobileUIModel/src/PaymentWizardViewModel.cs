@@ -424,7 +424,7 @@ public abstract class PaymentWizardViewModel : PageViewModelBase, IWizard<Paymen
 
         // When the ThreeDSv2 feature is off, the version check is skipped and the flow falls
         // through to the plain PostPayment path.
-        CheckVersionResponse version = Feature.ThreeDSv2.IsEnabled()
+        CheckVersionResponse version = Feature.ThreeDsecureTwo.IsEnabled()
             ? await Api.Check3dsVersion(productId, paymentParams).TryGetResult()
             : new CheckVersionResponse { Enrolled = false };
 
@@ -507,7 +507,7 @@ public abstract class PaymentWizardViewModel : PageViewModelBase, IWizard<Paymen
                 }
                 else
                 {
-                    if (response.PaymentOutcome == PaymentOutcome.Accepted)
+                    if (response.PaymentOutcome == PaymentOutcome.Authorised)
                     {
                         await ShowPage<PaymentReceivedViewModel>(vm => vm.PaymentAmount = PaymentAmount);
                     }

@@ -65,7 +65,7 @@ namespace Lanmerix.Mobile.UI.Model
                 // direct debit request depends on the details result and runs afterwards.
                 var detailsTask = api.GetProductDetails(productId).TryGetResult();
                 var paymentsCardTask = api.GetPaymentCards(productId).TryGetResult();
-                var statementsTask = api.GetStatements(productId).TryGetResult();
+                var statementsTask = api.GetStatements(productId, CancellationToken.None).TryGetResult();
                 var cpaTask = api.GetCpa(productId).TryGetResult();
 
                 await Task.WhenAll(detailsTask, paymentsCardTask, statementsTask, cpaTask);
@@ -146,9 +146,9 @@ namespace Lanmerix.Mobile.UI.Model
         public string DirectDebitAmount => directDebit?.PaymentOption?.PaymentType switch
         {
             DirectDebitMethod.FullBalance => Strings.PaymentsSummaryDirectDebitSetUpFullBalance,
-            DirectDebitMethod.MinimumPayment => Strings.PaymentsSummaryDirectDebitSetUpMinimumPayment,
+            DirectDebitMethod.MinimumAmount => Strings.PaymentsSummaryDirectDebitSetUpMinimumPayment,
             DirectDebitMethod.FixedAmount => Strings.PaymentsSummaryDirectDebitSetUpFixedAmount,
-            DirectDebitMethod.FixedPercentage => Strings.PaymentsSummaryDirectDebitSetUpFixedPercentage,
+            DirectDebitMethod.Percentage => Strings.PaymentsSummaryDirectDebitSetUpFixedPercentage,
             _ => string.Empty
         };
         public string DirectDebitAccountNumber => directDebit?.AccountNumber == null ? string.Empty : directDebit.AccountNumber;

@@ -71,7 +71,7 @@ public class PaymentsSummaryViewModelNew : PageViewModelBase
 
             var detailsTask = api.GetProductDetails(productId).TryGetResult();
             var paymentsCardTask = api.GetPaymentCards(productId).TryGetResult();
-            var statementsTask = api.GetStatements(productId).TryGetResult();
+            var statementsTask = api.GetStatements(productId, CancellationToken.None).TryGetResult();
             var cpaTask = api.GetCpa(productId).TryGetResult();
             var pendingTransactionTask = api.GetPendingTransactions(productId).TryGetResult();
 
@@ -249,7 +249,7 @@ public class PaymentsSummaryViewModelNew : PageViewModelBase
     /// Status holds one value, so the combined missed-payment and over-limit state is checked
     /// separately from the single states.
     /// </summary>
-    public bool HasMissedPaymentandOverLimit => details?.Status == SummaryState.MissedPaymentAndOverLimit;
+    public bool HasMissedPaymentandOverLimit => details?.Status == SummaryState.OverLimitMissedPayment;
 
     public bool HasMissedPayment => details?.Status == SummaryState.MissedPayment;
     public bool ShowMissedPayment => details?.Status == SummaryState.MissedPayment && HasMissedPaymentandOverLimit == false;
@@ -380,9 +380,9 @@ public class PaymentsSummaryViewModelNew : PageViewModelBase
     public string DirectDebitAmount =>
         directDebit?.PaymentOption?.PaymentType switch
         {
-            DirectDebitMethod.FullStatementBalance => Strings.PaymentsSummaryDirectDebitSetUpFullBalance,
-            DirectDebitMethod.MinimumBalance => Strings.PaymentsSummaryDirectDebitSetUpMinimumPayment,
-            DirectDebitMethod.FlatAmount => Strings.PaymentsSummaryDirectDebitSetUpFixedAmount,
+            DirectDebitMethod.FullBalance => Strings.PaymentsSummaryDirectDebitSetUpFullBalance,
+            DirectDebitMethod.MinimumAmount => Strings.PaymentsSummaryDirectDebitSetUpMinimumPayment,
+            DirectDebitMethod.FixedAmount => Strings.PaymentsSummaryDirectDebitSetUpFixedAmount,
             DirectDebitMethod.Percentage => Strings.PaymentsSummaryDirectDebitSetUpFixedPercentage,
             _ => string.Empty
         };

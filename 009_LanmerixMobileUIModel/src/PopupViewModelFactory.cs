@@ -42,7 +42,7 @@ public static class OfferPopUpFactory
                 return new BtOfferPopUp(offer);
             case PopupType.MT:
                 return new MtOfferPopUp(offer);
-            case PopupType.Loans:
+            case PopupType.LOANS:
                 return new LoansOfferPopUp(offer);
             default:
                 throw new InvalidOperationException();

@@ -58,7 +58,7 @@ namespace Lanmerix.Mobile.UI.Model
                 {
                     // The journey type is set before any navigation so that the payment screens
                     // opened next see the e-commerce step-up journey.
-                    eCommerceService.CurrentJourney = StepUpJourneyType.ECommerceStepUp;
+                    eCommerceService.CurrentJourney = StepUpJourneyType.NotInApp;
 
                     // An expired request still gets its own timed-out screen rather than falling
                     // through to accounts.

@@ -121,7 +121,7 @@ public class RegistrationActivateViewModel : RegistrationWizardViewModel
     public override async Task InitAsync()
     {
         await securityProvider.Resolve().NukeRegistration();
-        await securityProvider.Resolve().ResetAttempts(SecurityItem.Passcode);
+        await securityProvider.Resolve().ResetAttempts(SecurityItem.Login);
 
         // Profile device
         await securityProvider.Resolve().ProfileDevice();

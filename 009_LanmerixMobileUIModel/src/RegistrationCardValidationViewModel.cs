@@ -521,11 +521,11 @@ namespace Lanmerix.Mobile.UI.Model
                 {
                     YourEmail = option.Recipient;
                 } 
-                else if (option.Method == VerificationChannel.SMS)
+                else if (option.Method == VerificationChannel.Sms)
                 {
                     YourSmsNumber = option.Recipient;
                 } 
-                else if (option.Method == VerificationChannel.Telephone)
+                else if (option.Method == VerificationChannel.Landline)
                 {
                     YourLandlineNumber = option.Recipient;
                 }
@@ -577,12 +577,12 @@ namespace Lanmerix.Mobile.UI.Model
                 // CompletedSecondaryOtp from WaitingValidateSecondaryOtp. Locked or Blocked ends
                 // on the max-attempts page. Any other outcome returns to code entry with the error
                 // flag set.
-                if (apiResult != null && apiResult.Status == VerificationStatus.OK)
+                if (apiResult != null && apiResult.Status == VerificationStatus.Success)
                 {
                     hasAutoActivatedCard = apiResult.CardAutoActivated;
                     await NextView();
                 }
-                else if (apiResult != null && (apiResult.Status == VerificationStatus.Locked || apiResult.Status == VerificationStatus.Blocked))
+                else if (apiResult != null && (apiResult.Status == VerificationStatus.AccountLocked || apiResult.Status == VerificationStatus.MaxAttempts))
                 {
                     if (platformService != null)
                     {
@@ -846,7 +846,7 @@ namespace Lanmerix.Mobile.UI.Model
         public ICommand ActivateSmsNextCommand => new AsyncCommand(async _ =>
         {
             await PostMiActivity("ActivateSmsNextButton");
-            ActivationCodeType = VerificationChannel.SMS;
+            ActivationCodeType = VerificationChannel.Sms;
             NextViewCommand.Execute(null);
         });
 
@@ -860,7 +860,7 @@ namespace Lanmerix.Mobile.UI.Model
         public ICommand ActivateLandlineNextCommand => new AsyncCommand(async _ =>
         {
             await PostMiActivity("ActivateLandlineNextButton");
-            ActivationCodeType = VerificationChannel.Telephone;
+            ActivationCodeType = VerificationChannel.Landline;
             NextViewCommand.Execute(null);
         });
 
@@ -951,13 +951,13 @@ namespace Lanmerix.Mobile.UI.Model
             // in every case.
             switch (ChosenVerificationOption.Method)
             {
-                case VerificationChannel.SMS:
+                case VerificationChannel.Sms:
                     Messenger.Broadcast(new TrackEventMessage("UIAction", "RegistrationCardValidationSmsMessage"));
                     break;
                 case VerificationChannel.Email:
                     Messenger.Broadcast(new TrackEventMessage("UIAction", "RegistrationCardValidationEmailMessage"));
                     break;
-                case VerificationChannel.Telephone:
+                case VerificationChannel.Landline:
                     Messenger.Broadcast(new TrackEventMessage("UIAction", "RegistrationCardValidationLandlineMessage"));
                     break;
             }

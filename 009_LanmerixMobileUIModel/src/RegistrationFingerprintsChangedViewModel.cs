@@ -24,7 +24,7 @@ namespace Lanmerix.Mobile.UI.Model
       }
       else
       {
-        var type = biometricService.GetBiometicType() == BiometicType.FaceId
+        var type = biometricService.GetBiometicType() == BiometicType.FacialRecognition
           ? "Face ID"
           : "Touch ID";
 

@@ -43,7 +43,7 @@ namespace Lanmerix.Mobile.UI.Model
       var biometicType = biometricService.GetBiometicType();
       if (platformService.CurrentPlatformType == PlatformType.iOS)
       {
-        var type = biometicType == BiometicType.FaceId ? "Face ID" : "Touch ID";
+        var type = biometicType == BiometicType.FacialRecognition ? "Face ID" : "Touch ID";
         this.BiometricTitle = $"Enable {type}";
         this.BiometricHeadline = $"Use {type} to log in to your Lanmerix App quicker and easier";
         this.BiometricToggleTitle = type;
@@ -204,11 +204,11 @@ namespace Lanmerix.Mobile.UI.Model
       this.PinKeypadEnabled = false;
       this.IsLoading = true;
 
-      var result = await this.SecurityProvider.ValidatePin(this.Pin, PinEntryMethod.KeyboardEntry);
+      var result = await this.SecurityProvider.ValidatePin(this.Pin, PinEntryMethod.Manual);
 
       switch (result)
       {
-        case SecurityValidatePinResult.Success:
+        case SecurityValidatePinResult.OK:
           if (this.biometricService.IsBiometricScanningAvailable())
           {
             this.Title = this.BiometricTitle;
@@ -224,21 +224,21 @@ namespace Lanmerix.Mobile.UI.Model
             messenger.Broadcast(message);
           }
           break;
-        case SecurityValidatePinResult.ComplexFail:
+        case SecurityValidatePinResult.TooWeak:
           this.HasComplexityError = true;
           this.PinKeypadEnabled = true;
           break;
-        case SecurityValidatePinResult.ComplexFailDeviceLocked:
+        case SecurityValidatePinResult.AccountBlacklisted:
           await this.ShowPage<AccountLevelLockOutViewModel>();
           break;
-        case SecurityValidatePinResult.ComplexFailBlacklisted:
+        case SecurityValidatePinResult.DeviceBlacklisted:
           await this.ShowPage<DeviceBlacklistedErrorViewModel>();
           break;
-        case SecurityValidatePinResult.ServerNotFound:
+        case SecurityValidatePinResult.NoConnection:
           // Retry runs the same validation again with the stored pins.
           await this.ShowPage<ServerErrorViewModel>(x => x.RetryAction = this.EvaluateConfirmationPin);
           break;
-        case SecurityValidatePinResult.GeneralServerError:
+        case SecurityValidatePinResult.ApiFailure:
         default:
           await this.ShowPage<RequestFailedViewModel>(x => x.RetryAction = this.EvaluateConfirmationPin);
           break;
@@ -290,7 +290,7 @@ namespace Lanmerix.Mobile.UI.Model
       //Disable if the biometric check fails or an error is returned
       switch (result)
       {
-        case BiometricResult.Fail:
+        case BiometricResult.Failure:
           this.EnableBiometricAuthentication = false;
           // Only an explicit Fail shows the error text; an Error just turns the toggle off.
           this.BiometricAuthenticationFailed = true;

@@ -7,9 +7,9 @@ namespace Lanmerix.Mobile.UI.Model
     /// </summary>
     public static class TaggingHelper
     {
-        public static string? GetTrackingId(Account.PaymentButton button)
+        public static string? GetTrackingId(this Account.PaymentButton button)
         {
-            if (button == Account.PaymentButton.MakeAdditional)
+            if (button == Account.PaymentButton.LowPriority)
                 return "MakeAdditionalPaymentButton";
 
             if (button == Account.PaymentButton.Normal)

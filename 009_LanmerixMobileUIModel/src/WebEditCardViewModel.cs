@@ -106,7 +106,7 @@ namespace Lanmerix.Mobile.UI.Model
             {
                 case PaymentResult.Success:
                     // MISS 1925 Pay by bank & New Payment journery
-                    if (IsNewPaymentJourney && FeatureExtension.IsEnabled(Feature.NewPaymentJourney))
+                    if (IsNewPaymentJourney && FeatureExtension.IsEnabled(Feature.PaymentJourneyNew))
                     {
                         Messenger.Broadcast(OpenViewMessage.For<PaymentSuccessViewModel>(vm => 
                         {

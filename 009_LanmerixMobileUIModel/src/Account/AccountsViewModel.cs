@@ -366,7 +366,7 @@ public class AccountsViewModel : PageViewModelBase
 				}, TaskContinuationOptions.OnlyOnRanToCompletion) : Task.CompletedTask);
 				Task<IApiResult<ProductDetails>> productDetailsTask = api.GetProductDetails(productId);
 				// A null CpaResult leaves cpa null, and HasCpa then reads false.
-				Task cpaTask = (FeatureExtension.IsEnabled(Feature.CPA) ? api.GetCpa(productId).TryGetResult().ContinueWith(async delegate(Task<CpaResult> cpaResponse)
+				Task cpaTask = (FeatureExtension.IsEnabled(Feature.Cpa) ? api.GetCpa(productId).TryGetResult().ContinueWith(async delegate(Task<CpaResult> cpaResponse)
 				{
 					CpaResult cpaResult = await cpaResponse;
 					cpa = cpaResult?.Cpa;
@@ -420,7 +420,7 @@ public class AccountsViewModel : PageViewModelBase
 				if (FeatureExtension.IsEnabled(Feature.AccountsOffers))
 				{
 					Productoffer dt = await api.GetProductOffer().TryGetResult();
-					if (dt.PopupOfferType != PopupType.None && !HasOtherPopups)
+					if (dt.PopupOfferType != PopupType.NONE && !HasOtherPopups)
 					{
 						OfferPopUpDefinition popUp = OfferPopUpFactory.BuildOfferPopUp(dt, details);
 						await Messenger.BroadcastAsync(OpenViewMessage.ForQueue(delegate(PopupViewModel x)
@@ -669,7 +669,7 @@ public class AccountsViewModel : PageViewModelBase
 	/// </summary>
 	public int BalancePercentage => (int)Math.Floor(BalanceFraction * 100.0);
 
-	public bool IsOverLimit => State == SummaryState.OverLimit || State == SummaryState.MissedAndOverLimit;
+	public bool IsOverLimit => State == SummaryState.OverLimit || State == SummaryState.OverLimitMissedPayment;
 
 	private SummaryState State => details.Status;
 
@@ -679,7 +679,7 @@ public class AccountsViewModel : PageViewModelBase
 
 	public bool ShowCloseToCreditLimit => CloseToCreditLimit && !IsOverLimit;
 
-	public bool HasMissedPayment => State == SummaryState.MissedPaymentNotOverLimit || State == SummaryState.MissedAndOverLimit;
+	public bool HasMissedPayment => State == SummaryState.MissedPayment || State == SummaryState.OverLimitMissedPayment;
 
 	public int? DaysTilDueDate => DaysUntil(CurrentPaymentDate);
 
@@ -733,7 +733,7 @@ public class AccountsViewModel : PageViewModelBase
 		}
 	}
 
-	public bool IsAccountLocked => details.OnPaymentArrangement || State == SummaryState.MissedAndOverLimit || State == SummaryState.MissedPaymentNotOverLimit || State == SummaryState.OverLimit;
+	public bool IsAccountLocked => details.OnPaymentArrangement || State == SummaryState.OverLimitMissedPayment || State == SummaryState.MissedPayment || State == SummaryState.OverLimit;
 
 	public CentralView CentralView
 	{
@@ -747,7 +747,7 @@ public class AccountsViewModel : PageViewModelBase
 			{
 				return CentralView.PaymentArrangement;
 			}
-			if (State == SummaryState.MissedAndOverLimit)
+			if (State == SummaryState.OverLimitMissedPayment)
 			{
 				// When the account is both missed and over limit, the larger amount decides the
 				// view. A tie goes to OverLimit, matching MissedDueText.
@@ -757,7 +757,7 @@ public class AccountsViewModel : PageViewModelBase
 				}
 				return CentralView.OverLimit;
 			}
-			if (State == SummaryState.MissedPaymentNotOverLimit)
+			if (State == SummaryState.MissedPayment)
 			{
 				return CentralView.MissedPayment;
 			}
@@ -785,7 +785,7 @@ public class AccountsViewModel : PageViewModelBase
 			{
 				return NextPayment.PaymentArrangement;
 			}
-			if (State == SummaryState.MissedAndOverLimit)
+			if (State == SummaryState.OverLimitMissedPayment)
 			{
 				if (MissedPaymentAmount > OverLimitAmount)
 				{
@@ -888,7 +888,7 @@ public class AccountsViewModel : PageViewModelBase
 		{
 			if (cpa != null)
 			{
-				return FeatureExtension.IsEnabled(Feature.CPA);
+				return FeatureExtension.IsEnabled(Feature.Cpa);
 			}
 			return false;
 		}
@@ -943,12 +943,12 @@ public class AccountsViewModel : PageViewModelBase
 		}
 		directDebitDateDue = "Pending";
 		// A null direct debit or payment option falls through to None, which shows "Not Selected".
-		switch (directDebit?.PaymentOption?.PaymentType ?? DirectDebitMethod.None)
+		switch (directDebit?.PaymentOption?.PaymentType ?? DirectDebitMethod.NotSelected)
 		{
 		case DirectDebitMethod.MinimumAmount:
 			directDebitAmountToShowString = "Minimum Amount";
 			break;
-		case DirectDebitMethod.FixedPercentage:
+		case DirectDebitMethod.Percentage:
 			directDebitAmountToShowString = "Fixed Percentage";
 			break;
 		case DirectDebitMethod.FixedAmount:
@@ -957,7 +957,7 @@ public class AccountsViewModel : PageViewModelBase
 		case DirectDebitMethod.FullBalance:
 			directDebitAmountToShowString = "Full Balance";
 			break;
-		case DirectDebitMethod.None:
+		case DirectDebitMethod.NotSelected:
 			directDebitAmountToShowString = "Not Selected";
 			break;
 		}
@@ -1057,7 +1057,7 @@ public class AccountsViewModel : PageViewModelBase
 			{
 				return false;
 			}
-			return productDetails.Status == SummaryState.MissedAndOverLimit;
+			return productDetails.Status == SummaryState.OverLimitMissedPayment;
 		}
 	}
 
@@ -1078,7 +1078,7 @@ public class AccountsViewModel : PageViewModelBase
 		get
 		{
 			ProductDetails productDetails = details;
-			bool isMissedPayment = productDetails != null && productDetails.Status == SummaryState.MissedPaymentNotOverLimit;
+			bool isMissedPayment = productDetails != null && productDetails.Status == SummaryState.MissedPayment;
 			if (isMissedPayment && !HasMissedPaymentandOverLimit)
 			{
 				return !details.HasPromiseToPay;
@@ -1200,11 +1200,11 @@ public class AccountsViewModel : PageViewModelBase
 			{
 				return NextAction.PaymentArrangement;
 			}
-			if (State == SummaryState.MissedAndOverLimit)
+			if (State == SummaryState.OverLimitMissedPayment)
 			{
 				return NextAction.MissedPaymentAndIsOverLimit;
 			}
-			if (State == SummaryState.MissedPaymentNotOverLimit)
+			if (State == SummaryState.MissedPayment)
 			{
 				return NextAction.MissedPaymentNotOverLimit;
 			}

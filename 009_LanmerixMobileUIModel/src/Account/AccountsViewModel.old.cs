@@ -275,11 +275,11 @@ namespace Lanmerix.Mobile.UI.Model.Account
                         Messenger.Broadcast(OpenViewMessage.ForQueue<CardNeedsActivatingViewModel>());
                     }
 
-                    if (FeatureExtension.IsEnabled(Feature.ShowOfferPopup))
+                    if (FeatureExtension.IsEnabled(Feature.OfferPopup))
                     {
                         var offerDetails = (await api.GetProductOffer().TryGetResult());
 
-                        if (offerDetails.PopupOfferType != PopupType.None)
+                        if (offerDetails.PopupOfferType != PopupType.NONE)
                         {
                             OfferPopUpDefinition popUpDefinition = OfferPopUpFactory.BuildOfferPopUp(offerDetails, details);
 
@@ -478,13 +478,13 @@ namespace Lanmerix.Mobile.UI.Model.Account
         /// </summary>
         public int BalancePercentage => (int) Math.Floor(BalanceFraction * 100);
         public bool IsOverLimit =>
-            State == SummaryState.OverLimit || State == SummaryState.OverLimitWithMissedPayments;
+            State == SummaryState.OverLimit || State == SummaryState.OverLimitMissedPayment;
 
         private SummaryState State => details.Status;
         private DateTimeOffset CurrentPaymentDate => details.CurrentPaymentDueDate;
         private bool CloseToCreditLimit => BalancePercentage >= 90 && BalancePercentage <= 100;
         private bool HasMissedPayment => State == SummaryState.MissedPayment ||
-                                         State == SummaryState.OverLimitWithMissedPayments;
+                                         State == SummaryState.OverLimitMissedPayment;
 
         private int? DaysTilDueDate => DaysUntil(CurrentPaymentDate);
         /// <summary>
@@ -531,7 +531,7 @@ namespace Lanmerix.Mobile.UI.Model.Account
         public bool UseAvailableSecondaryColor => (HasMissedPayment || details.HasPromiseToPay || details.OnPaymentArrangement);
 
         public bool IsAccountLocked
-            => details.OnPaymentArrangement || State == SummaryState.OverLimitWithMissedPayments ||
+            => details.OnPaymentArrangement || State == SummaryState.OverLimitMissedPayment ||
                State == SummaryState.MissedPayment || State == SummaryState.OverLimit;
 
         /// <summary>
@@ -555,7 +555,7 @@ namespace Lanmerix.Mobile.UI.Model.Account
                 }
 
                 // Both states go next
-                if (State == SummaryState.OverLimitWithMissedPayments)
+                if (State == SummaryState.OverLimitMissedPayment)
                 {
                     // Can go over limit with only half a month of a DD, which is not
                     // a "missed payment" per se, but looks like one
@@ -604,7 +604,7 @@ namespace Lanmerix.Mobile.UI.Model.Account
                     return NextPayment.PaymentArrangement;
                 }
 
-                if (State == SummaryState.OverLimitWithMissedPayments)
+                if (State == SummaryState.OverLimitMissedPayment)
                 {
                     // Can go over limit with only half a month of a DD, which is not
                     // a "missed payment" per se, but looks like one
@@ -674,19 +674,19 @@ namespace Lanmerix.Mobile.UI.Model.Account
             CurrentPaymentDate.ToLanmerixDateString());
 
         public string NextPaymentSecondaryStandard => string.Format(Strings.NextPaymentSecondary
-            , NextPaymentRemaining.FormatAmount(Currency.PoundSterling),
+            , NextPaymentRemaining.FormatAmount(Currency.GBP),
             CurrentPaymentDate.ToLanmerixDateString());
 
 
         public string NextPaymentSecondaryMissedPayment => string.Format(Strings.NextPaymentSecondaryOverdue
-            , MissedPaymentAmount.FormatAmount(Currency.PoundSterling));
+            , MissedPaymentAmount.FormatAmount(Currency.GBP));
 
 
         public string NextPaymentSecondaryOverlimit => string.Format(Strings.NextPaymentSecondaryOverdue
-            , OverLimitAmount.FormatAmount(Currency.PoundSterling));
+            , OverLimitAmount.FormatAmount(Currency.GBP));
 
         public string NextPaymentSecondaryPromise => string.Format(Strings.NextPaymentSecondary
-            , PromiseToPayAmount.FormatAmount(Currency.PoundSterling), PromiseToPayDate.ToLanmerixDateString());
+            , PromiseToPayAmount.FormatAmount(Currency.GBP), PromiseToPayDate.ToLanmerixDateString());
         private int cliOfferNewCreditLimit;
         private string cliOfferReferenceNumber;
         private DateTimeOffset cliOfferExpiryDate;
@@ -726,7 +726,7 @@ namespace Lanmerix.Mobile.UI.Model.Account
                 }
 
                 // Both states go next
-                if (State == SummaryState.OverLimitWithMissedPayments)
+                if (State == SummaryState.OverLimitMissedPayment)
                 {
                     return NextAction.MissedPaymentAndIsOverLimit;
                 }
@@ -759,7 +759,7 @@ namespace Lanmerix.Mobile.UI.Model.Account
                     return NextAction.YourRepaymentPlan;
                 }
 
-                if (FeatureExtension.IsEnabled(Feature.CliOffer))
+                if (FeatureExtension.IsEnabled(Feature.CliOffers))
                 {
                     if (cliOfferAvailable)
                     {

@@ -89,7 +89,7 @@ public abstract class AffordabilityViewModelBase : PageViewModelBase
         set
         {
             monthlyIncome = value;
-            OnPropertyChanged(nameof(NextCommandEnabled));
+            OnPropertyChanged("NextCommandEnabled");
         }
     }
 
@@ -122,7 +122,7 @@ public abstract class AffordabilityViewModelBase : PageViewModelBase
         set
         {
             _monthlyRentOrMortgage = value;
-            OnPropertyChanged(nameof(NextCommandEnabled));
+            OnPropertyChanged("NextCommandEnabled");
         }
     }
     
@@ -160,7 +160,7 @@ public abstract class AffordabilityViewModelBase : PageViewModelBase
             }
 
             OnPropertyChanged(nameof(FormattedMonthlyOutgoingTotal));
-            OnPropertyChanged(nameof(NextCommandEnabled));
+            OnPropertyChanged("NextCommandEnabled");
         }
     }
 

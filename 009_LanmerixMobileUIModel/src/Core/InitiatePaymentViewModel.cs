@@ -107,7 +107,7 @@ public class InitiatePaymentViewModel : PaymentWizardViewModel
         {
             case "Success":
             case "Authorised":
-                return IsNewPaymentJourney && FeatureExtension.IsEnabled(Feature.NewPaymentJourney)
+                return IsNewPaymentJourney && FeatureExtension.IsEnabled(Feature.PaymentJourneyNew)
                     ? ShowPage<PaymentSuccessViewModel>(vm =>
                     {
                         vm.PaymentAmount = PaymentAmount;

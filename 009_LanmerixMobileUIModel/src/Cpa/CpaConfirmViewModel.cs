@@ -77,7 +77,7 @@ namespace Lanmerix.Mobile.UI.Model.Cpa
                 CreateCpaResult createCpaResult = await api.PostCpa(productId).TryGetResult();
 
                 // Any result other than Success, whatever it is, leads to the failure page.
-                if (createCpaResult == CreateCpaResult.Success)
+                if (createCpaResult == CreateCpaResult.Created)
                     await ShowPage<CpaSuccessViewModel>();
                 else
                     await ShowPage<CpaFailedViewModel>();

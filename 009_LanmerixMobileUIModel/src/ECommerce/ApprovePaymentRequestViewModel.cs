@@ -61,7 +61,7 @@ public class ApprovePaymentRequestViewModel : PageViewModelBase
         {
             // Only accepted and not-found results clear the loading state; conflict and gone open
             // another page instead.
-            case PostStepUpRequestOutcomeResult.HasBeenAccepted:
+            case PostStepUpRequestOutcomeResult.Success:
                 IsLoading = false;
                 break;
 
@@ -75,13 +75,13 @@ public class ApprovePaymentRequestViewModel : PageViewModelBase
                 );
                 break;
 
-            case PostStepUpRequestOutcomeResult.Conflict:
+            case PostStepUpRequestOutcomeResult.AlreadyActedUpon:
                 await Messenger.BroadcastAsync(
                     OpenViewMessage.ForQueue<PaymentRequestAlreadyActedUponViewModel>()
                 );
                 break;
 
-            case PostStepUpRequestOutcomeResult.Gone:
+            case PostStepUpRequestOutcomeResult.Expired:
                 await Messenger.BroadcastAsync(
                     OpenViewMessage.ForQueue<PaymentRequestTimedOutViewModel>(x => SetRequest(stepUpRequest))
                 );

@@ -49,7 +49,7 @@ public class DeclinePaymentRequestViewModel : PageViewModelBase
         {
             // Loading clears only on accepted or not found; in the conflict and gone cases the
             // page stays loading while the next page is queued.
-            case PostStepUpRequestOutcomeResult.HasBeenAccepted:
+            case PostStepUpRequestOutcomeResult.Success:
                 IsLoading = false;
                 break;
 
@@ -63,13 +63,13 @@ public class DeclinePaymentRequestViewModel : PageViewModelBase
                 );
                 break;
 
-            case PostStepUpRequestOutcomeResult.Conflict:
+            case PostStepUpRequestOutcomeResult.AlreadyActedUpon:
                 await Messenger.BroadcastAsync(
                     OpenViewMessage.ForQueue<PaymentRequestAlreadyActedUponViewModel>()
                 );
                 break;
 
-            case PostStepUpRequestOutcomeResult.Gone:
+            case PostStepUpRequestOutcomeResult.Expired:
                 // The timed-out page gets a callback that sets the current request again.
                 await Messenger.BroadcastAsync(
                     OpenViewMessage.ForQueue<PaymentRequestTimedOutViewModel>(x => SetRequest(stepUpRequest))

@@ -12,7 +12,7 @@ public class CallToUpdateAddressViewModel : LostAndStolenBaseViewModel
     public CallToUpdateAddressViewModel(IMessengerHub messenger, IPlatformService platformService, ILanmerixApi api) 
         : base(messenger, platformService, api)
     {
-        Outcome = LostAndStolenOutcome.UpdateAddressNeeded;
+        Outcome = LostAndStolenOutcome.AddressChangeRequired;
     }
 
     public string Description2 => $"We cannot report your card as {FormattedLossType} as your address needs to be updated.";

@@ -126,7 +126,7 @@ public class CardDetailsViewModel : PageViewModelBase
     {
         // Copies the unspaced number, not the spaced display text.
         await Microsoft.Maui.ApplicationModel.DataTransfer.Clipboard.SetTextAsync(Pan);
-        toastMessage.ShowToast("Card number successfully copied");
+        toastMessage.ShowToast("Card number successfully copied", 2);
     });
 
 

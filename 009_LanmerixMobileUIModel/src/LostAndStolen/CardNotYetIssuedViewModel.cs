@@ -12,6 +12,6 @@ public class CardNotYetIssuedViewModel : LostAndStolenBaseViewModel
     public CardNotYetIssuedViewModel(IMessengerHub messenger, IPlatformService platformService, ILanmerixApi api) 
         : base(messenger, platformService, api)
     {
-        Outcome = LostAndStolenOutcome.CardNotIssuedYet;
+        Outcome = LostAndStolenOutcome.CardAlreadyLostAndStolen;
     }
 }

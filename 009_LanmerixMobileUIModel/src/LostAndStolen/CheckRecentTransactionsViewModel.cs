@@ -55,8 +55,8 @@ public class CheckRecentTransactionsViewModel : LostAndStolenBaseViewModel
         {
             // Incoming payments are shown as Lanmerix payments; everything else is treated as a
             // merchant transaction.
-            var typeOfTransaction = transaction.Direction == PaymentDirection.In ?
-                TransactionListItemType.LanmerixPayment : TransactionListItemType.MerchantTransaction;
+            var typeOfTransaction = transaction.Direction == PaymentDirection.Credit ?
+                TransactionListItemType.Payment : TransactionListItemType.Purchase;
 
             viewModels.Add(new TransactionItemViewModel(Messenger, transaction, typeOfTransaction));
         }
@@ -69,7 +69,7 @@ public class CheckRecentTransactionsViewModel : LostAndStolenBaseViewModel
         var request = new LostAndStolenRequest
         {
             LossType = LossType,
-            Outcome = LostAndStolenOutcome.RecogniseTransactions,
+            Outcome = LostAndStolenOutcome.NoDisputedTransactions,
             PinCompromised = PinCompromised,
             DateOfLoss = DateOfLoss
         };
@@ -88,7 +88,7 @@ public class CheckRecentTransactionsViewModel : LostAndStolenBaseViewModel
         var request = new LostAndStolenRequest
         {
             LossType = LossType,
-            Outcome = LostAndStolenOutcome.DontRecogniseTransactions,
+            Outcome = LostAndStolenOutcome.DisputedTransactions,
             PinCompromised = PinCompromised,
             DateOfLoss = DateOfLoss
         };

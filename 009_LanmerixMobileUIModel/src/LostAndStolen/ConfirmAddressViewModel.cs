@@ -40,7 +40,7 @@ public class ConfirmAddressViewModel : LostAndStolenBaseViewModel
 
 		// Only lost or stolen cards ask for a date. Every other loss type goes straight to the PIN
 		// page with DateOfLoss left as it is.
-		if (base.LossType == LostAndStolenLossType.LostCard || base.LossType == LostAndStolenLossType.StolenCard)
+		if (base.LossType == LostAndStolenLossType.Lost || base.LossType == LostAndStolenLossType.Stolen)
 		{
 			return Messenger.BroadcastAsync<OpenViewMessage>(OpenViewMessage.For<DateOfLossViewModel>(delegate(DateOfLossViewModel x)
 			{

@@ -27,7 +27,7 @@ public class ConfirmLostAndStolenViewModel : LostAndStolenBaseViewModel
 		LostAndStolenRequest request = new LostAndStolenRequest
 		{
 			LossType = base.LossType,
-			Outcome = LostAndStolenOutcome.Resolved,
+			Outcome = LostAndStolenOutcome.ProceedWithLostAndStolen,
 			PinCompromised = PinCompromised,
 			DateOfLoss = DateOfLoss
 		};

@@ -34,8 +34,8 @@ public class DateOfLossViewModel : LostAndStolenBaseViewModel
 
 	public string TitleText => base.LossType switch
 	{
-		LostAndStolenLossType.LostCard => "When did you lose your card?", 
-		LostAndStolenLossType.StolenCard => "When was your card stolen?", 
+		LostAndStolenLossType.Lost => "When did you lose your card?", 
+		LostAndStolenLossType.Stolen => "When was your card stolen?", 
 		_ => string.Empty, 
 	};
 

@@ -45,7 +45,7 @@ public class LostAndStolenBaseViewModel : PageViewModelBase
     /// For example, ReplacementNotReceived gives "not received", and any other value gives its
     /// lower-cased enum name.
     /// </summary>
-    public string FormattedLossType => LossType == LostAndStolenLossType.ReplacementNotReceived ? "not received" : LossType.ToString().ToLower();
+    public string FormattedLossType => LossType == LostAndStolenLossType.NotReceived ? "not received" : LossType.ToString().ToLower();
 
     private bool _pinCompromised;
     public bool PinCompromised
@@ -241,16 +241,16 @@ public class LostAndStolenBaseViewModel : PageViewModelBase
                     request = new LostAndStolenRequest
                     {
                         Outcome = LostAndStolenOutcome.ReplacementCardReport,
-                        LossType = LostAndStolenLossType.BlockCard
+                        LossType = LostAndStolenLossType.NotApplicable
                     };
                     break;
                 }
-            case LostAndStolenOutcome.BlockedCardReport:
+            case LostAndStolenOutcome.AccountIsBlocked:
                 {
                     request = new LostAndStolenRequest
                     {
-                        Outcome = LostAndStolenOutcome.BlockedCardReport,
-                        LossType = LostAndStolenLossType.BlockCard
+                        Outcome = LostAndStolenOutcome.AccountIsBlocked,
+                        LossType = LostAndStolenLossType.NotApplicable
                     };
                     break;
                 }

@@ -16,6 +16,6 @@ public class LostAndStolenBlockedCardViewModel : LostAndStolenBaseViewModel
     {
         // Calls from this screen post a BlockedCardReport whose loss type is always BlockCard,
         // whatever LossType holds.
-        Outcome = LostAndStolenOutcome.BlockedCardReport;
+        Outcome = LostAndStolenOutcome.AccountIsBlocked;
     }
 }

@@ -37,9 +37,9 @@ public class ManageMyCardViewModel : LostAndStolenBaseViewModel
         {
             if (this.platformService.CurrentPlatformType == PlatformType.Android)
             {
-                return FeatureExtension.IsEnabled(Feature.AddGoogleWallet) && walletService.IsWalletAvailable && IsEligible;
+                return FeatureExtension.IsEnabled(Feature.WalletGoogle) && walletService.IsWalletAvailable && IsEligible;
             }
-            return FeatureExtension.IsEnabled(Feature.AddAppleWallet) && walletService.IsWalletAvailable && IsEligible;
+            return FeatureExtension.IsEnabled(Feature.WalletApple) && walletService.IsWalletAvailable && IsEligible;
         }
     }
     private readonly IWalletService walletService;
@@ -130,7 +130,7 @@ public class ManageMyCardViewModel : LostAndStolenBaseViewModel
             }
             // The wallet lookup and subscription run only when the current platform's own wallet
             // feature is enabled. Android uses the Google flag and iOS the Apple flag.
-            if ((this.platformService.CurrentPlatformType == PlatformType.Android && FeatureExtension.IsEnabled(Feature.AddGoogleWallet)) || (this.platformService.CurrentPlatformType == PlatformType.iOS && FeatureExtension.IsEnabled(Feature.AddAppleWallet)))
+            if ((this.platformService.CurrentPlatformType == PlatformType.Android && FeatureExtension.IsEnabled(Feature.WalletGoogle)) || (this.platformService.CurrentPlatformType == PlatformType.iOS && FeatureExtension.IsEnabled(Feature.WalletApple)))
             {
                 var cardNumber = CardDetailsResult?.CardLast4Digits ?? string.Empty;
                 // No last-four digits means there is nothing to match against the wallet, so
@@ -300,7 +300,7 @@ public class ManageMyCardViewModel : LostAndStolenBaseViewModel
     {
         // When freezing is disabled the restriction is not fetched and the card is treated as
         // unrestricted.
-        CanFreeze = FeatureExtension.IsEnabled(Feature.CardFreeze);
+        CanFreeze = FeatureExtension.IsEnabled(Feature.FreezeCard);
         try
         {
             FreezeCardTitle = "Freeze Card";

@@ -91,7 +91,7 @@ public class MoneyTransferIntroViewModel : MoneyTransferViewModel
             return new OverlimitState();
         }
 
-        if(details.Status == SummaryState.InArrears)
+        if(details.Status == SummaryState.MissedPayment)
         {
             return new ArrearsState();
         }

@@ -5,6 +5,7 @@ using System.Threading.Tasks;
 using Lanmerix.Mobile.Common;
 using Lanmerix.Mobile.Common.Domain;
 using Lanmerix.Mobile.Common.Network;
+using Activity = Lanmerix.Mobile.Common.Domain.Activity;
 
 namespace Lanmerix.Mobile.UI.Model.MoneyTransfer;
 
@@ -321,8 +322,8 @@ public abstract class MoneyTransferViewModel : PageViewModelBase
     /// </summary>
     private string FormatAmount(int pennies) =>
         pennies % 100 == 0
-            ? CurrencyFormatter.FormatAmount(pennies, Currency.British, "F0")
-            : CurrencyFormatter.FormatAmount(pennies, Currency.British, "F2");
+            ? CurrencyFormatter.FormatAmount(pennies, Currency.GBP, "F0")
+            : CurrencyFormatter.FormatAmount(pennies, Currency.GBP, "F2");
     
     public override async Task OnAppearingAsync()
     {

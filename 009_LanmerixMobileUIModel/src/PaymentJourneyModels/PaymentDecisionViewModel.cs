@@ -3,6 +3,7 @@ using System.Threading.Tasks;
 using System.Windows.Input;
 using Lanmerix.Mobile.Common;
 using Lanmerix.Mobile.Common.Domain;
+using Lanmerix.Mobile.Common.Domain.PayIt;
 using Lanmerix.Mobile.Common.Network;
 
 namespace Lanmerix.Mobile.UI.Model.PaymentJourneyModels;
@@ -253,17 +254,17 @@ public class PaymentDecisionViewModel : PageViewModelBase
                 // The arrears amount is always the minimum payment; the status only changes the
                 // wording.
                 IncollectionAmount = details.MinimumMandatoryPaymentAmount;
-                if (details.Status == SummaryState.MISSEDPAYMENT)
+                if (details.Status == SummaryState.MissedPayment)
                 {
                     IncollectionTitle = "Missed payment amount";
                 }
-                else if (details.Status == SummaryState.INOVERLIMIT)
+                else if (details.Status == SummaryState.OverLimit)
                 {
                         ShowBalanceLabel = false;
                         IncollectionText = CurrencyFormatter.FormatAmount(MinAmount, Lanmerix.Mobile.Common.Domain.Currency.GBP, "N2") + " over limit";
                         IncollectionTitle = "Overlimit amount";
                 }
-                else if (details.Status == SummaryState.BOTH)
+                else if (details.Status == SummaryState.OverLimitMissedPayment)
                 {
                     // In the BOTH state the case counts as overlimit only when the minimum equals
                     // the overlimit amount exactly; otherwise it is shown as a missed payment.

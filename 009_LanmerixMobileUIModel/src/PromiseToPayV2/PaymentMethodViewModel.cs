@@ -48,7 +48,7 @@ public class PaymentMethodViewModel : PromiseToPayViewModel
             
             // A manual debit card payment maps to DirectCredit, not CardPayment; CardPayment is
             // the automatic registered card option.
-            this.DebitCardOptionIsVisible = this.PromiseOptions.PaymentMethods.Contains(PtpPaymentMethod.DirectCredit);
+            this.DebitCardOptionIsVisible = this.PromiseOptions.PaymentMethods.Contains(PtpPaymentMethod.DebitCard);
             this.DebitCardDescriptionText = this.DebitCardOptionIsVisible
                 ? $"You will need to make a manual debit card payment of {formattedAmount} on {formattedPromiseDate}."
                 : string.Empty;
@@ -64,7 +64,7 @@ public class PaymentMethodViewModel : PromiseToPayViewModel
     {
         // The comparison is false when there is no card or no expiry, because a lifted comparison
         // with null is false, so a missing card hides the option instead of throwing.
-        this.RegisteredCardOptionIsVisible = this.PromiseOptions.PaymentMethods.Contains(PtpPaymentMethod.CardPayment) &&
+        this.RegisteredCardOptionIsVisible = this.PromiseOptions.PaymentMethods.Contains(PtpPaymentMethod.RegisteredDebitCard) &&
                                              this.PromiseOptions.CanOfferPdp &&
                                              this.PromiseDate < this.PaymentCard?.GetExpiryDate()?.ToDateTimeOffset();
 
@@ -171,7 +171,7 @@ public class PaymentMethodViewModel : PromiseToPayViewModel
         this.DebitCardOptionIsTicked = false;
         this.BankTransferOptionIsTicked = false;
         this.ContinueButtonEnabled = true;
-        this.PromiseMethod = PtpPaymentMethod.CardPayment;
+        this.PromiseMethod = PtpPaymentMethod.RegisteredDebitCard;
     });
 
     private string debitCardDescriptionText;
@@ -211,7 +211,7 @@ public class PaymentMethodViewModel : PromiseToPayViewModel
         this.DebitCardOptionIsTicked = true;
         this.BankTransferOptionIsTicked = false;
         this.ContinueButtonEnabled = true;
-        this.PromiseMethod = PtpPaymentMethod.DirectCredit;
+        this.PromiseMethod = PtpPaymentMethod.DebitCard;
     });
 
     private string bankTransferDescriptionText;

@@ -126,7 +126,7 @@ namespace Lanmerix.Mobile.UI.Model.PromiseToPayV2
 
         private bool IsPaymentAutomatic()
         {
-            return PromiseMethod == PtpPaymentMethod.CardPayment;
+            return PromiseMethod == PtpPaymentMethod.RegisteredDebitCard;
         }
 
         private DateTimeOffset CalculateExpectedPromiseTakenDate()
@@ -142,7 +142,7 @@ namespace Lanmerix.Mobile.UI.Model.PromiseToPayV2
         /// </summary>
         private static int GetWorkDaysForPaymentMethod(PtpPaymentMethod promiseMethod)
         {
-            if (promiseMethod is PtpPaymentMethod.CardPayment or PtpPaymentMethod.DirectCredit)
+            if (promiseMethod is PtpPaymentMethod.RegisteredDebitCard or PtpPaymentMethod.DebitCard)
             {
                 return 3;
             }

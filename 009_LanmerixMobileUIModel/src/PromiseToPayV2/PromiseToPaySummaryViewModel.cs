@@ -51,7 +51,7 @@ namespace Lanmerix.Mobile.UI.Model.PromiseToPayV2
                 ? "This payment will bring your account up to date and includes your upcoming payment."
                 : "This payment will bring your account up to date but does not include your upcoming payment.";
             
-            if (this.PromiseMethod == PtpPaymentMethod.CardPayment)
+            if (this.PromiseMethod == PtpPaymentMethod.RegisteredDebitCard)
             {
                 this.ShowWarningFundText = true;
                 // Only reached for CardPayment, which the method screen offers only when a card
@@ -80,7 +80,7 @@ namespace Lanmerix.Mobile.UI.Model.PromiseToPayV2
                     PaymentDate = this.PromiseDate,
                     PaymentAmount = this.PaymentAmount,
                     PaymentMethod = this.PromiseMethod,
-                    PostDatedPayment = this.PromiseMethod == PtpPaymentMethod.CardPayment
+                    PostDatedPayment = this.PromiseMethod == PtpPaymentMethod.RegisteredDebitCard
                 };
 
                 // The id is fetched again here rather than reused from init, so submission does

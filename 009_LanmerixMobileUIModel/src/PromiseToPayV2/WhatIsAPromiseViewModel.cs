@@ -128,7 +128,7 @@ public class WhatIsAPromiseViewModel : PromiseToPayViewModel
     private string GetDescription2(ProductDetails details)
     {
         CurrentPaymentDueDate = details.CurrentPaymentDueDate.Date;
-        bool isMissedStatus = details.Status == SummaryState.Missed || details.Status == SummaryState.MissedAndOverLimit;
+        bool isMissedStatus = details.Status == SummaryState.MissedPayment || details.Status == SummaryState.OverLimitMissedPayment;
         bool isOverLimitStatus = details.Status == SummaryState.OverLimit;
 
         // 1. Payment due today

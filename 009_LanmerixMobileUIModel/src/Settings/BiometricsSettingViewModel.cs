@@ -30,9 +30,9 @@ namespace Lanmerix.Mobile.UI.Model.Settings
 
             // Apple devices name Face ID or Touch ID; every other platform is shown as fingerprint
             // authentication, whatever sensor it has.
-            if (platformService.CurrentPlatformType == PlatformType.Apple)
+            if (platformService.CurrentPlatformType == PlatformType.iOS)
             {
-                var type = biometricType == BiometicType.Face ? "Face ID" : "Touch ID";
+                var type = biometricType == BiometicType.FacialRecognition ? "Face ID" : "Touch ID";
                 Title = $"Enable {type}";
                 Headline = $"Use {type} to log in to your Lanmerix App quicker and easier";
                 ToggleTitle = type;
@@ -53,7 +53,7 @@ namespace Lanmerix.Mobile.UI.Model.Settings
             // below reaches OnPropertyChanged and, when a PIN is registered, opens the
             // verification page.
             PropertyChanged += OnPropertyChanged;
-            BiometricsEnabled = await passcodeService.PinRegisteredAsync();
+            BiometricsEnabled = await passcodeService.HasPasscodeStoredAsync();
             await base.OnAppearingAsync();
         }
 

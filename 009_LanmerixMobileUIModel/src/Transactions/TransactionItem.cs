@@ -22,7 +22,7 @@ public class TransactionItem : TransactionListItem
     /// </summary>
     public int Amount { get; set; }
 
-	public string AmountString => CurrencyFormatter.FormatAmount(Amount, Currency.Gbp);
+	public string AmountString => CurrencyFormatter.FormatAmount(Amount, Currency.GBP);
 
 	/// <summary>
 	///     Gets or sets the merchant.

@@ -34,7 +34,7 @@ namespace Lanmerix.Mobile.UI.Model.Wallet
             await api.PostMiActivity(new Activity { Category = "AddToApplePay", Screen = "ApplePaySuccessPage", Component = "Close", Action = "Click" });
             if (isSplashScreen)
             {
-                if (Common.FeatureExtension.IsEnabled(Common.Feature.NewPaymentJourney))
+                if (Common.FeatureExtension.IsEnabled(Common.Feature.PaymentJourneyNew))
                 {
                     // In the splash flow, Close opens the accounts page, removes and pops the
                     // pages under it, then opens accounts again; the feature flag picks which
@@ -46,7 +46,7 @@ namespace Lanmerix.Mobile.UI.Model.Wallet
                     await Messenger.BroadcastAsync(OpenViewMessage.For<AccountsViewModelOld>());
                 }
                 await Task.WhenAll(Messenger.BroadcastAsync(new RemovePreviousPageMessage()), Messenger.BroadcastAsync(new PopViewMessage()));
-                if (Common.FeatureExtension.IsEnabled(Common.Feature.NewPaymentJourney))
+                if (Common.FeatureExtension.IsEnabled(Common.Feature.PaymentJourneyNew))
                 {
                     await Messenger.BroadcastAsync(OpenViewMessage.For<AccountsViewModel>());
                 }
@@ -67,7 +67,7 @@ namespace Lanmerix.Mobile.UI.Model.Wallet
         /// <summary>
         /// Must be called before Close is used; otherwise isSplashScreen stays false.
         /// </summary>
-        public void SetCardDetails(CardDetailsResult cardDetails, bool splashScreen)
+        public void SetCardDetails(CardDetailsResult cardDetails, bool splashScreen = false)
         {
             this.cardDetailsResult = cardDetails;
             this.isSplashScreen = splashScreen;

@@ -81,7 +81,7 @@ namespace Lanmerix.Mobile.UI.Model.Wallet
 
         public string? Title { get; set; }
 
-        public void SetCardDetails(CardDetailsResult? cardDetails, bool splashScreen)
+        public void SetCardDetails(CardDetailsResult? cardDetails, bool splashScreen = false)
         {
             cardDetailsResult = cardDetails;
             isSplashScreen = splashScreen;

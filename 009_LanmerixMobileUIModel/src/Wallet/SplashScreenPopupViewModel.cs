@@ -106,9 +106,9 @@ namespace Lanmerix.Mobile.UI.Model.Wallet
             {
                 // On iOS the tracked UI action reuses the button component name, while Android
                 // uses the category name. The two platforms log different shapes.
-                var uiAction = platform.CurrentPlatformType == PlatformType.Ios ? "AddToApplePayButton" : "AddToGooglePay";
-                var category = platform.CurrentPlatformType == PlatformType.Ios ? "AddToApplePay" : "AddToGooglePay";
-                var component = platform.CurrentPlatformType == PlatformType.Ios ? "AddToApplePayButton" : "AddToGooglePayButton";
+                var uiAction = platform.CurrentPlatformType == PlatformType.iOS ? "AddToApplePayButton" : "AddToGooglePay";
+                var category = platform.CurrentPlatformType == PlatformType.iOS ? "AddToApplePay" : "AddToGooglePay";
+                var component = platform.CurrentPlatformType == PlatformType.iOS ? "AddToApplePayButton" : "AddToGooglePayButton";
                 // The command is rebuilt on each get, so the platform labels are read again every
                 // time it is bound.
                 return new LockingAsyncCommand(_ => Task.WhenAll(

@@ -49,9 +49,9 @@ public class ChangeOfAddressCardSentToViewModel : ChangeOfAddressBaseViewModel
                 x.MICategory = MICategory;
                 x.OverrideAutoTrackedScreenName("ChangeOfAddressNoCardReceivedCallLanmerix");
                 x.CallLanmerixCallback = () => PostDropOutOutcome(
-                    ChangeOfAddressOutcome.NewCardNotReceived);
+                    ChangeOfAddressOutcome.LostAndStolenCard);
                 x.CallLanmerixLinkCallback = () => PostDropOutOutcome(
-                    ChangeOfAddressOutcome.NewCardNotReceived);
+                    ChangeOfAddressOutcome.LostAndStolenCard);
             })),
             PostMIActivityAsync("NoButton", "Click")
         );

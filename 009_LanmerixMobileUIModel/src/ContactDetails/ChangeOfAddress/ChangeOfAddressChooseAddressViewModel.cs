@@ -110,9 +110,9 @@ public class ChangeOfAddressChooseAddressViewModel : ChangeOfAddressBaseViewMode
 
                 // Both the call button and the link record the same drop-out outcome, whichever
                 // way the customer chooses to call.
-                x.CallLanmerixCallback = () => PostDropOutOutcome(ChangeOfAddressOutcome.ChangeCouldNotBeCompletedByCustomer);
+                x.CallLanmerixCallback = () => PostDropOutOutcome(ChangeOfAddressOutcome.UnableToFindAddress);
 
-                x.CallLanmerixLinkCallback = () => PostDropOutOutcome(ChangeOfAddressOutcome.ChangeCouldNotBeCompletedByCustomer);
+                x.CallLanmerixLinkCallback = () => PostDropOutOutcome(ChangeOfAddressOutcome.UnableToFindAddress);
             })),
             PostMIActivityAsync("UnableToFindAddressButton", "Click"));
     });

@@ -58,7 +58,7 @@ public class ChangeOfAddressConfirmAddressViewModel : ChangeOfAddressBaseViewMod
                 City = Address.City,
                 County = Address.County,
                 Postcode = Address.PostCode,
-                Outcome = ChangeOfAddressOutcome.ChangeCompleted,
+                Outcome = ChangeOfAddressOutcome.ProceedWithChangeOfAddress,
             };
 
             BackButtonEnabled = false;
@@ -80,7 +80,7 @@ public class ChangeOfAddressConfirmAddressViewModel : ChangeOfAddressBaseViewMod
                             x.OverrideAutoTrackedScreenName("ChangeOfAddressMissingFields");
                             // The drop-out outcome is posted inside the view setup callback, so it
                             // runs when the contact screen is prepared.
-                            await PostDropOutOutcome(ChangeOfAddressOutcome.InvalidFieldsValidation);
+                            await PostDropOutOutcome(ChangeOfAddressOutcome.AddressContainsEmptyFields);
                         })),
                         PostMIActivityAsync("ChangeMyAddressButton", "Click"));
                     // Returning here skips the submission; the finally block still re-enables back

@@ -39,7 +39,7 @@ public abstract class ChangeOfAddressSomethingWentWrongViewModel(IMessengerHub m
             // Records a system drop-out before the dialler opens, because the change could not be
             // finished in the app.
             await Task.WhenAll(
-                PostDropOutOutcome(ChangeOfAddressOutcome.ChangeCouldNotBeCompletedBySystem),
+                PostDropOutOutcome(ChangeOfAddressOutcome.UnableDueToTechinalIssues),
                 PostMIActivityAsync("CallLanmerixButton", "Click"),
                 platformService.OpenUri(_callLanmerixUri));
         });

@@ -34,8 +34,8 @@ public class CurrentAddressViewModel : ChangeOfAddressBaseViewModel
             // separate in tracking.
             x.OverrideAutoTrackedScreenName("ChangeOfAddressNotAtAddressCallLanmerix");
             // Calling and tapping the link both record the same NotAtAddress outcome.
-            x.CallLanmerixCallback = () => PostDropOutOutcome(ChangeOfAddressOutcome.NotAtAddress);
-            x.CallLanmerixLinkCallback = () => PostDropOutOutcome(ChangeOfAddressOutcome.NotAtAddress);
+            x.CallLanmerixCallback = () => PostDropOutOutcome(ChangeOfAddressOutcome.FutureChangeOfAddress);
+            x.CallLanmerixLinkCallback = () => PostDropOutOutcome(ChangeOfAddressOutcome.FutureChangeOfAddress);
         })),
         PostMIActivityAsync("NotLivingAtCurrentAddressButton", "Click")));
 }

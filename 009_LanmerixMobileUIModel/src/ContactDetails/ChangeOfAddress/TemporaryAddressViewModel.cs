@@ -34,8 +34,8 @@ public class TemporaryAddressViewModel : ChangeOfAddressBaseViewModel
             x.OverrideAutoTrackedScreenName("ChangeOfAddressTemporaryAddressCallLanmerix");
             // Either way of contacting records the TemporaryAddress outcome, so the drop-out is
             // logged whichever one is used.
-            x.CallLanmerixCallback = () => PostDropOutOutcome(ChangeOfAddressOutcome.TemporaryAddress);
-            x.CallLanmerixLinkCallback = () => PostDropOutOutcome(ChangeOfAddressOutcome.TemporaryAddress);
+            x.CallLanmerixCallback = () => PostDropOutOutcome(ChangeOfAddressOutcome.TemporaryOrBFPOAddress);
+            x.CallLanmerixLinkCallback = () => PostDropOutOutcome(ChangeOfAddressOutcome.TemporaryOrBFPOAddress);
         })),
         PostMIActivityAsync("TemporaryAddressButton", "Click")));
 }

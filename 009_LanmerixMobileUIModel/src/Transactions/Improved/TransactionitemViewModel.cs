@@ -54,7 +54,7 @@ public class TransactionItemViewModel : TransactionListItemViewModel
         // output is "05 March 2024".
         var transactionDate = transaction.PostedDate != null ? transaction.PostedDate.Value : transaction.EffectiveDate;
         SecondaryDescription = transactionDate.ToString("dd MMMM yyyy");
-        Amount = CurrencyFormatter.FormatAmount(transaction.SignedAmount, Currency.Gbp);
+        Amount = CurrencyFormatter.FormatAmount(transaction.SignedAmount, Currency.GBP);
         this.Command = new LockingAsyncCommand(_ =>
         {
             // The viewed message is sent synchronously before the detail page is opened.

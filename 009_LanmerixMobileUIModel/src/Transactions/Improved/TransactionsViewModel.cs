@@ -76,7 +76,7 @@ namespace Lanmerix.Mobile.UI.Model.Transactions.Improved
 
         private async Task LoadSnoopPopUp()
         {
-            if (FeatureExtension.IsEnabled(Feature.SnoopFeature) && BuildData.Instance.ShouldShowPopup("SnoopPopup")) {
+            if (FeatureExtension.IsEnabled(Feature.Snoop) && BuildData.Instance.ShouldShowPopup("SnoopPopup")) {
                 await Messenger.BroadcastAsync(OpenViewMessage.ForQueue<SnoopSplashScreenPopupViewModel>());
             }
         }
@@ -111,7 +111,7 @@ namespace Lanmerix.Mobile.UI.Model.Transactions.Improved
                     CreditLimit = CurrencyFormatter.FormatAmount(details.Response.CreditLimit);
                     // When over limit, the Available figure shows the overlimit amount and the
                     // label changes to match.
-                    if (state == SummaryState.Overlimit || state == SummaryState.OverlimitInArrears)
+                    if (state == SummaryState.OverLimit || state == SummaryState.OverLimitMissedPayment)
                     {
                         Available = CurrencyFormatter.FormatAmount(details.Response.OverlimitAmount);
                         AccountSummaryState = Strings.AccountSummaryOverlimitTop;
@@ -186,7 +186,7 @@ namespace Lanmerix.Mobile.UI.Model.Transactions.Improved
                 items.Add(new TransactionHeaderViewModel(group.Key.Month, group.Key.Year));
                 foreach (var t in group)
                 {
-                    var type = t.Direction == PaymentDirection.In ? TransactionListItemType.TransactionCredit : TransactionListItemType.TransactionDebit;
+                    var type = t.Direction == PaymentDirection.Credit ? TransactionListItemType.Payment : TransactionListItemType.Purchase;
                     items.Add(new TransactionItemViewModel(Messenger, t, type));
                 }
                 // Marks the end of each month group so the view can style its last row.
@@ -251,7 +251,7 @@ namespace Lanmerix.Mobile.UI.Model.Transactions.Improved
             }
 
             var items = pendingTransactions
-                .Select(t => new TransactionItemViewModel(Messenger, t, t.Type == TransactionType.PendingCredit ? TransactionListItemType.PendingCredit : TransactionListItemType.PendingDebit))
+                .Select(t => new TransactionItemViewModel(Messenger, t, t.Type == TransactionType.PendingCredit ? TransactionListItemType.PendingPayment : TransactionListItemType.Pending))
                 .ToList<TransactionListItemViewModel>();
 
             items.Insert(0, new TransactionPendingHeaderViewModel());
