@@ -12,7 +12,8 @@ namespace Lanmerix.Mobile.Common.Domain
         [EnumMember(Value = "NOT_ACTIVATED")]
         NotActivated,
         [EnumMember(Value = "CALL_TO_ACTIVATE")]
-        CallToActivate
+        CallToActivate,
+        NotIssued
     }
 
 }

@@ -16,5 +16,6 @@ public enum DirectDebitMethod
     [EnumMember(Value = "FIXED_AMOUNT")]
     FixedAmount,
     [EnumMember(Value = "FULL_BALANCE")]
-    FullBalance
+    FullBalance,
+    Scheduled
 }

@@ -10,6 +10,10 @@ namespace Lanmerix.Mobile.Common.Domain
         OverLimit,
         MissedPayment,
         OverLimitMissedPayment,
-        PreDeliquent
+        PreDeliquent,
+        AccountInformation,
+        Closed,
+        NewCard,
+        Reinstatement
     }
 }

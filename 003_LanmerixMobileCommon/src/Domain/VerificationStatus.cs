@@ -13,6 +13,7 @@ namespace Lanmerix.Mobile.Common.Domain
         [EnumMember(Value = "account_locked")]
         AccountLocked,
         [EnumMember(Value = "max_attempts")]
-        MaxAttempts
+        MaxAttempts,
+        PendingConfirmation
 	}
 }
