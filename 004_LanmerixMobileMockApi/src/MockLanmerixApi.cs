@@ -486,7 +486,7 @@ public class MockLanmerixApi : MockApi, ILanmerixApi
             apiResult = MockApiResult.Error<T>(ResultStatus.ServerError);
 
         if (result.StatusCode == 503)
-            apiResult = MockApiResult.Error<T>(ResultStatus.ServiceUnavailable);
+            apiResult = MockApiResult.Error<T>(ResultStatus.Maintenance);
 
         // RequestFailed fires for any result that is not an API result, whether it comes from an
         // override, a status code or the scenario itself. The constructor's handler turns it into

@@ -53,7 +53,7 @@ namespace Lanmerix.Mobile.MockApi
         {
             foreach (var api in apis)
             {
-                api.ResultStatusOverride = ResultStatus.ObsoleteApp;
+                api.ResultStatusOverride = ResultStatus.AppIsObsolete;
             }
         }
 
@@ -74,7 +74,7 @@ namespace Lanmerix.Mobile.MockApi
         {
             foreach (var api in apis)
             {
-                api.ResultStatusOverride = ResultStatus.UnknownError;
+                api.ResultStatusOverride = ResultStatus.UnknownFailure;
             }
         }
 
@@ -84,7 +84,7 @@ namespace Lanmerix.Mobile.MockApi
             {
                 // Mutates the shared state, so with several APIs on one account the card is added
                 // once per registered API.
-                api.State.PaymentCards.Response.Add(new RegisteredPaymentCard
+                ((List<RegisteredPaymentCard>)api.State.PaymentCards.Response).Add(new RegisteredPaymentCard
                 {
                     CardDigits = "1234",
                     ExpiryMonth = "01",
@@ -97,7 +97,7 @@ namespace Lanmerix.Mobile.MockApi
         {
             foreach (var api in apis)
             {
-                api.ResultStatusOverride = ResultStatus.ApiUnavailable;
+                api.ResultStatusOverride = ResultStatus.Maintenance;
             }
         }
 

@@ -26,14 +26,14 @@ namespace Lanmerix.Mobile.MockApi.Accounts
                 LastStatementBalance = 100,
                 OverlimitAmount = 0,
                 RecommendedPaymentAmount = 100,
-                Status = SummaryState.Success,
+                Status = SummaryState.UpToDate,
                 FrozenOnRop = false,
                 OnPaymentHoliday = false,
                 OnPaymentArrangement = false,
                 PromiseToPayAmount = 0,
                 PromiseToPayDate = DateTimeOffset.MinValue,
                 PromiseCoveredByPdp = false,
-                CardActivationState = CardActivationState.Active
+                CardActivationState = CardActivationState.Activated
             });
 
 

@@ -28,7 +28,7 @@ namespace Lanmerix.Mobile.MockApi.Accounts
                 LastStatementBalance = 4000,
                 OverlimitAmount = 0,
                 RecommendedPaymentAmount = 1100,
-                Status = SummaryState.Success,
+                Status = SummaryState.UpToDate,
                 FrozenOnRop = false,
                 OnPaymentHoliday = false,
                 OnPaymentArrangement = false,
@@ -185,7 +185,7 @@ namespace Lanmerix.Mobile.MockApi.Accounts
             // newlines.
             ProductOffer = Success(new Productoffer()
             {
-                PopupOfferType = PopupType.customer_value_statement,
+                PopupOfferType = PopupType.CLI,
                 Title = "We may be able to increase <br/> your credit limit.",
                 Content = "We need you to answer some questions to <br/> check that we can increase your limit.",
                 SubContent = ""

@@ -58,7 +58,7 @@ public class MockAccount3 : ApiState
         this.SolretixAPR = ApiState.ServerError<string>();
         this.ProductOffer = ApiState.Success(new Productoffer
         {
-            PopupOfferType = PopupType.BalanceTransfer,
+            PopupOfferType = PopupType.BT,
             Title = "You are eligible for a <br/> Balance Transfer.",
             Content = "Transfer part or all of the balance from another <br/> credit card to your Lanmerix card.",
             SubContent = "",

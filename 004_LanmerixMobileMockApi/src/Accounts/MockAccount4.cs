@@ -61,7 +61,7 @@ public class MockAccount4 : ApiState
         // The offer text holds HTML line breaks, so whatever shows it must render markup.
         this.ProductOffer = ApiState.Success(new Productoffer()
         {
-            PopupOfferType = PopupType.PersonalLoan,
+            PopupOfferType = PopupType.LOANS,
             Title = "You have a Personal Loan offer",
             Content = "Borrow between £1,000 - £20,000 <br/> over 12 - 36 months <br/> (Representative APR: 39.20%) <br/> Subject to affordability",
             SubContent = ""

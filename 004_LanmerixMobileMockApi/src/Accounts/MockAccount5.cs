@@ -55,7 +55,7 @@ public class MockAccount5 : ApiState
                     CardAutoActivated = true,
                     VerificationOptions = new[]
                     {
-                        new VerificationOption { Method = VerificationChannel.OutboundCall, Recipient = "*********567" }
+                        new VerificationOption { Method = VerificationChannel.Landline, Recipient = "*********567" }
                     },
                     VerificationCodeLength = 6
                 }

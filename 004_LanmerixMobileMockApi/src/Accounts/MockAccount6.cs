@@ -34,7 +34,7 @@ public class MockAccount6 : ApiState
             PromiseToPayAmount = 0,
             PromiseToPayDate = DateTimeOffset.MinValue,
             PromiseCoveredByPdp = false,
-            CardActivationState = CardActivationState.AwaitingActivation,
+            CardActivationState = CardActivationState.NotActivated,
             OfferPromiseToPay = true,
         });
         this.DirectDebits = ApiState.Success(new DirectDebits());

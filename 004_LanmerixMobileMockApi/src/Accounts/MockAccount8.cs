@@ -57,7 +57,7 @@ public class MockAccount8 : ApiState
                     CardAutoActivated = true,
                     VerificationOptions = new[]
                     {
-                        new VerificationOption { Method = VerificationChannel.OutboundCall, Recipient = "*********567" }
+                        new VerificationOption { Method = VerificationChannel.Landline, Recipient = "*********567" }
                     },
                     PrimaryOtpRequired = true,
                     VerificationCodeLength = 6

@@ -12,16 +12,16 @@ namespace Lanmerix.Mobile.MockApi.Data
         public DefaultProductDetails()
         {
             Id = "1";
-            CurrentBalance = 5000M;
-            AvailableCredit = 4000M;
-            PendingCredit = 1000M;
-            CreditLimit = 10000M;
+            CurrentBalance = 5000;
+            AvailableCredit = 4000;
+            PendingCredit = 1000;
+            CreditLimit = 10000;
             CurrentPaymentDueDate = DateTimeOffset.Parse("2016-10-26T11:59:00.000Z");
             CurrentMinimumPaymentAmount = 300;
             LastStatementBalance = 4000;
             OverlimitAmount = 0;
             NextPaymentCoveredByDirectDebit = false;
-            Status = SummaryState.NotOverdue;
+            Status = SummaryState.UpToDate;
             // Opened 91 days before the current UTC date, so the account age moves with the clock.
             OpenDate = DateTimeOffset.UtcNow.Date.AddDays(0 - 91);
             HasDirectDebit = false;

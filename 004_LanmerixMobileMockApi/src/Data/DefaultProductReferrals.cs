@@ -16,7 +16,7 @@ public class DefaultProductReferrals : List<ProductReferral>
                 Code = "REF-419954388007698471",
                 Uri = "https://www.cardlender.example/refer?code=REF-419954388007698471",
                 Message = "You've been invited to apply for a Lanmerix card, you lucky old bean!",
-                ProductType = ProductType.Card
+                ProductType = ProductType.CreditCard
             }
            );
     }

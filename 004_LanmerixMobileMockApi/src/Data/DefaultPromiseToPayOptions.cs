@@ -13,6 +13,6 @@ public class DefaultPromiseToPayOptions : PromiseToPayOptions
     {
         CanOfferPdp = true;
         MaxDays = 14;
-        PaymentMethods = new List<PtpPaymentMethod> {PtpPaymentMethod.FasterPayments, PtpPaymentMethod.Chaps, PtpPaymentMethod.Bacs};
+        PaymentMethods = new List<PtpPaymentMethod> {PtpPaymentMethod.BankTransfer, PtpPaymentMethod.BankTransfer, PtpPaymentMethod.BankTransfer};
     }
 }

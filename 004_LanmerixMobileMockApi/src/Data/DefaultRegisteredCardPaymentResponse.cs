@@ -9,7 +9,7 @@ namespace Lanmerix.Mobile.MockApi.Data
     {
         public DefaultRegisteredCardPaymentResponse()
         {
-            PaymentOutcome = PaymentOutcome.Successful;
+            PaymentOutcome = PaymentOutcome.Authorised;
         }
     }
 }

@@ -36,7 +36,7 @@ namespace Lanmerix.Mobile.MockApi.Data
                 Amount = 500,
                 PostedDate = DateTime.Today,
                 Description = "Transaction 1",
-                Type = TransactionType.Purchase,
+                Type = TransactionType.PostedDebit,
                 Direction = PaymentDirection.Debit
             });
             // Amount and a deliberately long Description exercise large-number formatting and
@@ -47,7 +47,7 @@ namespace Lanmerix.Mobile.MockApi.Data
                 Amount = 100000,
                 PostedDate = DateTime.Today,
                 Description = "Transaction 2 with a long title, in fact a really long title that will wrap on to more than one line",
-                Type = TransactionType.Purchase,
+                Type = TransactionType.PostedDebit,
                 Direction = PaymentDirection.Debit
             });
             // Credit with AccountAdjustment type, used as the payment-received row.
@@ -57,7 +57,7 @@ namespace Lanmerix.Mobile.MockApi.Data
                 Amount = 500,
                 PostedDate = DateTime.Today,
                 Description = "Payment received. Thanks!",
-                Type = TransactionType.AccountAdjustment,
+                Type = TransactionType.PostedCredit,
                 Direction = PaymentDirection.Credit
             });
             Add(new Transaction
@@ -66,7 +66,7 @@ namespace Lanmerix.Mobile.MockApi.Data
                 Amount = 1,
                 PostedDate = DateTime.Today,
                 Description = "Recent transaction",
-                Type = TransactionType.Purchase,
+                Type = TransactionType.PostedDebit,
                 Direction = PaymentDirection.Debit
             });
             // This refund has Direction but no Type, so Type stays at its enum default.
@@ -86,7 +86,7 @@ namespace Lanmerix.Mobile.MockApi.Data
                 Amount = 1,
                 PostedDate = DateTime.Today,
                 Description = "Cheap transaction",
-                Type = TransactionType.Purchase,
+                Type = TransactionType.PostedDebit,
                 Direction = PaymentDirection.Debit
             });
             Add(new Transaction
@@ -95,7 +95,7 @@ namespace Lanmerix.Mobile.MockApi.Data
                 Amount = 1,
                 PostedDate = DateTime.Today,
                 Description = "Cheap transaction",
-                Type = TransactionType.Purchase,
+                Type = TransactionType.PostedDebit,
                 Direction = PaymentDirection.Debit
             });
             Add(new Transaction
@@ -104,7 +104,7 @@ namespace Lanmerix.Mobile.MockApi.Data
                 Amount = 20088,
                 PostedDate = DateTime.Today,
                 Description = "Refund on recent charge",
-                Type = TransactionType.Purchase,
+                Type = TransactionType.PostedDebit,
                 Direction = PaymentDirection.Debit
             });
             Add(new Transaction
@@ -113,7 +113,7 @@ namespace Lanmerix.Mobile.MockApi.Data
                 Amount = 1,
                 PostedDate = DateTime.Today,
                 Description = "Cheap transaction",
-                Type = TransactionType.Purchase,
+                Type = TransactionType.PostedDebit,
                 Direction = PaymentDirection.Debit
             });
             Add(new Transaction
@@ -122,7 +122,7 @@ namespace Lanmerix.Mobile.MockApi.Data
                 Amount = 1,
                 PostedDate = DateTime.Today,
                 Description = "Cheap transaction",
-                Type = TransactionType.Purchase,
+                Type = TransactionType.PostedDebit,
                 Direction = PaymentDirection.Debit
             });
             // From here dates step back one month, two months, six months and one year. This gives
@@ -133,7 +133,7 @@ namespace Lanmerix.Mobile.MockApi.Data
                 Amount = 500,
                 PostedDate = DateTime.Today.AddMonths(-1),
                 Description = "Older transaction",
-                Type = TransactionType.Purchase,
+                Type = TransactionType.PostedDebit,
                 Direction = PaymentDirection.Debit
             });
             Add(new Transaction
@@ -142,7 +142,7 @@ namespace Lanmerix.Mobile.MockApi.Data
                 Amount = 500,
                 PostedDate = DateTime.Today.AddMonths(-2),
                 Description = "Even older transaction",
-                Type = TransactionType.Purchase,
+                Type = TransactionType.PostedDebit,
                 Direction = PaymentDirection.Debit
             });
             Add(new Transaction
@@ -151,7 +151,7 @@ namespace Lanmerix.Mobile.MockApi.Data
                 Amount = 100,
                 PostedDate = DateTime.Today.AddMonths(-6),
                 Description = "Ancient transaction",
-                Type = TransactionType.Purchase,
+                Type = TransactionType.PostedDebit,
                 Direction = PaymentDirection.Debit
             });
             Add(new Transaction
@@ -160,7 +160,7 @@ namespace Lanmerix.Mobile.MockApi.Data
                 Amount = 100,
                 PostedDate = DateTime.Today.AddYears(-1),
                 Description = "Prehistoric transaction",
-                Type = TransactionType.Purchase,
+                Type = TransactionType.PostedDebit,
                 Direction = PaymentDirection.Debit
             });
         }

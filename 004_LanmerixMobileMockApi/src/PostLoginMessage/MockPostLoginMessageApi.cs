@@ -23,7 +23,7 @@ public class MockPostLoginMessageApi : MockApi
         // Gives an unknown-error result whenever the account's message state is not an API result.
         if (!State.PostLoginMessage.IsApiResult)
         {
-            return MockApiResult.Error<string>(ResultStatus.UnknownError);
+            return MockApiResult.Error<string>(ResultStatus.UnknownFailure);
         }
 
         return MockApiResult.Success(State.PostLoginMessage.Response);

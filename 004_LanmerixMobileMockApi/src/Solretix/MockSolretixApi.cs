@@ -22,7 +22,7 @@ public class MockSolretixApi : MockApi
         // Gives an unknown-error result whenever the APR state is not an API result.
         if (!State.SolretixAPR.IsApiResult)
         {
-            return MockApiResult.Error<double>(ResultStatus.UnknownError);
+            return MockApiResult.Error<double>(ResultStatus.UnknownFailure);
         }
 
         var apr = Convert.ToDouble(State.SolretixAPR.Response);
