@@ -7,7 +7,6 @@ using Lanmerix.Mobile.Common.Domain;
 using Lanmerix.Mobile.Common.Domain.ECommerce;
 using Lanmerix.Mobile.Common.Domain.OpenBanking;
 using Lanmerix.Mobile.Common.Network;
-using Lanmerix.Mobile.Common.Network.AddressLookup;
 using Lanmerix.Mobile.MockApi.Data;
 
 namespace Lanmerix.Mobile.MockApi;
@@ -87,7 +86,12 @@ public class ApiState
     public IApiResult<bool> WalletExtEnroll { get; set; } = Success(true);
 
     public IApiResult<AddressLookupResult> AddressLookupResult { get; set; } = Success(new AddressLookupResult());
-    public IApiResult<AddressReferenceResult> AddressReferenceResult { get; set; } = Success(new AddressReferenceResult());
+    // The address the lookup's chosen reference resolves to, whichever reference it is.
+    public IApiResult<AddressReferenceResult> AddressReferenceResult { get; set; } = Success(new AddressReferenceResult
+    {
+        Success = true,
+        Address = new AddressItem { HouseNumber = "1", Address1 = "Juniper Avenue", Address2 = "Oakfield", City = "Sampleton", County = "Exampleshire", PostCode = "AB1 2CD" }
+    });
     public IApiResult<string> PostLoginMessage { get; set; } = Success(string.Empty);
     // No APR: the More page hides the rate.
     public IApiResult<string> SolretixAPR { get; set; } = Success("0");
