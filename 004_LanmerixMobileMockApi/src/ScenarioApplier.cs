@@ -59,10 +59,11 @@ namespace Lanmerix.Mobile.MockApi
 
         private void Apply(ExistingPdp scenario)
         {
-            // Adds to the current state's list, so applying this twice schedules two payments.
-            foreach (var api in apis)
+            // Adds to the current state's list, so applying this twice schedules two payments. The
+            // APIs share one state, so each state is changed once.
+            foreach (var state in apis.Select(api => api.State).Distinct())
             {
-                ((List<PaymentPostDated>)api.State.PostDatedPayment.Response).Add(new PaymentPostDated
+                ((List<PaymentPostDated>)state.PostDatedPayment.Response).Add(new PaymentPostDated
                 {
                     Amount = 5000,
                     Date = DateTime.Today.AddMonths(1)
@@ -80,11 +81,10 @@ namespace Lanmerix.Mobile.MockApi
 
         private void Apply(HasRegisteredPaymentCard scenario)
         {
-            foreach (var api in apis)
+            foreach (var state in apis.Select(api => api.State).Distinct())
             {
-                // Mutates the shared state, so with several APIs on one account the card is added
-                // once per registered API.
-                ((List<RegisteredPaymentCard>)api.State.PaymentCards.Response).Add(new RegisteredPaymentCard
+                // Mutates the shared state once, however many APIs share it.
+                ((List<RegisteredPaymentCard>)state.PaymentCards.Response).Add(new RegisteredPaymentCard
                 {
                     CardDigits = "1234",
                     ExpiryMonth = "01",

@@ -4,6 +4,7 @@ using Lanmerix.Mobile.Common.Domain;
 using Lanmerix.Mobile.Common.Network;
 using Lanmerix.Mobile.MockApi;
 using Lanmerix.Mobile.MockApi.Scenarios;
+using Lanmerix.Mobile.MockApi.Solretix;
 
 namespace Lanmerix.Mobile.Tests.MockApi;
 
@@ -11,9 +12,15 @@ public class ScenarioTests
 {
     readonly DefaultMessengerHub messenger = new();
     readonly ScenarioApplier applier = new();
+    readonly MockSolretixApi solretix;
     readonly MockLanmerixApi api;
 
-    public ScenarioTests() => api = new MockLanmerixApi(null, messenger, applier);
+    // Two mock APIs on one applier, as in the app: scenarios must change their shared state once.
+    public ScenarioTests()
+    {
+        solretix = new MockSolretixApi(applier, messenger);
+        api = new MockLanmerixApi(null, messenger, applier);
+    }
 
     public static TheoryData<Action<IScenarioApplier>, ResultStatus> Outages => new()
     {
@@ -65,7 +72,6 @@ public class ScenarioTests
     [Fact]
     public async Task Account_switch_reaches_every_registered_mock_api()
     {
-        var solretix = new Lanmerix.Mobile.MockApi.Solretix.MockSolretixApi(applier, messenger);
         await api.Login(AccountCredentials.CreateTestCredentials(2));
         Assert.Equal(37.5, (await solretix.GetAPR()).Response);
         await api.Login(AccountCredentials.CreateTestCredentials(3));
