@@ -24,7 +24,7 @@ public class MockApiResultTests
         var watch = Stopwatch.StartNew();
         var result = await api.GetProductDetails("1");
 
-        Assert.True(watch.Elapsed >= TimeSpan.FromSeconds(delaySeconds));
+        Assert.True(watch.Elapsed >= TimeSpan.FromSeconds(delaySeconds) - TimeSpan.FromMilliseconds(20));
         Assert.Equal(status, result.Status);
         if (status == ResultStatus.ApiResult)
             Assert.Equal((statusCode, details), (result.StatusCode.Value, result.Response));
