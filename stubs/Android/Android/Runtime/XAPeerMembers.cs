@@ -1,0 +1,16 @@
+// Stand-in for Android.Runtime.XAPeerMembers (Mono.Android): JniPeerMembers as bindings create them.
+using System;
+using Java.Interop;
+
+namespace Android.Runtime;
+
+public class XAPeerMembers : JniPeerMembers
+{
+	public XAPeerMembers(string jniPeerTypeName, Type managedPeerType) : base(jniPeerTypeName, managedPeerType)
+	{
+	}
+
+	public XAPeerMembers(string jniPeerTypeName, Type managedPeerType, bool isInterface) : base(jniPeerTypeName, managedPeerType, isInterface)
+	{
+	}
+}
