@@ -32,7 +32,6 @@ namespace Com.Zenmerex.Digipass.Sdk.Utils.Securestorage {
 	/// <para>Most of the returned status codes is represented by the SecureStorageResult enum, using its ordinal() as an error code to embedded in parameter such as SecureStorageException</para>
 	/// </summary>
 	// Metadata.xml XPath interface reference: path="/api/package[@name='com.zenmerex.digipass.sdk.utils.securestorage']/interface[@name='SecureStorage']"
-	[Register ("com/zenmerex/digipass/sdk/utils/securestorage/SecureStorage", "", "Com.Zenmerex.Digipass.Sdk.Utils.Securestorage.ISecureStorageInvoker")]
 	public partial interface ISecureStorage : IJavaObject {
 		/// <summary>
 		/// <para>Returns a dictionary of currently stored dict values and their associated IV encrypted data.</para>

@@ -105,7 +105,7 @@ namespace Com.Zenmerex.Digipass.Sdk.Utils.Securestorage
 	/// attribute.
 	/// </summary>
 	[Register ("com/zenmerex/digipass/sdk/utils/securestorage/SecureStorage", "", "Com.Zenmerex.Digipass.Sdk.Utils.Securestorage.ISecureStorageInvoker")]
-	public interface ISecureStorage : IJavaObject, IDisposable, IJavaPeerable {
+	public partial interface ISecureStorage : IJavaObject, IDisposable, IJavaPeerable {
 
 		/// <summary>
 		/// Private and static, so only the static members of this interface use it. isInterface
@@ -125,65 +125,6 @@ namespace Com.Zenmerex.Digipass.Sdk.Utils.Securestorage
 		[Register ("VERSION")]
 
 		public const string Version = (string) "5.2.0";
-
-		// Metadata.xml XPath property reference: path="/api/package[@name='com.zenmerex.digipass.sdk.utils.securestorage']/class[@name='SecureStorage']/method[@name='getAll' and count(parameter)=0]"
-		global::System.Collections.Generic.IDictionary<string, Java.Lang.Object> All { [Register ("getAll", "()Ljava/util/Map;", "GetGetAllHandler:Com.Zenmerex.Digipass.Sdk.Utils.Securestorage.ISecureStorageInvoker, Lanmerix.Mobile.Platform.Droid.NativeSecurity")] get; }
-
-		// Metadata.xml XPath property reference: path="/api/package[@name='com.zenmerex.digipass.sdk.utils.securestorage']/class[@name='SecureStorage']/method[@name='getBytesMap' and count(parameter)=0]"
-		global::System.Collections.Generic.IDictionary<string, global::Com.Zenmerex.Digipass.Sdk.Utils.Securestorage.Model.IVEncryptedData> BytesMap { [Register ("getBytesMap", "()Ljava/util/Map;", "GetGetBytesMapHandler:Com.Zenmerex.Digipass.Sdk.Utils.Securestorage.ISecureStorageInvoker, Lanmerix.Mobile.Platform.Droid.NativeSecurity")] get; }
-
-		// Metadata.xml XPath property reference: path="/api/package[@name='com.zenmerex.digipass.sdk.utils.securestorage']/class[@name='SecureStorage']/method[@name='isSecureHardwareProtected' and count(parameter)=0]"
-		bool IsSecureHardwareProtected { [Register ("isSecureHardwareProtected", "()Z", "GetIsSecureHardwareProtectedHandler:Com.Zenmerex.Digipass.Sdk.Utils.Securestorage.ISecureStorageInvoker, Lanmerix.Mobile.Platform.Droid.NativeSecurity")] get; }
-
-		// Metadata.xml XPath property reference: path="/api/package[@name='com.zenmerex.digipass.sdk.utils.securestorage']/class[@name='SecureStorage']/method[@name='getKeyName' and count(parameter)=0]"
-		string KeyName { [Register ("getKeyName", "()Ljava/lang/String;", "GetGetKeyNameHandler:Com.Zenmerex.Digipass.Sdk.Utils.Securestorage.ISecureStorageInvoker, Lanmerix.Mobile.Platform.Droid.NativeSecurity")] get; }
-
-		// Metadata.xml XPath property reference: path="/api/package[@name='com.zenmerex.digipass.sdk.utils.securestorage']/class[@name='SecureStorage']/method[@name='getStringsMap' and count(parameter)=0]"
-		global::System.Collections.Generic.IDictionary<string, global::Com.Zenmerex.Digipass.Sdk.Utils.Securestorage.Model.IVEncryptedData> StringsMap { [Register ("getStringsMap", "()Ljava/util/Map;", "GetGetStringsMapHandler:Com.Zenmerex.Digipass.Sdk.Utils.Securestorage.ISecureStorageInvoker, Lanmerix.Mobile.Platform.Droid.NativeSecurity")] get; }
-
-		// Metadata.xml XPath method reference: path="/api/package[@name='com.zenmerex.digipass.sdk.utils.securestorage']/class[@name='SecureStorage']/method[@name='clear' and count(parameter)=0]"
-		[Register ("clear", "()V", "GetClearHandler:Com.Zenmerex.Digipass.Sdk.Utils.Securestorage.ISecureStorageInvoker, Lanmerix.Mobile.Platform.Droid.NativeSecurity")]
-		void Clear ();
-
-		// Metadata.xml XPath method reference: path="/api/package[@name='com.zenmerex.digipass.sdk.utils.securestorage']/class[@name='SecureStorage']/method[@name='contains' and count(parameter)=1 and parameter[1][@type='java.lang.String']]"
-		[Register ("contains", "(Ljava/lang/String;)Z", "GetContains_Ljava_lang_String_Handler:Com.Zenmerex.Digipass.Sdk.Utils.Securestorage.ISecureStorageInvoker, Lanmerix.Mobile.Platform.Droid.NativeSecurity")]
-		bool Contains (string p0);
-
-		// Metadata.xml XPath method reference: path="/api/package[@name='com.zenmerex.digipass.sdk.utils.securestorage']/class[@name='SecureStorage']/method[@name='delete' and count(parameter)=1 and parameter[1][@type='android.content.Context']]"
-		[Register ("delete", "(Landroid/content/Context;)V", "GetDelete_Landroid_content_Context_Handler:Com.Zenmerex.Digipass.Sdk.Utils.Securestorage.ISecureStorageInvoker, Lanmerix.Mobile.Platform.Droid.NativeSecurity")]
-		void Delete (global::Android.Content.Context p0);
-
-		// Metadata.xml XPath method reference: path="/api/package[@name='com.zenmerex.digipass.sdk.utils.securestorage']/class[@name='SecureStorage']/method[@name='getBytes' and count(parameter)=1 and parameter[1][@type='java.lang.String']]"
-		[Register ("getBytes", "(Ljava/lang/String;)[B", "GetGetBytes_Ljava_lang_String_Handler:Com.Zenmerex.Digipass.Sdk.Utils.Securestorage.ISecureStorageInvoker, Lanmerix.Mobile.Platform.Droid.NativeSecurity")]
-		byte[] GetBytes (string p0);
-
-		// Metadata.xml XPath method reference: path="/api/package[@name='com.zenmerex.digipass.sdk.utils.securestorage']/class[@name='SecureStorage']/method[@name='getString' and count(parameter)=1 and parameter[1][@type='java.lang.String']]"
-		[Register ("getString", "(Ljava/lang/String;)Ljava/lang/String;", "GetGetString_Ljava_lang_String_Handler:Com.Zenmerex.Digipass.Sdk.Utils.Securestorage.ISecureStorageInvoker, Lanmerix.Mobile.Platform.Droid.NativeSecurity")]
-		string GetString (string p0);
-
-		// Metadata.xml XPath method reference: path="/api/package[@name='com.zenmerex.digipass.sdk.utils.securestorage']/class[@name='SecureStorage']/method[@name='putBytes' and count(parameter)=2 and parameter[1][@type='java.lang.String'] and parameter[2][@type='byte[]']]"
-		[Register ("putBytes", "(Ljava/lang/String;[B)V", "GetPutBytes_Ljava_lang_String_arrayBHandler:Com.Zenmerex.Digipass.Sdk.Utils.Securestorage.ISecureStorageInvoker, Lanmerix.Mobile.Platform.Droid.NativeSecurity")]
-		void PutBytes (string p0, byte[] p1);
-
-		// Metadata.xml XPath method reference: path="/api/package[@name='com.zenmerex.digipass.sdk.utils.securestorage']/class[@name='SecureStorage']/method[@name='putString' and count(parameter)=2 and parameter[1][@type='java.lang.String'] and parameter[2][@type='java.lang.String']]"
-		[Register ("putString", "(Ljava/lang/String;Ljava/lang/String;)V", "GetPutString_Ljava_lang_String_Ljava_lang_String_Handler:Com.Zenmerex.Digipass.Sdk.Utils.Securestorage.ISecureStorageInvoker, Lanmerix.Mobile.Platform.Droid.NativeSecurity")]
-		void PutString (string p0, string p1);
-
-		// Metadata.xml XPath method reference: path="/api/package[@name='com.zenmerex.digipass.sdk.utils.securestorage']/class[@name='SecureStorage']/method[@name='remove' and count(parameter)=1 and parameter[1][@type='java.lang.String']]"
-		[Register ("remove", "(Ljava/lang/String;)V", "GetRemove_Ljava_lang_String_Handler:Com.Zenmerex.Digipass.Sdk.Utils.Securestorage.ISecureStorageInvoker, Lanmerix.Mobile.Platform.Droid.NativeSecurity")]
-		void Remove (string p0);
-
-		// Metadata.xml XPath method reference: path="/api/package[@name='com.zenmerex.digipass.sdk.utils.securestorage']/class[@name='SecureStorage']/method[@name='size' and count(parameter)=0]"
-		[Register ("size", "()I", "GetSizeHandler:Com.Zenmerex.Digipass.Sdk.Utils.Securestorage.ISecureStorageInvoker, Lanmerix.Mobile.Platform.Droid.NativeSecurity")]
-		int Size ();
-
-		// Metadata.xml XPath method reference: path="/api/package[@name='com.zenmerex.digipass.sdk.utils.securestorage']/class[@name='SecureStorage']/method[@name='write' and count(parameter)=3 and parameter[1][@type='java.lang.String'] and parameter[2][@type='int'] and parameter[3][@type='android.content.Context']]"
-		[Register ("write", "(Ljava/lang/String;ILandroid/content/Context;)V", "GetWrite_Ljava_lang_String_ILandroid_content_Context_Handler:Com.Zenmerex.Digipass.Sdk.Utils.Securestorage.ISecureStorageInvoker, Lanmerix.Mobile.Platform.Droid.NativeSecurity")]
-		void Write (string p0, int p1, global::Android.Content.Context p2);
-
-		// Metadata.xml XPath method reference: path="/api/package[@name='com.zenmerex.digipass.sdk.utils.securestorage']/class[@name='SecureStorage']/method[@name='writeBiometryProtected' and count(parameter)=4 and parameter[1][@type='java.lang.String'] and parameter[2][@type='int'] and parameter[3][@type='com.zenmerex.digipass.sdk.utils.securestorage.biometrics.BiometricWriteProtectionSettings'] and parameter[4][@type='com.zenmerex.digipass.sdk.utils.securestorage.biometrics.SecureStorageBiometricWriteCallback']]"
-		[Register ("writeBiometryProtected", "(Ljava/lang/String;ILcom/zenmerex/digipass/sdk/utils/securestorage/biometrics/BiometricWriteProtectionSettings;Lcom/zenmerex/digipass/sdk/utils/securestorage/biometrics/SecureStorageBiometricWriteCallback;)V", "GetWriteBiometryProtected_Ljava_lang_String_ILcom_zenmerex_digipass_sdk_utils_securestorage_biometrics_BiometricWriteProtectionSettings_Lcom_zenmerex_digipass_sdk_utils_securestorage_biometrics_SecureStorageBiometricWriteCallback_Handler:Com.Zenmerex.Digipass.Sdk.Utils.Securestorage.ISecureStorageInvoker, Lanmerix.Mobile.Platform.Droid.NativeSecurity")]
-		void WriteBiometryProtected (string p0, int p1, global::Com.Zenmerex.Digipass.Sdk.Utils.Securestorage.Biometrics.BiometricWriteProtectionSettings p2, global::Com.Zenmerex.Digipass.Sdk.Utils.Securestorage.Biometrics.ISecureStorageBiometricWriteCallback p3);
 
 		// Metadata.xml XPath method reference: path="/api/package[@name='com.zenmerex.digipass.sdk.utils.securestorage']/class[@name='SecureStorage']/method[@name='createSecureStorage' and count(parameter)=5 and parameter[1][@type='java.lang.String'] and parameter[2][@type='java.lang.String'] and parameter[3][@type='int'] and parameter[4][@type='android.content.Context'] and parameter[5][@type='com.zenmerex.digipass.sdk.utils.securestorage.initialization.SecureStorageInitCallback']]"
 		[Register ("createSecureStorage", "(Ljava/lang/String;Ljava/lang/String;ILandroid/content/Context;Lcom/zenmerex/digipass/sdk/utils/securestorage/initialization/SecureStorageInitCallback;)V", "")]
