@@ -164,7 +164,7 @@ public sealed class Phone : IDisposable
             // type <AutomationId or placeholder> <text>: the longest leading words that name a field.
             var words = rest.Split(' ');
             for (int n = words.Length; n >= 1; n--)
-                if (Find(spots.Where(s => s.Type != null), string.Join(' ', words[..n])) is { } field)
+                if (Find(spots.Where(s => s.Type != null), string.Join(' ', words[..n]), loose: false) is { } field)
                 {
                     Run(() => field.Type(string.Join(' ', words[n..])));
                     return null;
@@ -181,14 +181,14 @@ public sealed class Phone : IDisposable
 
     Screen Read() => new(Window, popups?.Invoke(), dialogs);
 
-    /// <summary>By AutomationId, then by the exact text, then ignoring case, then the one text that contains it.</summary>
-    static Spot Find(IEnumerable<Spot> spots, string target)
+    /// <summary>By AutomationId, then by the exact text, then ignoring case, then (loose) the one text that contains it.</summary>
+    static Spot Find(IEnumerable<Spot> spots, string target, bool loose = true)
     {
         var list = spots.ToList();
         var found = list.FirstOrDefault(s => s.Id == target)
             ?? list.FirstOrDefault(s => s.Text?.Trim() == target)
             ?? list.FirstOrDefault(s => string.Equals(s.Text?.Trim(), target, StringComparison.OrdinalIgnoreCase));
-        if (found != null || target.Length == 0)
+        if (found != null || target.Length == 0 || !loose)
             return found;
         var containing = list.Where(s => s.Text?.Contains(target, StringComparison.OrdinalIgnoreCase) == true).ToList();
         return containing.Count == 1 ? containing[0] : null;
@@ -203,7 +203,8 @@ public sealed class Phone : IDisposable
         {
             if (line.Trim().Length == 0 || line.TrimStart().StartsWith('#'))
                 continue;
-            output.WriteLine($"> {line.Trim()}");
+            if (input != Console.In || Console.IsInputRedirected)
+                output.WriteLine($"> {line.Trim()}");
             var said = phone.Command(line);
             if (said == null)
                 break;
