@@ -11,6 +11,10 @@ namespace Lanmerix.Mobile.Common.Domain
         MissedPayment,
         OverLimitMissedPayment,
         PreDeliquent,
+        AccountInformation,
+        Closed,
+        NewCard,
+        Reinstatement,
         NoPaymentDue,
         PaymentOverdue
     }
