@@ -3,6 +3,7 @@ using Lanmerix.Mobile.Common.Domain;
 using Lanmerix.Mobile.Common.Network;
 using Lanmerix.Mobile.Common.Network.AddressLookup;
 using Lanmerix.Mobile.Common.Network.Security;
+using Lanmerix.Mobile.MockApi;
 using Lanmerix.Mobile.UI.Model;
 using Lanmerix.Mobile.UI.Model.ContactDetails;
 using Lanmerix.Mobile.UI.Model.ContactDetails.ChangeOfAddress;
@@ -17,14 +18,18 @@ namespace Lanmerix.Mobile.Tests.UIModel;
 public class InputRuleTests
 {
     readonly IMessengerHub messenger = new DefaultMessengerHub();
-    readonly ILanmerixApi api = Stub.Of<ILanmerixApi>();
+    readonly ILanmerixApi api;
     readonly IPlatformService platform = Stub.Of<IPlatformService>();
 
     // The lost-and-stolen screens read their phone numbers from the embedded Constants.json.
     class Constants : BuildConstantsData { public override string ClientId => null; }
     class Json : BuildDataJson<Constants> { }
 
-    public InputRuleTests() => BuildData.Load<Json, Constants>();
+    public InputRuleTests()
+    {
+        BuildData.Load<Json, Constants>();
+        api = new MockLanmerixApi(platform, messenger, new ScenarioApplier());
+    }
 
     [Theory]
     [InlineData("0.01", false)]

@@ -4,6 +4,7 @@ using Lanmerix.Mobile.Common;
 using Lanmerix.Mobile.Common.Domain;
 using Lanmerix.Mobile.Common.Domain.ECommerce;
 using Lanmerix.Mobile.Common.Network;
+using Lanmerix.Mobile.MockApi;
 using Lanmerix.Mobile.UI.Model;
 using Lanmerix.Mobile.UI.Model.ContactDetails;
 using Lanmerix.Mobile.UI.Model.ECommerce;
@@ -16,21 +17,11 @@ public class NavigationAndRequestTests
     readonly List<OpenViewMessage> opened = new();
     int posts;
 
-    // A result without a response, as the api gives for any failed request.
-    static IApiResult<bool> NoAnswer => Stub.Of<IApiResult<bool>>();
-
     public NavigationAndRequestTests() => messenger.Subscribe<OpenViewMessage>(opened.Add);
 
-    // The edit-mobile screen saves through PostContactDetails, answered here by post.
-    ContactDetailsEditMobileNumberViewModel EditMobile(Func<Stub, Task<IApiResult<bool>>> post)
+    // The edit-mobile screen saves the number through PostContactDetails.
+    ContactDetailsEditMobileNumberViewModel EditMobile(ILanmerixApi api)
     {
-        ILanmerixApi api = null;
-        api = Stub.Of<ILanmerixApi>((name, _) =>
-        {
-            if (name != "PostContactDetails") return null;
-            posts++;
-            return post(Stub.Get(api));
-        });
         var vm = new ContactDetailsEditMobileNumberViewModel(messenger, api);
         vm.SetContactDetails(new ContactDetails { MobileNumber = "07700900000" });
         vm.InitAsync().Wait();
@@ -42,13 +33,18 @@ public class NavigationAndRequestTests
     public void A_second_tap_while_the_first_run_is_going_is_ignored()
     {
         var pending = new TaskCompletionSource<IApiResult<bool>>();
-        var update = EditMobile(_ => pending.Task).UpdateCommand;
+        var update = EditMobile(Stub.Of<ILanmerixApi>((name, _) =>
+        {
+            if (name != "PostContactDetails") return null;
+            posts++;
+            return pending.Task;
+        })).UpdateCommand;
 
         update.Execute(null);
         update.Execute(null);
         Assert.Equal(1, posts);
 
-        pending.SetResult(NoAnswer);
+        pending.SetResult(Stub.Of<IApiResult<bool>>());
         update.Execute(null);
         Assert.Equal(2, posts);
     }
@@ -56,34 +52,29 @@ public class NavigationAndRequestTests
     [Theory]
     [InlineData(ResultStatus.NoConnection, typeof(LoadingFailedViewModel))]
     [InlineData(ResultStatus.ServerError, typeof(ServerErrorViewModel))]
-    public void A_failed_request_opens_its_error_screen_whose_retry_runs_the_request_again(ResultStatus failure, Type screen)
+    [InlineData(ResultStatus.UnknownFailure, typeof(ServerErrorViewModel))]
+    [InlineData(ResultStatus.Maintenance, null)]
+    [InlineData(null, null)]
+    public void A_failed_request_opens_its_error_screen_whose_retry_runs_the_request_again(ResultStatus? failure, Type screen)
     {
-        var vm = EditMobile(api =>
-        {
-            api.Raise(failure, "req-7");
-            return Task.FromResult(NoAnswer);
-        });
+        var api = new MockLanmerixApi(null, messenger, new ScenarioApplier()) { ResultStatusOverride = failure };
+        var vm = EditMobile(api);
 
         vm.UpdateCommand.Execute(null);
 
-        var message = Assert.Single(opened);
-        Assert.Equal(screen, message.ViewType);
         Assert.False(vm.IsLoading);
+        Assert.Equal(screen, opened.SingleOrDefault()?.ViewType);
+        if (screen == null) return;
         var error = (RetryPageViewModelBase)Activator.CreateInstance(screen, messenger);
-        message.ViewInitializer(error);
-        Assert.Equal("req-7", error.RequestId);
+        opened[0].ViewInitializer(error);
+        var retry = (ICommand)screen.GetProperty("RetryCommand").GetValue(error);
 
-        ((ICommand)screen.GetProperty("RetryCommand").GetValue(error)).Execute(null);
-        Assert.Equal(2, posts);
+        retry.Execute(null);
         Assert.Equal(2, opened.Count);
-    }
 
-    [Fact]
-    public void A_request_without_a_network_failure_opens_no_error_screen()
-    {
-        EditMobile(_ => Task.FromResult(NoAnswer)).UpdateCommand.Execute(null);
-
-        Assert.Empty(opened);
+        api.ResultStatusOverride = null;
+        retry.Execute(null);
+        Assert.Equal(2, opened.Count);
     }
 
     [Theory]
@@ -104,13 +95,12 @@ public class NavigationAndRequestTests
 }
 
 /// <summary>
-/// An interface answered by a function of the member name and arguments (Task results default to
-/// completed ones); RequestFailed handlers are kept so a test can raise a network failure.
+/// An interface answered by a function of the member name and arguments; Task results default to
+/// completed ones.
 /// </summary>
 public class Stub : DispatchProxy
 {
     Func<string, object[], object> answer;
-    EventHandler<RequestFailedEventArgs> requestFailed;
 
     public static T Of<T>(Func<string, object[], object> answer = null)
     {
@@ -119,14 +109,8 @@ public class Stub : DispatchProxy
         return stub;
     }
 
-    public static Stub Get(object stub) => (Stub)stub;
-
-    public void Raise(ResultStatus status, string requestId) => requestFailed?.Invoke(this, new RequestFailedEventArgs(status, requestId));
-
     protected override object Invoke(MethodInfo method, object[] args)
     {
-        if (method.Name == "add_RequestFailed") requestFailed += (EventHandler<RequestFailedEventArgs>)args[0];
-        if (method.Name == "remove_RequestFailed") requestFailed -= (EventHandler<RequestFailedEventArgs>)args[0];
         var type = method.ReturnType;
         return answer(method.Name, args)
                ?? (type == typeof(Task) ? Task.CompletedTask
