@@ -17,7 +17,7 @@ namespace Lanmerix.Mobile.UI.Core.Converters
             // this switch and the title switch covering the same choices.
             switch (paymentChoice)
             {
-                case PaymentChoice.Minimum:
+                case PaymentChoice.MinimumPayment:
                     return "You are paying the minimum payment amount of";
 
                 case PaymentChoice.MissedPayment:
@@ -26,16 +26,16 @@ namespace Lanmerix.Mobile.UI.Core.Converters
                 case PaymentChoice.OverLimitAmount:
                     return "You are paying the over limit amount of";
 
-                case PaymentChoice.Recommended:
+                case PaymentChoice.RecommendedPayment:
                     return "You are paying the recommended payment amount of";
 
-                case PaymentChoice.Statement:
+                case PaymentChoice.StatementBalance:
                     return "You are paying the statement balance amount of";
 
-                case PaymentChoice.Current:
+                case PaymentChoice.CurrentBalance:
                     return "You are paying the current balance amount of";
 
-                case PaymentChoice.Total:
+                case PaymentChoice.FullAmountDue:
                     return "You are paying the full amount due of";
 
                 // Reached only by a PaymentChoice value not listed above, and shows this

@@ -16,7 +16,7 @@ namespace Lanmerix.Mobile.UI.Core.Converters
             // converters.
             switch (paymentChoice)
             {
-                case PaymentChoice.Minimum:
+                case PaymentChoice.MinimumPayment:
                     return "Minimum payment";
 
                 case PaymentChoice.MissedPayment:
@@ -25,16 +25,16 @@ namespace Lanmerix.Mobile.UI.Core.Converters
                 case PaymentChoice.OverLimitAmount:
                     return "Overlimit amount";
 
-                case PaymentChoice.Recommended:
+                case PaymentChoice.RecommendedPayment:
                     return "Recommended payment";
 
-                case PaymentChoice.Statement:
+                case PaymentChoice.StatementBalance:
                     return "Statement balance";
 
-                case PaymentChoice.Current:
+                case PaymentChoice.CurrentBalance:
                     return "Current balance";
 
-                case PaymentChoice.Total:
+                case PaymentChoice.FullAmountDue:
                     return "Full amount due";
 
                 // Unlisted values show this placeholder title text.
