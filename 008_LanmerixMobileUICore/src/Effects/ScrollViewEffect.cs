@@ -37,7 +37,7 @@ namespace Lanmerix.Mobile.UI.Core.Effects {
         /// runs until a view sets one to false. The condition is always true, whatever the new
         /// value.
         /// </summary>
-        private static void OnShowScrollIndicatorChanged(BindableObject bindable, object oldValue, object newValue) => CheckAddEffect(bindable as View, scrollViewEffect, () => true);
+        private static void OnShowScrollIndicatorChanged(BindableObject bindable, object oldValue, object newValue) => CheckAddEffect<View, ScrollViewEffect>(bindable as View, scrollViewEffect, () => true);
     }
 
 }

@@ -22,7 +22,7 @@ namespace Lanmerix.Mobile.UI.Core.Effects {
         /// the condition, so setting it back to false passes false.
         /// </summary>
         private static void OnAttachedChanged(BindableObject bindable, object oldValue, object newValue)
-            => CheckAddEffect(bindable as View, statusBarEffect, () => (bool)newValue);
+            => CheckAddEffect<View, StatusBarBackgroundColorEffect>(bindable as View, statusBarEffect, () => (bool)newValue);
     }
 
 }
