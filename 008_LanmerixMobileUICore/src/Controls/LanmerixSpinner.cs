@@ -1,3 +1,4 @@
+using Microsoft.Maui.Layouts;
 namespace Lanmerix.Mobile.UI.Core.Controls;
 
 public class LanmerixSpinner: AbsoluteLayout {

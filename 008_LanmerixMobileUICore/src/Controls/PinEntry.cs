@@ -226,7 +226,7 @@ namespace Lanmerix.Mobile.UI.Core.Controls
                 Text = string.Empty;
 
             // Number presses are ignored once Text has DigitsRequired characters.
-            if (e.Type == KeypadButtonType.Number && Text.Length < DigitsRequired)
+            if (e.Type == KeypadButtonType.Digit && Text.Length < DigitsRequired)
             {
                 Text += e.Value;
             }

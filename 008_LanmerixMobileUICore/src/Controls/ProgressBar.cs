@@ -3,7 +3,6 @@ using System.Collections.ObjectModel;
 using System.Linq;
 using Microsoft.Maui.Controls;
 using Microsoft.Maui.Graphics;
-using Lanmerix.Mobile.UI.Core.Util;
 
 namespace Lanmerix.Mobile.UI.Core.Controls;
 

@@ -55,7 +55,7 @@ public partial class CardVisualisationView : ContentView
         nameof(CardType),
         typeof(PaymentCardType),
         typeof(CardVisualisationView),
-        PaymentCardType.None,
+        PaymentCardType.Unknown,
         defaultBindingMode: BindingMode.TwoWay,
         propertyChanged: HandlePaymentCardTypeChanged,
         propertyChanging: null,
@@ -188,7 +188,7 @@ public partial class CardVisualisationView : ContentView
         }
     }
 
-    public void UpdateFromPaymentCard(PaymentCard? card)
+    public void UpdateFromPaymentCard(Lanmerix.Mobile.Common.Domain.PaymentCard? card)
     {
         // A null card or an empty number both show the placeholder dimmed rather than an empty
         // label.
@@ -218,7 +218,7 @@ public partial class CardVisualisationView : ContentView
 
         // Setting CardType raises HandlePaymentCardTypeChanged, which replaces CardBrandImage, so
         // a brand image set directly is overwritten whenever the type changes.
-        CardType = card == null ? PaymentCardType.None : card.Type;
+        CardType = card == null ? PaymentCardType.Unknown : card.Type;
         // Expiry must be assigned before the next line, which reads the bound property back to
         // choose Dimmed or Default.
         Expiry = card == null ? ExpiryDate.Empty : card.Expiry;
