@@ -1,4 +1,3 @@
-using CommunityToolkit.Maui.Extensions;
 
 namespace Lanmerix.Mobile.UI.Core.Controls;
 

@@ -98,7 +98,7 @@ public class LanmerixEntry : ContentView
         };
     }
 
-    public new event EventHandler<TextChangedEventArgs> TextChanged;
+    public event EventHandler<TextChangedEventArgs> TextChanged;
 
     public new event EventHandler<FocusEventArgs> Focused;
 
