@@ -4,7 +4,6 @@ using Lanmerix.Mobile.UI.Core.Controls;
 
 namespace Lanmerix.Mobile.UI.Core.Affordability;
 
-[XamlFilePath("Affordability/AffordabilityBreakdownTransportPage.xaml")]
 public partial class AffordabilityBreakdownTransportPage : LanmerixContentPage
 {
 	public AffordabilityBreakdownTransportPage()

@@ -2,7 +2,6 @@ using Microsoft.Maui.Controls.Xaml;
 
 namespace Lanmerix.Mobile.UI.Core.ContactDetails;
 
-[XamlFilePath("ContactDetails/ContactDetailsStyles.xaml")]
 public partial class ContactDetailsStyles : ResourceDictionary
 {
     public ContactDetailsStyles()

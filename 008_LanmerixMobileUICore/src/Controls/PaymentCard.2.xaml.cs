@@ -1,7 +1,3 @@
-using Lanmerix.Mobile.UI.Core.Resources;
-using CommunityToolkit.Maui.Core;
-using Lanmerix.Mobile.UI.Common.Styles;
-using lanmerix.mobile.ui;
 using System;
 using System.Windows.Input;
 
@@ -595,5 +591,61 @@ namespace Lanmerix.Mobile.UI.Core.Controls
                      }
                  });
 
+
+        // CLR properties of the bindable properties above, under the names they are registered with.
+        public bool CanShowRecoment { get => (bool)GetValue(CanShowRecomentProperty); set => SetValue(CanShowRecomentProperty, value); }
+        public string RecommentText { get => (string)GetValue(RecommentTextProperty); set => SetValue(RecommentTextProperty, value); }
+        public Color CardColor { get => (Color)GetValue(CardColorProperty); set => SetValue(CardColorProperty, value); }
+        public Color CardBorderColor { get => (Color)GetValue(CardBorderColorProperty); set => SetValue(CardBorderColorProperty, value); }
+        public Color CardHighlightColor { get => (Color)GetValue(CardHighlightColorProperty); set => SetValue(CardHighlightColorProperty, value); }
+        public string Title { get => (string)GetValue(TitleProperty); set => SetValue(TitleProperty, value); }
+        public string PrimaryDesc { get => (string)GetValue(PrimaryDescProperty); set => SetValue(PrimaryDescProperty, value); }
+        public string SecondaryDesc { get => (string)GetValue(SecondaryDescProperty); set => SetValue(SecondaryDescProperty, value); }
+        public string AdditionalDesc { get => (string)GetValue(AdditionalDescProperty); set => SetValue(AdditionalDescProperty, value); }
+        public bool HasAditionalDesc { get => (bool)GetValue(HasAditionalDescProperty); set => SetValue(HasAditionalDescProperty, value); }
+        public bool ShowLink { get => (bool)GetValue(ShowLinkProperty); set => SetValue(ShowLinkProperty, value); }
+        public bool HideLink { get => (bool)GetValue(HideLinkProperty); set => SetValue(HideLinkProperty, value); }
+        public string ActionIconSource { get => (string)GetValue(ActionIconProperty); set => SetValue(ActionIconProperty, value); }
+        public double PrimaryDescFontSize { get => (double)GetValue(PrimaryDescFontSizeProperty); set => SetValue(PrimaryDescFontSizeProperty, value); }
+        public ICommand CardCommand { get => (ICommand)GetValue(CardCommandProperty); set => SetValue(CardCommandProperty, value); }
+        public ICommand ToolTipCommand { get => (ICommand)GetValue(ToolTipCommandProperty); set => SetValue(ToolTipCommandProperty, value); }
+        public ICommand PayNowCommand { get => (ICommand)GetValue(PayNowCommandProperty); set => SetValue(PayNowCommandProperty, value); }
+        public ICommand LinkCommand { get => (ICommand)GetValue(LinkCommandProperty); set => SetValue(LinkCommandProperty, value); }
+        public double TitleFontSize { get => (double)GetValue(TitleFontSizeProperty); set => SetValue(TitleFontSizeProperty, value); }
+        public Color PrimaryDescFontColor { get => (Color)GetValue(PrimaryDescColorProperty); set => SetValue(PrimaryDescColorProperty, value); }
+        public bool ShowTooltip { get => (bool)GetValue(ShowTooltipProperty); set => SetValue(ShowTooltipProperty, value); }
+        public bool ShowClip { get => (bool)GetValue(ShowClipProperty); set => SetValue(ShowClipProperty, value); }
+        public Color ClipColor { get => (Color)GetValue(ClipColorProperty); set => SetValue(ClipColorProperty, value); }
+        public string ClipText { get => (string)GetValue(ClipTextProperty); set => SetValue(ClipTextProperty, value); }
+        public bool ShowIcon { get => (bool)GetValue(ShowIconProperty); set => SetValue(ShowIconProperty, value); }
+        public double CustomHeight { get => (double)GetValue(CustomHeightProperty); set => SetValue(CustomHeightProperty, value); }
+        public bool ShowArrow { get => (bool)GetValue(ShowArrowProperty); set => SetValue(ShowArrowProperty, value); }
+        public bool IsPaymentDueCard { get => (bool)GetValue(IsPaymentDueCardProperty); set => SetValue(IsPaymentDueCardProperty, value); }
+        public bool IsAutoPayCard { get => (bool)GetValue(IsAutoPayCardProperty); set => SetValue(IsAutoPayCardProperty, value); }
+        public bool ActionCardWithOnerow { get => (bool)GetValue(ActionCardWithOnerowProperty); set => SetValue(ActionCardWithOnerowProperty, value); }
+        public bool IsPlainCard { get => (bool)GetValue(IsPlainCardProperty); set => SetValue(IsPlainCardProperty, value); }
+        public bool IsPlainActionCard { get => (bool)GetValue(IsPlainActionCardProperty); set => SetValue(IsPlainActionCardProperty, value); }
+        public bool IsPlainActionCardWithOneRow { get => (bool)GetValue(IsPlainActionCardWithOneRowProperty); set => SetValue(IsPlainActionCardWithOneRowProperty, value); }
+        public bool IsCardWithActionIcon { get => (bool)GetValue(IsCardWithIconProperty); set => SetValue(IsCardWithIconProperty, value); }
+        public bool IsHighlightCard { get => (bool)GetValue(IsHighlightCardProperty); set => SetValue(IsHighlightCardProperty, value); }
+        public bool IsHighlightLinkCard { get => (bool)GetValue(IsHighlightLinkCardProperty); set => SetValue(IsHighlightLinkCardProperty, value); }
+        public bool IsHighlightCardWithIcon { get => (bool)GetValue(IsHighlightCardWithIconProperty); set => SetValue(IsHighlightCardWithIconProperty, value); }
+        public bool IsHighlightCardWithIconWithBadge { get => (bool)GetValue(IsHighlightCardWithIconWithBadgeProperty); set => SetValue(IsHighlightCardWithIconWithBadgeProperty, value); }
+        public bool IsPayByBankCard { get => (bool)GetValue(IsPayByBankProperty); set => SetValue(IsPayByBankProperty, value); }
+        public bool IsHighlightCardWithThreeRows { get => (bool)GetValue(IsHighlightWithThreeRowsProperty); set => SetValue(IsHighlightWithThreeRowsProperty, value); }
+        public bool IsSimpleTwoColumnCard { get => (bool)GetValue(IsSimpleTwoColumnCardProperty); set => SetValue(IsSimpleTwoColumnCardProperty, value); }
+        public bool IsStaticPayItPromo { get => (bool)GetValue(IsStaticPayItPromoProperty); set => SetValue(IsStaticPayItPromoProperty, value); }
+
+        private void LinkFireClicked() => Execute(LinkCommand);
+
+        private void TooltipFireClicked() => Execute(ToolTipCommand);
+
+        private void PayNowBtnFireClicked() => Execute(PayNowCommand);
+
+        private void Execute(ICommand command)
+        {
+            if (command?.CanExecute(CommandParameter) == true)
+                command.Execute(CommandParameter);
+        }
     }
 }

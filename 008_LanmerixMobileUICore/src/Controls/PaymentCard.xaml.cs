@@ -12,6 +12,8 @@ namespace Lanmerix.Mobile.UI.Core.Controls
         {
             // Must run first: it creates the templates, styles and bindings the card uses.
             InitializeComponent();
+            // A tap on the card (FormCell runs Command) runs the CardCommand the pages bind.
+            SetBinding(CommandProperty, new Binding(nameof(CardCommand), source: this));
         }
     }
 }

@@ -3,7 +3,6 @@ namespace Lanmerix.Mobile.UI.Core.LostAndStolen
     using Microsoft.Maui.Controls;
     using Microsoft.Maui.Controls.Xaml;
 
-    [XamlFilePath("LostAndStolen/LostAndStolenStyles.xaml")]
     public partial class LostAndStolenStyles : ResourceDictionary
     {
         public LostAndStolenStyles()

@@ -4,7 +4,6 @@ using Lanmerix.Mobile.UI.Core.Controls;
 
 namespace Lanmerix.Mobile.UI.Core.PromiseToPayV2;
 
-[XamlFilePath("PromiseToPayV2/YourUpcomingPaymentPage.xaml")]
 public partial class YourUpcomingPaymentPage : LanmerixContentPage
 {	
 	public YourUpcomingPaymentPage()

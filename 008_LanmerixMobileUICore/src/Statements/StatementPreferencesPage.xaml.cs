@@ -3,7 +3,6 @@ using Lanmerix.Mobile.UI.Core.Controls;
 
 namespace Lanmerix.Mobile.UI.Core.Statements
 {
-    [XamlFilePath("Statements/StatementPreferencesPage.xaml")]
     public partial class StatementPreferencesPage : LanmerixContentPage
     {
         public StatementPreferencesPage()
