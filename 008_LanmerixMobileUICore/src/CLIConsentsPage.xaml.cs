@@ -1,6 +1,5 @@
 using Microsoft.Maui.Controls;
 using Microsoft.Maui.Controls.Xaml;
-using Lanmerix.Mobile.UI.Common.Views;
 using Lanmerix.Mobile.UI.Core.Controls;
 using Lanmerix.Mobile.UI.Model;
 namespace Lanmerix.Mobile.UI.Core;

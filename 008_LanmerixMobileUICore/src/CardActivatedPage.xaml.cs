@@ -1,4 +1,3 @@
-using Lanmerix.Mobile.Common.Resources;
 using Lanmerix.Mobile.UI.Core.Controls;
 
 namespace Lanmerix.Mobile.UI.Core;

@@ -1,5 +1,3 @@
-using Lanmerix.Mobile.Common.Extensions;
-using Lanmerix.Mobile.UI.Common.Views;
 using Lanmerix.Mobile.UI.Core.Controls;
 
 namespace Lanmerix.Mobile.UI.Core;

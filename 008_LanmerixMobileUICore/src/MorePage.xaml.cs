@@ -1,5 +1,4 @@
 using Lanmerix.Mobile.UI.Core.Controls;
-using Lanmerix.Mobile.UI.Core.Services;
 using Lanmerix.Mobile.UI.Model;
 using CardExtensions = Lanmerix.Mobile.UI.Core.Extensions.CardExtensions;
 #if IOS

@@ -1,4 +1,3 @@
-using CommunityToolkit.Maui.Views;
 using Lanmerix.Mobile.Common;
 using Lanmerix.Mobile.UI.Model;
 

@@ -1,7 +1,5 @@
 using Lanmerix.Mobile.UI.Core.Controls;
-using Lanmerix.Mobile.UI.Core.Helpers;
 using Lanmerix.Mobile.UI.Model;
-using Lanmerix.Mobile.UI.Model.Helpers;
 
 namespace Lanmerix.Mobile.UI.Core;
 public partial class TransfersPage : LanmerixContentPage

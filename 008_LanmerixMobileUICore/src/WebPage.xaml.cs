@@ -1,7 +1,6 @@
 using Lanmerix.Mobile.Common;
 using Lanmerix.Mobile.UI.Core.Controls;
 using Lanmerix.Mobile.UI.Model;
-using Lanmerix.Mobile.UI.Common;
 using System.Diagnostics.CodeAnalysis;
 
 namespace Lanmerix.Mobile.UI.Core;

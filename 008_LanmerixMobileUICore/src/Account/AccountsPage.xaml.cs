@@ -2,10 +2,8 @@ using System.Diagnostics.CodeAnalysis;
 using Microsoft.Extensions.DependencyInjection;
 using Lanmerix.Mobile.Common;
 using Lanmerix.Mobile.UI.Core.Account.SubPages;
-using Lanmerix.Mobile.UI.Core.Menu;
 using Lanmerix.Mobile.UI.Model.Account;
 using Newtonsoft.Json;
-using Lanmerix.Mobile.UI.Core.Common;
 using Lanmerix.Mobile.UI.Core.Controls;
 
 namespace Lanmerix.Mobile.UI.Core.Account;

@@ -1,11 +1,7 @@
 using CommunityToolkit.Maui.Core;
 using Lanmerix.Mobile.Common;
-using Lanmerix.Mobile.UI.Common;
-using Lanmerix.Mobile.UI.Common.Enum;
 using Lanmerix.Mobile.UI.Model;
 using Lanmerix.Mobile.UI.Model.Account;
-using Lanmerix.Mobile.UI.Model.Account.Payment;
-using Lanmerix.Mobile.UI.Model.Sso;
 
 namespace Lanmerix.Mobile.UI.Core.Account;
 

@@ -1,4 +1,3 @@
-using CommunityToolkit.Maui.Markup;
 using Lanmerix.Mobile.UI.Core.Controls;
 using static Microsoft.Maui.Controls.LayoutOptions;
 

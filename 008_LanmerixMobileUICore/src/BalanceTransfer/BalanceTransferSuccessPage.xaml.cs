@@ -1,6 +1,5 @@
 using CommunityToolkit.Maui.Converters;
 using CommunityToolkit.Maui.Core;
-using CommunityToolkit.Maui.Extensions;
 using Lanmerix.Mobile.UI.Core.Controls;
 
 namespace Lanmerix.Mobile.UI.Core.BalanceTransfer;

@@ -4,9 +4,6 @@ using System.Collections.ObjectModel;
 using System.ComponentModel;
 using Microsoft.Maui;
 using Microsoft.Maui.Controls;
-using Lanmerix.Mobile.UI.App.Extensions;
-using Lanmerix.Mobile.UI.Common.Models;
-using Lanmerix.Mobile.UI.Common.Models.Affordability;
 
 namespace Lanmerix.Mobile.UI.Core.Controls;
 public class BudgetCategoryCell : FormCell

@@ -1,6 +1,5 @@
 using System.ComponentModel;
 using Lanmerix.Mobile.Common;
-using Lanmerix.Mobile.UI.App;
 using Lanmerix.Mobile.UI.Core.Extensions;
 using Lanmerix.Mobile.UI.Model;
 

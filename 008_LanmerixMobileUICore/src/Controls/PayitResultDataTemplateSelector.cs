@@ -4,8 +4,7 @@ using Lanmerix.Mobile.UI.Model;
 namespace Lanmerix.Mobile.UI.Core.Controls;
 
 /// <summary>
-/// Only template properties are declared here; no template is chosen until OnSelectTemplate is
-/// overridden.
+/// Chooses the template for each Payit result view model by its type.
 /// </summary>
 public class PayitResultDataTemplateSelector : DataTemplateSelector
 {
@@ -16,4 +15,15 @@ public class PayitResultDataTemplateSelector : DataTemplateSelector
     public DataTemplate PayitCustomerAbortedJourneyTemplate { get; set; }
     public DataTemplate PayitTechnicalErrorTemplate { get; set; }
     public DataTemplate PayitOtherErrorTemplate { get; set; }
+
+    protected override DataTemplate OnSelectTemplate(object item, BindableObject container) => item switch
+    {
+        PayitApprovedViewModel => PayitApprovedTemplate,
+        PayitRejectedViewModel => PayitRejectedTemplate,
+        PayitNotProcessedViewModel => PayitPaymentNotProcessedTemplate,
+        PayitStatusUnknownViewModel => PayitPaymentStatusUnknownTemplate,
+        PayitCustomerAbortedJourneyViewModel => PayitCustomerAbortedJourneyTemplate,
+        PayitTechnicalErrorViewModel => PayitTechnicalErrorTemplate,
+        _ => PayitOtherErrorTemplate
+    };
 }

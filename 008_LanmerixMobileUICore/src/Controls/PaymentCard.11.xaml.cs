@@ -5,11 +5,7 @@ using Microsoft.Maui.Graphics;
 using Microsoft.Maui.Layouts;
 
 
-using Lanmerix.Mobile.UI.Common.Common.Entities;
-using Lanmerix.Mobile.UI.Common.Common.Helper;
 
-using Lanmerix.Mobile.UI.App.Common.Entities;
-using Lanmerix.Common.Model.SWOT;
 namespace Lanmerix.Mobile.UI.Core.Controls
 {
     public partial class PaymentCard : FormCell

@@ -3,7 +3,6 @@ using Microsoft.Maui.Controls;
 using Microsoft.Maui.Controls.Xaml;
 using Microsoft.Maui.Graphics;
 using Microsoft.Maui.Layouts;
-using Lanmerix.Mobile.UI.Common.Models;
 using Lanmerix.Mobile.UI.Core.Converters;
 using Lanmerix.Mobile.UI.Core.Effects;
 

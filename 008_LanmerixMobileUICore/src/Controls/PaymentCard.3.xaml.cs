@@ -1,7 +1,3 @@
-using Lanmerix.Mobile.Common.Model.Payment;
-using Lanmerix.Mobile.UI.Common.Extensions;
-using Lanmerix.Mobile.UI.Common.Helper;
-using Lanmerix.Mobile.UI.Common.Resources;
 
 namespace Lanmerix.Mobile.UI.Core.Controls;
 

@@ -3,13 +3,6 @@ using Microsoft.Maui;
 using Microsoft.Maui.Controls;
 using Microsoft.Maui.Controls.Internals;
 using Microsoft.Maui.Controls.Xaml;
-using Lanmerix.Mobile.Common.Controls;
-using Lanmerix.Mobile.Common.Interfaces;
-using Lanmerix.Mobile.Common.Logging;
-using Lanmerix.Mobile.Controls.Abstract;
-using Lanmerix.Mobile.UI.App;
-using Lanmerix.Mobile.UI.Common;
-using Lanmerix.Mobile.UI.Common.ViewModels.Base;
 using Microsoft.Maui.Graphics;
 using Microsoft.Maui.Layouts;
 

@@ -1,6 +1,3 @@
-using CommunityToolkit.Maui.Animations;
-using Lanmerix.Mobile.UI.Core.Animations;
-using Lanmerix.Mobile.UI.Core.Constants;
 using vcm = Lanmerix.Mobile.UI.Core.Controls;
 
 namespace Lanmerix.Mobile.UI.Core.Controls;

@@ -6,10 +6,6 @@ using Microsoft.Maui.Controls.Xaml;
 using Microsoft.Maui.Graphics;
 using System.Collections.Generic;
 using System.Threading.Tasks;
-using Lanmerix.Mobile.UI.App.Model;
-using Lanmerix.Mobile.UI.App.Model.Enums;
-using Lanmerix.Mobile.UI.App.Resources;
-using Lanmerix.Mobile.UI.App.RestModel.Vault.Response;
 using Lanmerix.Mobile.UI.Core.Effects;
 using Task = System.Threading.Tasks.Task;
 

@@ -4,8 +4,6 @@ using Microsoft.Maui.Controls;
 using Microsoft.Maui.Controls.Shapes;
 using Microsoft.Maui.Controls.Xaml;
 using Microsoft.Maui.Graphics;
-using Lanmerix.Mobile.Common.Enums;
-using Lanmerix.Mobile.UI.Core.Styles;
 using Grid = Microsoft.Maui.Controls.Grid;
 using Label = Microsoft.Maui.Controls.Label;
 

@@ -28,7 +28,7 @@ public class TranslateExtension : IMarkupExtension
             resourceManager = new ResourceManager(resourceId, typeof(Strings).GetTypeInfo().Assembly);
         }
 
-        CultureInfo ci = Locale.CurrentCulture;
+        CultureInfo ci = Lanmerix.Mobile.Common.Locale.CurrentCulture;
 
         string translation = resourceManager.GetString(Text, ci);
 
@@ -69,7 +69,7 @@ public class TranslateFormattedExtension : IMarkupExtension
             resourceManager = new ResourceManager(resourceId, typeof(Strings).GetTypeInfo().Assembly);
         }
 
-        CultureInfo ci = Locale.CurrentCulture;
+        CultureInfo ci = Lanmerix.Mobile.Common.Locale.CurrentCulture;
 
         string translation = resourceManager.GetString(Text, ci);
 
@@ -119,7 +119,7 @@ public class TranslateFormattedExtension : IMarkupExtension
     {
         // TargetObject is the element the markup is applied to; it is treated as no label when it
         // is not a Label.
-        return ((IProvideValueTarget)serviceProvider.GetService(typeof(IProvideValueTarget))).TargetObject as Label;
+        return (serviceProvider?.GetService(typeof(IProvideValueTarget)) as IProvideValueTarget)?.TargetObject as Label;
     }
 
     private static double GetFontSize(Label label)

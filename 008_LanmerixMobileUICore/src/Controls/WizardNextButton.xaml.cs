@@ -1,6 +1,5 @@
 using Microsoft.Maui.Controls;
 using Lanmerix.Mobile.Common;
-using Lanmerix.Mobile.UI.Common;
 
 namespace Lanmerix.Mobile.UI.Core.Controls;
 

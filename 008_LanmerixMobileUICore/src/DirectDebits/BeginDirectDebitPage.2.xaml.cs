@@ -3,15 +3,7 @@ using Microsoft.Maui.Controls;
 
 namespace Lanmerix.Mobile.UI.Core.DirectDebits;
 
-using Lanmerix.Mobile.UI.Action;
-using Lanmerix.Mobile.UI.Action.Account;
-using Lanmerix.Mobile.UI.Action.Common.Contracts;
-using Lanmerix.Mobile.UI.Common.Constants;
-using Lanmerix.Mobile.UI.Common.Contracts;
-using Lanmerix.Mobile.UI.Common.Services;
 using Lanmerix.Mobile.UI.Core.Controls;
-using Lanmerix.Mobile.UI.Model.Account.Overview;
-using Lanmerix.Mobile.UI.Model.Common.Constants;
 
 public partial class BeginDirectDebitPage : LanmerixContentPage
 {

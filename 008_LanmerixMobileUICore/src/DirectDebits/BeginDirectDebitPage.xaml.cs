@@ -6,10 +6,7 @@ using Microsoft.Maui.Graphics;
 using Lanmerix.Mobile.UI.Core.Behaviors;
 using Lanmerix.Mobile.UI.Core.Controls;
 using Lanmerix.Mobile.UI.Core.Converters;
-using Lanmerix.Mobile.UI.Core.DirectDebits.BindingHelpers;
 using Lanmerix.Mobile.UI.Core.Effects;
-using Lanmerix.Mobile.UI.Model.ContentModels.DirectDebits;
-using Lanmerix.Mobile.UI.Model.ElementModels.EntryElements;
 
 namespace Lanmerix.Mobile.UI.Core.DirectDebits;
 
@@ -97,7 +94,7 @@ public partial class BeginDirectDebitPage : LanmerixContentPage
         };
         amountCarousel.SetBinding(ItemsView.ItemsSourceProperty, new Binding("DirectDebitAmounts"));
         amountCarousel.SetBinding(CarouselView.PositionProperty, new Binding("PageIndicatorPosition"));
-        amountCarousel.ItemTemplate = new DataTemplate(LoadDirectDebitAmountTemplate);
+        amountCarousel.ItemTemplate = CreatePaymentCarouselItemTemplate();
 
         amountsGroup.Children.Add(amountCarousel);
         amountsGroup.Children.Add(indicatorView);

@@ -53,7 +53,7 @@ public partial class DirectDebitAccountDetailsPage : LanmerixContentPage
         contentButton.SetBinding(ContentButton.CommandProperty, new Binding("EditAmountCommand"));
         var grid = new Grid();
         grid.SetValue(View.MarginProperty, new Thickness(0));
-        grid.SetValue(Layout.PaddingProperty, new Thickness(16, 0));
+        grid.SetValue(Microsoft.Maui.Controls.Layout.PaddingProperty, new Thickness(16, 0));
         grid.SetValue(BackgroundColorProperty, Colors.White);
         grid.SetValue(View.VerticalOptionsProperty, LayoutOptions.Center);
         grid.SetValue(Grid.ColumnSpacingProperty, 0.0);
@@ -159,7 +159,7 @@ public partial class DirectDebitAccountDetailsPage : LanmerixContentPage
         contentButton2.SetBinding(ContentButton.CommandProperty, new Binding("DirectDebitGuaranteeCommand"));
         var grid2 = new Grid();
         grid2.SetValue(View.MarginProperty, new Thickness(0));
-        grid2.SetValue(Layout.PaddingProperty, new Thickness(16, 0));
+        grid2.SetValue(Microsoft.Maui.Controls.Layout.PaddingProperty, new Thickness(16, 0));
         grid2.SetValue(BackgroundColorProperty, Colors.White);
         grid2.SetValue(View.VerticalOptionsProperty, LayoutOptions.Center);
         grid2.SetValue(View.HorizontalOptionsProperty, LayoutOptions.FillAndExpand);
@@ -204,7 +204,7 @@ public partial class DirectDebitAccountDetailsPage : LanmerixContentPage
         formGroup3.Children.Add(grid3);
         var grid4 = new Grid();
         grid4.SetValue(Grid.RowSpacingProperty, 0.0);
-        grid4.SetValue(Layout.PaddingProperty, new Thickness(0));
+        grid4.SetValue(Microsoft.Maui.Controls.Layout.PaddingProperty, new Thickness(0));
         grid4.SetValue(View.MarginProperty, new Thickness(16, 0));
         grid4.SetValue(Grid.ColumnSpacingProperty, 10.0);
         grid4.RowDefinitions.Add(new RowDefinition(GridLength.Auto));
@@ -228,7 +228,7 @@ public partial class DirectDebitAccountDetailsPage : LanmerixContentPage
         formGroup3.Children.Add(grid4);
         var grid5 = new Grid();
         grid5.SetValue(Grid.RowSpacingProperty, 0.0);
-        grid5.SetValue(Layout.PaddingProperty, new Thickness(0));
+        grid5.SetValue(Microsoft.Maui.Controls.Layout.PaddingProperty, new Thickness(0));
         grid5.SetValue(View.MarginProperty, new Thickness(16, 0));
         grid5.SetValue(Grid.ColumnSpacingProperty, 10.0);
         grid5.RowDefinitions.Add(new RowDefinition(GridLength.Auto));

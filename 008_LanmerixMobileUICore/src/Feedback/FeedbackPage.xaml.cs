@@ -1,4 +1,3 @@
-using Lanmerix.Mobile.Common.Constants;
 using Lanmerix.Mobile.UI.Core.Controls;
 
 namespace Lanmerix.Mobile.UI.Core.Feedback

@@ -3,6 +3,8 @@ using Microsoft.Maui;
 using Microsoft.Maui.Controls;
 using Microsoft.Maui.Controls.Shapes;
 using Microsoft.Maui.Graphics;
+using SkiaSharp;
+using SkiaSharp.Views.Maui;
 using SkiaSharp.Views.Maui.Controls;
 
 namespace Lanmerix.Mobile.UI.Core.LostAndStolen;
@@ -31,7 +33,7 @@ public partial class FreezeCardPage : LanmerixContentPage
             Setters =
             {
                 new Setter { Property = Grid.RowSpacingProperty, Value = 0d },
-                new Setter { Property = Layout.PaddingProperty, Value = new Thickness(0) },
+                new Setter { Property = Microsoft.Maui.Controls.Layout.PaddingProperty, Value = new Thickness(0) },
                 new Setter { Property = View.HorizontalOptionsProperty, Value = LayoutOptions.Center },
                 new Setter { Property = View.VerticalOptionsProperty, Value = LayoutOptions.Fill }
             }
@@ -137,7 +139,7 @@ public partial class FreezeCardPage : LanmerixContentPage
         {
             Setters =
             {
-                new Setter { Property = Layout.PaddingProperty, Value = new Thickness(0) },
+                new Setter { Property = Microsoft.Maui.Controls.Layout.PaddingProperty, Value = new Thickness(0) },
                 new Setter { Property = StackBase.SpacingProperty, Value = 0d }
             }
         };
@@ -735,4 +737,23 @@ public partial class FreezeCardPage : LanmerixContentPage
             new On { Platform = new List<string> { "Android" }, Value = android }
         }
     };
+
+    private void OnDrawLineDividerTop(object sender, SKPaintSurfaceEventArgs e) => DrawLineDivider(e);
+
+    private void OnDrawLineDividerBottom(object sender, SKPaintSurfaceEventArgs e) => DrawLineDivider(e);
+
+    /// <summary>
+    /// A divider line across the whole canvas in the table divider colour.
+    /// </summary>
+    private static void DrawLineDivider(SKPaintSurfaceEventArgs e)
+    {
+        var canvas = e.Surface.Canvas;
+        canvas.Clear();
+        using var paint = new SKPaint
+        {
+            Color = ((Color)Application.Current.Resources["GlobalColorTableViewBackground"]).ToSKColor(),
+            StrokeWidth = e.Info.Height
+        };
+        canvas.DrawLine(0, e.Info.Height / 2f, e.Info.Width, e.Info.Height / 2f, paint);
+    }
 }

@@ -4,13 +4,9 @@ using Microsoft.Maui;
 using Microsoft.Maui.Controls;
 using Microsoft.Maui.Controls.Shapes;
 using Microsoft.Maui.Graphics;
-using Lanmerix.Mobile.UI.Common.Constants;
 using Lanmerix.Mobile.UI.Core.Controls;
 using Lanmerix.Mobile.UI.Core.Effects;
-using Lanmerix.Mobile.UI.Core.Services.Interfaces;
-using Lanmerix.Mobile.UI.Model.Extensions;
 using Lanmerix.Mobile.UI.Model.MoneyTransfer;
-using Lanmerix.Mobile.UI.Model.ViewModelInterfaces.Interfaces;
 
 namespace Lanmerix.Mobile.UI.Core.MoneyTransfer;
 

@@ -1,5 +1,4 @@
 using Lanmerix.Mobile.Common;
-using Lanmerix.Mobile.Common.BindingTypes.Models;
 using Lanmerix.Mobile.UI.Core.Controls;
 using Lanmerix.Mobile.UI.Model.PaymentJourneyModels;
 

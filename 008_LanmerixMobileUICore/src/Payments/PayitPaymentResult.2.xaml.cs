@@ -1,4 +1,3 @@
-using CommunityToolkit.Maui.Extensions;
 using CommunityToolkit.Mvvm.Messaging;
 using Microsoft.Maui;
 using Microsoft.Maui.Controls;
@@ -9,8 +8,8 @@ using System.Diagnostics;
 using Lanmerix.Mobile.UI.Core.Controls;
 using Lanmerix.Mobile.UI.Core.Converters;
 using Lanmerix.Mobile.UI.Core.Messages;
-using Lanmerix.Mobile.UI.Model.Payments;
-using Lanmerix.Mobile.UI.Model.ViewModel.Payments;
+using Lanmerix.Mobile.Common;
+using Lanmerix.Mobile.UI.Model;
 
 namespace Lanmerix.Mobile.UI.Core.Payments;
 
@@ -22,12 +21,35 @@ public partial class PayitPaymentResult : LanmerixContentPage
                 // The status check runs from the constructor, so the loader and browser open as
                 // soon as the page is built whenever the view model asks for the loading
                 // animation.
-                if (ResultPageViewModel.ShowLoadingAnimation)
+                if (ResultPageViewModel?.ShowLoadingAnimation == true)
                 {
                     PerformStatusMessageCheck();
                 }
             }
 
+
+            private PayitPaymentResultViewModel ResultPageViewModel => BindingContext as PayitPaymentResultViewModel;
+
+            private static string APIBaseUrl => BuildData.Instance.Constants.ApiMain;
+
+            private static string PayitPaymentMiScope2Url => BuildData.Instance.Constants.PayitPaymentMiScope2Url;
+
+            // The result templates: Approved, pending (status unknown), customer aborted and
+            // technical error have their own layouts; rejected, not processed and other errors
+            // share the failed-payment layout.
+            private object LoadPayitApprovedTemplate() => new fb { root = this }.LoadDataTemplate();
+
+            private object LoadPayitRejectedTemplate() => LoadFailedResultTemplate();
+
+            private object LoadPayitPaymentNotProcessedTemplate() => LoadFailedResultTemplate();
+
+            private object LoadPayitPaymentStatusUnknownTemplate() => new PendingPaymentTemplate { root = this }.LoadDataTemplate();
+
+            private object LoadPayitCustomerAbortedJourneyTemplate() => LoadDataTemplate();
+
+            private object LoadPayitTechnicalErrorTemplate() => new fg { root = this }.LoadDataTemplate();
+
+            private object LoadPayitOtherErrorTemplate() => LoadFailedResultTemplate();
 
             public void PerformStatusMessageCheck()
             {

@@ -10,6 +10,8 @@ namespace Lanmerix.Mobile.UI.Core.Payments
     {
         private sealed partial class fb
         {
+            internal PayitPaymentResult root;
+
             internal object LoadDataTemplate()
             {
                 // Built on its own so the binding can be attached before the span sits between the
@@ -19,11 +21,11 @@ namespace Lanmerix.Mobile.UI.Core.Payments
                     FontAttributes = FontAttributes.Bold
                 };
                 // The binding resolves PaymentAmount against the inherited BindingContext. The
-                // converter comes from application resources, and "true|true|false" is passed to
+                // converter comes from the page's resources, and "true|true|false" is passed to
                 // it unchanged for it to interpret.
                 amountSpan.SetBinding(Span.TextProperty, new Binding(
                     "PaymentAmount",
-                    converter: Application.Current.Resources["ConvertFormattedAmount"] as IValueConverter,
+                    converter: root.FindStaticResource("ConvertFormattedAmount") as IValueConverter,
                     converterParameter: "true|true|false"));
 
                 var messageLayout = new StackLayout
@@ -32,7 +34,7 @@ namespace Lanmerix.Mobile.UI.Core.Payments
                     {
                         new Label
                         {
-                            Style = Application.Current.Resources["PrimaryLabel"] as Style,
+                            Style = root.FindStaticResource("PrimaryLabel") as Style,
                             FormattedText = new FormattedString
                             {
                                 Spans =
@@ -59,7 +61,7 @@ namespace Lanmerix.Mobile.UI.Core.Payments
                 // The translation is resolved once, here, and stored as a fixed value rather than
                 // bound.
                 closeButton.SetValue(LanmerixButton.TextProperty, ((IMarkupExtension)new TranslateExtension { Text = "CloseButton" }).ProvideValue(null));
-                closeButton.Style = Application.Current.Resources["ButtoncloseStyle"] as Style;
+                closeButton.Style = root.FindStaticResource("ButtoncloseStyle") as Style;
                 closeButton.VerticalOptions = LayoutOptions.CenterAndExpand;
                 closeButton.SetBinding(ContentButton.CommandProperty, new Binding("DoneCommand"));
                 // UI automation finds the button by this ID, so renaming it affects anything that

@@ -3,10 +3,7 @@ using Microsoft.Maui;
 using Microsoft.Maui.Controls;
 using Microsoft.Maui.Controls.Xaml;
 using Microsoft.Maui.Graphics;
-using Lanmerix.Mobile.Common.Resources;
 using Lanmerix.Mobile.UI.Core.Controls;
-using Lanmerix.Mobile.UI.Model.Applicant;
-using Lanmerix.Mobile.UI.Model.Transaction;
 
 namespace Lanmerix.Mobile.UI.Core.Payments
 {
@@ -14,6 +11,8 @@ namespace Lanmerix.Mobile.UI.Core.Payments
     {
         private sealed partial class PendingPaymentTemplate
         {
+            internal PayitPaymentResult root;
+
             /// <summary>
             /// Builds the pending-payment view in code: a star row for the message that takes the
             /// leftover height and an auto row for the close button beneath it.
@@ -92,17 +91,11 @@ namespace Lanmerix.Mobile.UI.Core.Payments
                 return grid;
             }
 
-            private static object FindResource(string key)
+            private object FindResource(string key)
             {
-                // Resources are looked up only at the application level, so a key defined on a
-                // page is not seen here; with no current application or a missing key this returns
-                // null.
-                if (Application.Current != null && Application.Current.Resources.TryGetValue(key, out var value))
-                {
-                    return value;
-                }
-
-                return null;
+                // The page's resources, then the application's; a missing key gives null.
+                return root.Resources.TryGetValue(key, out var value) ? value
+                    : Application.Current != null && Application.Current.Resources.TryGetValue(key, out value) ? value : null;
             }
         }
     }

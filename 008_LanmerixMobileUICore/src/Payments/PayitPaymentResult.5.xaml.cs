@@ -3,13 +3,7 @@ using Microsoft.Maui.Controls.Xaml;
 using Microsoft.Maui.Graphics;
 using Lanmerix.Mobile.UI.Core.Controls;
 using Lanmerix.Mobile.UI.Core.Feedback;
-using Lanmerix.Mobile.UI.Core.Helpers;
 using Lanmerix.Mobile.UI.Core.Payments;
-using Lanmerix.Mobile.UI.Model.Manager;
-using Lanmerix.Mobile.UI.Model.Navigation;
-using Lanmerix.Mobile.UI.Model.View;
-using Lanmerix.Mobile.UI.Validation;
-using VM.Products.Mobile.UI.App.Util;
 
 namespace Lanmerix.Mobile.UI.Core.Payments;
 

@@ -2,7 +2,6 @@ using System.Diagnostics.CodeAnalysis;
 using Microsoft.Maui;
 using Microsoft.Maui.Controls;
 using Microsoft.Maui.Graphics;
-using Lanmerix.Mobile.Common.Extensions;
 using Lanmerix.Mobile.UI.Core.Controls;
 
 namespace Lanmerix.Mobile.UI.Core.Payments;
@@ -120,18 +119,5 @@ public partial class PayitPaymentResult : LanmerixContentPage
                 buttonsLayout
             }
         };
-    }
-
-    private object FindStaticResource(string key)
-    {
-        if (Resources.TryGetValue(key, out var value))
-        {
-            return value;
-        }
-
-        // Falls back to application-wide resources when the page has none for the key; returns
-        // null when neither has it, so the casts at the call sites then pass null on to the style
-        // or converter.
-        return Application.Current?.Resources.TryGetValue(key, out value) == true ? value : null;
     }
 }

@@ -11,6 +11,8 @@ namespace Lanmerix.Mobile.UI.Core.Payments {
 
         private sealed partial class fg {
 
+            internal PayitPaymentResult root;
+
             internal object LoadDataTemplate() {
                 var grid = new Grid();
                 INameScope nameScope = new NameScope();
@@ -93,15 +95,7 @@ namespace Lanmerix.Mobile.UI.Core.Payments {
                 return grid;
             }
 
-            private object FindStaticResource(string key) {
-                foreach (var parent in parentValues) {
-                    if (parent is IResourcesProvider provider && provider.IsResourcesCreated && provider.Resources.TryGetValue(key, out var value))
-                        return value;
-                }
-                if (Application.Current != null && Application.Current.Resources.TryGetValue(key, out var appValue))
-                    return appValue;
-                throw new KeyNotFoundException($"StaticResource not found for key {key}");
-            }
+            private object FindStaticResource(string key) => root.FindStaticResource(key);
         }
     }
 }

@@ -2,12 +2,36 @@ using Microsoft.Maui;
 using Microsoft.Maui.Controls;
 using Microsoft.Maui.Controls.Xaml;
 using Lanmerix.Mobile.UI.Core.Controls;
+using Lanmerix.Mobile.UI.Model;
 
 namespace Lanmerix.Mobile.UI.Core.Payments;
 
 [XamlCompilation(XamlCompilationOptions.Compile)]
 public partial class PaymentOptions : ContentView
 {
+    private ScrollView scrollView;
+    private StackLayout stackLayout;
+    private IndicatorView indicatorView;
+    private Label paymentRecommendedDescriptor, paymentRecommendedAmount, paymentOverlimitDescriptor, paymentOverlimitAmount;
+    private Label paymentMinimumDescriptor, paymentMinimumAmount, paymentFullBalanceDescriptor, paymentFullBalanceAmount;
+    private LanmerixCurrencyEntry paymentAmountEntry;
+    private StackLayout errorMessage;
+    private ContentView buttonContentContainer;
+
+    public PaymentOptions()
+    {
+        InitializeComponent();
+    }
+
+    /// <summary>
+    /// Tells the payment options whether the amount entry has focus.
+    /// </summary>
+    private void EntryFocusChanged(object sender, FocusEventArgs e)
+    {
+        if (BindingContext is IPaymentOptionsPageViewModel page && page.PaymentOptions != null)
+            page.PaymentOptions.EnterAmountFocused = e.IsFocused;
+    }
+
     private DataTemplate CreatePaymentItemTemplate()
     {
         // The factory runs for every item created, so each card gets its own labels and repeats

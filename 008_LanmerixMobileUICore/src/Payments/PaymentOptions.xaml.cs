@@ -133,8 +133,7 @@ public partial class PaymentOptions : ContentView
         carouselView.SetBinding(ItemsView.ItemsSourceProperty, "PaymentOptions.ValidPaymentAmounts");
         carouselView.SetBinding(CarouselView.PositionProperty, "PaymentOptions.PageIndicatorPosition");
         carouselView.SetBinding(VisualElement.IsVisibleProperty, "PaymentOptions.HasOptions");
-        var itemTemplateLoader = new PaymentAmountTemplate { root = this };
-        carouselView.ItemTemplate = new DataTemplate(itemTemplateLoader.LoadDataTemplate);
+        carouselView.ItemTemplate = CreatePaymentItemTemplate();
         stackLayout.Children.Add(carouselView);
 
         indicatorView.IndicatorColor = Colors.LightGray;

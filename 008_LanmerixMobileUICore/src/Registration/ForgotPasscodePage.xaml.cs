@@ -1,10 +1,7 @@
 #pragma warning disable IDE0060
 
 using System.Runtime.CompilerServices;
-using Lanmerix.Mobile.Common.Extensions;
-using Lanmerix.Mobile.UI.Core.Content.Registration;
 using Lanmerix.Mobile.UI.Core.Controls;
-using Lanmerix.Mobile.UI.Core.Controls.Bindable;
 
 #pragma warning disable CS0414
 #pragma warning disable IDE0051

@@ -2,7 +2,6 @@ using Microsoft.Maui.Controls;
 
 
 using Lanmerix.Mobile.UI.Core.Controls;
-using Lanmerix.Mobile.UI.Core.Helpers;
 
 using static Lanmerix.Mobile.UI.Core.Controls.PageDialogViewModel;
 

@@ -11,6 +11,10 @@ namespace Lanmerix.Mobile.UI.Core.Registration;
 
 public partial class RegistrationPasscodePage : RegistrationBasePage
 {
+	private PinEntry pinEntry, confirmationEntry;
+	private Keypad pinKeypad, confirmationKeypad;
+	private RowDefinition pinImageRow, pinConfirmImageRow;
+
 	/// <summary>
 	/// Builds four registration screens in order: info, choose, confirm, biometrics. Each goes into
 	/// InnerViewsProperty, so the base page's Next/Previous commands depend on this order.

@@ -22,7 +22,6 @@ using Lanmerix.Mobile.UI.Core.PostLoginMessage;
 using Lanmerix.Mobile.UI.Core.PromiseToPayV2;
 using Lanmerix.Mobile.UI.Core.Registration;
 using Lanmerix.Mobile.UI.Core.Settings;
-using Lanmerix.Mobile.UI.Core.Shared;
 using Lanmerix.Mobile.UI.Core.Statements;
 using Lanmerix.Mobile.UI.Core.Transactions;
 using Lanmerix.Mobile.UI.Core.Wallet;

@@ -1,7 +1,6 @@
 using Microsoft.Maui.Controls;
 using Microsoft.Maui.Controls.Xaml;
 using Microsoft.Maui.Graphics;
-using Lanmerix.Mobile.UI.Common;
 
 namespace Lanmerix.Mobile.UI.Core.Transactions;
 
