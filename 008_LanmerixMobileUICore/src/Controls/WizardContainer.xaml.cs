@@ -132,12 +132,12 @@ public partial class WizardContainer : LanmerixContentPage, IWizardNavigator
         // A target page before the current one slides backwards; the same or a later page slides
         // forwards.
         var direction = Pages.IndexOf(page) < Pages.IndexOf(CurrentPage)
-            ? AnimationExtensions.Direction.Reverse
-            : AnimationExtensions.Direction.Forwards;
+            ? Extensions.AnimationExtensions.Direction.Reverse
+            : Extensions.AnimationExtensions.Direction.Forwards;
         return GotoPage(page, direction);
     }
 
-    private async Task GotoPage(WizardPage newPage, AnimationExtensions.Direction direction)
+    private async Task GotoPage(WizardPage newPage, Extensions.AnimationExtensions.Direction direction)
     {
         newPage.ForceLayout();
 
