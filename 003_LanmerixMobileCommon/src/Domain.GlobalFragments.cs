@@ -183,7 +183,9 @@ namespace Lanmerix.Mobile.Common
 		WalletUpdateiOS,
 		WarnPaymentsExceptions,
 		overhaul_account_repayment,
-		NewNav
+		NewNav,
+		ApplePayPaymentMethod,
+		NewMobileApp_SWIT
 	}
 
 	#endregion

@@ -72,15 +72,15 @@ namespace Lanmerix.Mobile.UI.Core.Account
         {
             switch (newState)
             {
-                case AccountsViewModel.AccountsState.Reset:
+                case AccountsViewModel.AccountsState.Reloading:
                     ResetDoughnut();
                     break;
-                // NotLoadingAccount also shows the spinner, the same as an active load.
-                case AccountsViewModel.AccountsState.NotLoadingAccount:
-                case AccountsViewModel.AccountsState.LoadingAccounts:
+                // NotLoaded also shows the spinner, the same as an active load.
+                case AccountsViewModel.AccountsState.NotLoaded:
+                case AccountsViewModel.AccountsState.Loading:
                     ShowSpinner();
                     break;
-                case AccountsViewModel.AccountsState.LoadingAccountsDone:
+                case AccountsViewModel.AccountsState.Loaded:
                     await HideSpinnerAsync();
                     // The delay runs after the spinner has gone and before the ring animates in.
                     await Task.Delay(300);   // Give time for the user to see the cool stuff

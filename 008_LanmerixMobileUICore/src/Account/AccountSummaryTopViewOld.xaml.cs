@@ -84,10 +84,11 @@ public partial class AccountSummaryTopViewOld : AbsoluteLayout
     {
         switch (newState)
         {
-            case AccountsViewModelOld.AccountsState.Error:
+            case AccountsViewModelOld.AccountsState.FailedConnectionError:
+            case AccountsViewModelOld.AccountsState.FailedServerError:
                 ResetDoughnut();
                 break;
-            case AccountsViewModelOld.AccountsState.New:
+            case AccountsViewModelOld.AccountsState.NotLoaded:
             case AccountsViewModelOld.AccountsState.Loading:
                 ShowSpinner();
                 break;

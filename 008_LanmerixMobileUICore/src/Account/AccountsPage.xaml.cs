@@ -49,7 +49,7 @@ public partial class AccountsPage : LanmerixContentPage
 	
 	private void LoadingStateChanged(AccountsViewModel.AccountsState newState)
 	{
-		if (newState == AccountsViewModel.AccountsState.NoConnection)
+		if (newState == AccountsViewModel.AccountsState.Reloading)
 		{
 			DiscoverCards.Opacity = 0;
 			DynamicCards.Opacity = 0;
@@ -64,10 +64,10 @@ public partial class AccountsPage : LanmerixContentPage
 		if (newState == AccountsViewModel.AccountsState.Loaded)
 			ShowLoadedAndLoadDynamicCards().LogIfFaulted();
 
-		if (newState == AccountsViewModel.AccountsState.ConnectionFailed)
+		if (newState == AccountsViewModel.AccountsState.FailedConnectionError)
 			ShowConnectionFailed();
 
-		if (newState == AccountsViewModel.AccountsState.ServerError)
+		if (newState == AccountsViewModel.AccountsState.FailedServerError)
 			ShowServerError();
 	}
 

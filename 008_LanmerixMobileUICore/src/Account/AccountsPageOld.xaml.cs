@@ -54,7 +54,7 @@ namespace Lanmerix.Mobile.UI.Core.Account
         {
             //  when reloading screen hide the content so it isn't seen
             //  until the loading overlay is drawn
-            if (newState == AccountsViewModelOld.AccountsState.Reload)
+            if (newState == AccountsViewModelOld.AccountsState.Reloading)
             {
                 nextAction.Opacity = 0;
                 nextPayment.Opacity = 0;
@@ -71,12 +71,12 @@ namespace Lanmerix.Mobile.UI.Core.Account
                 ShowLoaded().LogIfFaulted();
             }
 
-            if (newState == AccountsViewModelOld.AccountsState.ConnectionFailed)
+            if (newState == AccountsViewModelOld.AccountsState.FailedConnectionError)
             {
                 ShowConnectionFailed();
             }
 
-            if (newState == AccountsViewModelOld.AccountsState.ServerError)
+            if (newState == AccountsViewModelOld.AccountsState.FailedServerError)
             {
                 ShowServerError();
             }

@@ -68,7 +68,7 @@ public partial class MinPayDecisionPage : LanmerixContentPage
 
                 switch (cType)
                 {
-                    case ChosenPaymentType.ChooseMinimunAmount:
+                    case ChosenPaymentType.MinPayment:
                         MinPaymentCard.CardColor = Color.FromHex("#F4F9ED");
                         MinPaymentCard.CardBorderColor = Color.FromHex("#8EC34A");
                         ViewModel.AdditionalAmountText = "+ Additional amount";
@@ -78,7 +78,7 @@ public partial class MinPayDecisionPage : LanmerixContentPage
                         // non-positive amounts, so the reset text stays.
                         ViewModel.AdditionalAmount = 0;
                         break;
-                    case ChosenPaymentType.ChooseAdditionalAmount:
+                    case ChosenPaymentType.MinPaymentPlus:
                         CustomCard.CardColor = Color.FromHex("#F4F9ED");
                         CustomCard.CardBorderColor = Color.FromHex("#8EC34A");
                         break;

@@ -24,7 +24,7 @@ public partial class PaymentDecisionPage : LanmerixContentPage
         // locked.
         if (ViewModel.CustomAmountText == "Enter amount")
         {
-            if(ViewModel?.ChosenPaymentType == ChosenPaymentType.Custom.ToString())
+            if(ViewModel?.ChosenPaymentType == ChosenPaymentType.CustomAmount.ToString())
             {
                 ViewModel.ChosenPaymentType = ChosenPaymentType.None.ToString();
             }
@@ -87,34 +87,34 @@ public partial class PaymentDecisionPage : LanmerixContentPage
                 }
                 switch (chosenPaymentType)
                 {
-                    case ChosenPaymentType.Incol:
+                    case ChosenPaymentType.Incollection:
                         IncolCard.CardColor = Color.FromHex("#F4F9ED");
                         IncolCard.CardBorderColor = Color.FromHex("#8EC34A");
                         break;
 
-                    case ChosenPaymentType.Custom:
+                    case ChosenPaymentType.CustomAmount:
                         CustomCard.CardColor = Color.FromHex("#F4F9ED");
                         CustomCard.CardBorderColor = Color.FromHex("#8EC34A");
                         break;
 
-                    case ChosenPaymentType.FullAmt:
+                    case ChosenPaymentType.FullPayment:
                         FullAmtCard.CardColor = Color.FromHex("#F4F9ED");
                         FullAmtCard.CardBorderColor = Color.FromHex("#8EC34A");
                         break;
                     
-                    case ChosenPaymentType.Min:
+                    case ChosenPaymentType.MinPayment:
                         MinPayCard.CardColor = Color.FromHex("#F4F9ED");
                         MinPayCard.CardBorderColor = Color.FromHex("#8EC34A");
                         break;
 
-                    case ChosenPaymentType.Stmt:
+                    case ChosenPaymentType.StatementBal:
                         StmtCard.CardColor = Color.FromHex("#F4F9ED");
                         StmtCard.CardBorderColor = Color.FromHex("#8EC34A");
                         break;
                     
                     // Min plus extra reuses the minimum card with a different title. UnSelectAll
                     // puts the plain title back.
-                    case ChosenPaymentType.MinPayPlus:
+                    case ChosenPaymentType.MinPaymentPlus:
                         MinPayCard.CardColor = Color.FromHex("#F4F9ED");
                         MinPayCard.CardBorderColor = Color.FromHex("#8EC34A");
                         MinPayCard.Title = "Minimum payment (additional amount)";

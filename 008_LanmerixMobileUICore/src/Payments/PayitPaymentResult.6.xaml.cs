@@ -55,7 +55,7 @@ public partial class PayitPaymentResult : LanmerixContentPage
 
         var closeButton = new LanmerixButton
         {
-            Text = "CloseButton".Translate(),
+            Text = (string)new TranslateExtension { Text = "CloseButton" }.ProvideValue(null),
             Style = (Style)FindStaticResource("ButtoncloseStyle"),
             AutomationId = "CompleteButton"
         };

@@ -257,7 +257,7 @@ namespace Lanmerix.Mobile.UI.Core.Routing
             // OpenBankingConsentNotAvailableViewModel instead. That fallback is registered just
             // above. It clears history, so the customer cannot navigate back into the unavailable
             // flow.
-            builder.MapSinglePage<OpenBankingConsentViewModel, OpenBankingConsentPage>().OptionalWithFallback<OpenBankingConsentNotAvailableViewModel>(() => FeatureExtension.IsEnabled(Feature.OpenBanking_FeatureToggle)).BringToFront(true);
+            builder.MapSinglePage<OpenBankingConsentViewModel, OpenBankingConsentPage>().OptionalWithFallback<OpenBankingConsentNotAvailableViewModel>(() => FeatureExtension.IsEnabled(Feature.OpenBankingConsent)).BringToFront(true);
             builder.MapSinglePage<StatementPreferencesViewModel, StatementPreferencesPage>().BringToFront(true);
             builder.MapSinglePage<StatementsDownloadListViewModel, StatementsDownloadListViewPage>().BringToFront(true);
             builder.MapSinglePage<DigitalStatementConsentViewModel, DigitalStatementConsentPage>().BringToFront(true);
@@ -429,8 +429,8 @@ namespace Lanmerix.Mobile.UI.Core.Routing
                 .WithOptional<PaymentsSummaryViewModel, PaymentsSummaryPage>(() =>
                     !FeatureExtension.IsEnabled(Feature.NewMobileApp_SWIT))
                 .WithOptional<TransfersViewModel, TransfersPage>(() =>
-                    FeatureExtension.IsEnabled(Feature.Loans_FeatureToggle) ||
-                    FeatureExtension.IsEnabled(Feature.MoneyTransfer_FeatureToggle))
+                    FeatureExtension.IsEnabled(Feature.Loans) ||
+                    FeatureExtension.IsEnabled(Feature.MoneyTransfer))
                 .With<MorePageViewModel, MorePage>();
         }
     }

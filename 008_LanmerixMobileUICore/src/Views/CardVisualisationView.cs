@@ -258,7 +258,7 @@ public partial class CardVisualisationView : ContentView
     }
 
     /// <summary>
-    /// Only Visa and Visa16 have a logo; every other type, including None, yields null and no
+    /// Only Visa has a logo; every other type, including None, yields null and no
     /// image.
     /// </summary>
     public static string? GetCardImageSourceName(PaymentCardType type)
@@ -266,7 +266,6 @@ public partial class CardVisualisationView : ContentView
         switch (type)
         {
             case PaymentCardType.Visa:
-            case PaymentCardType.Visa16:
                 return "visaIcon.png";
             default:
                 return null;

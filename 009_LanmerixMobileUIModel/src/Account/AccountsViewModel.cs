@@ -1260,6 +1260,7 @@ public class AccountsViewModel : PageViewModelBase
 		Loaded,
 		FailedConnectionError,
 		FailedServerError,
-		Reloading
+		Reloading,
+		LoadedNoAccounts
 	}
 }

@@ -803,7 +803,8 @@ namespace Lanmerix.Mobile.UI.Model.Account
             Loaded,
             FailedConnectionError,
             FailedServerError,
-            Reloading
+            Reloading,
+            NotRegistered
         }
     }
 }
