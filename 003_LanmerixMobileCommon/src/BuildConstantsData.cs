@@ -112,5 +112,8 @@ namespace Lanmerix.Mobile.Common
         public string ThreatMetrixOrgId { get; set; }
         
         public string ThreatMetrixFpServer { get; set; }
+
+        /// <summary>The Payit page the result screen opens in the browser to confirm a payment's status.</summary>
+        public string PayitPaymentMiScope2Url { get; set; }
     }
 }

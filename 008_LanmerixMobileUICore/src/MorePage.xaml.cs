@@ -1,6 +1,5 @@
 using Lanmerix.Mobile.UI.Core.Controls;
 using Lanmerix.Mobile.UI.Model;
-using CardExtensions = Lanmerix.Mobile.UI.Core.Extensions.CardExtensions;
 #if IOS
 using Microsoft.Maui.Controls.Shapes;
 using Microsoft.Maui.Platform;

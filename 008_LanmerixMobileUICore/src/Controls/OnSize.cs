@@ -39,3 +39,25 @@ public class OnSize<T>
 			? App.Current.MainPage.Height
 			: DeviceDisplay.MainDisplayInfo.Height / DeviceDisplay.MainDisplayInfo.Density;
 }
+
+/// <summary>
+/// The markup form, {vc:OnSize Tiny=.., Small=.., Medium=.., Large=..}: picks the value for the page
+/// height as OnSize&lt;T&gt; does and converts it to the type of the property (or setter) it is set on.
+/// </summary>
+public class OnSizeExtension : IMarkupExtension
+{
+	public string Tiny { get; set; }
+	public string Small { get; set; }
+	public string Medium { get; set; }
+	public string Large { get; set; }
+
+	public object ProvideValue(IServiceProvider serviceProvider)
+	{
+		var value = OnSize<string>.GetValueForPageHeight(Tiny, Small, Medium, Large);
+		var target = serviceProvider?.GetService(typeof(IProvideValueTarget)) as IProvideValueTarget;
+		var property = target?.TargetObject is Setter setter ? setter.Property : target?.TargetProperty as BindableProperty;
+		return property == null || property.ReturnType == typeof(string)
+			? value
+			: System.ComponentModel.TypeDescriptor.GetConverter(property.ReturnType).ConvertFromInvariantString(value);
+	}
+}

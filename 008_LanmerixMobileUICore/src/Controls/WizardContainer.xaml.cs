@@ -132,7 +132,7 @@ public partial class WizardContainer : LanmerixContentPage, IWizardNavigator
         // A target page before the current one slides backwards; the same or a later page slides
         // forwards.
         var direction = Pages.IndexOf(page) < Pages.IndexOf(CurrentPage)
-            ? Extensions.AnimationExtensions.Direction.Reverse
+            ? Extensions.AnimationExtensions.Direction.Backwards
             : Extensions.AnimationExtensions.Direction.Forwards;
         return GotoPage(page, direction);
     }

@@ -9,7 +9,7 @@ namespace Lanmerix.Mobile.UI.Core.Controls
     /// Holds one wizard step as a plain layout rather than a page, so a WizardSleeve can host it;
     /// the Title and Disappearing members stand in for the page ones it lacks.
     /// </summary>
-    public class WizardPage : Microsoft.Maui.Controls.StackLayout
+    public class WizardPage : Microsoft.Maui.Controls.Compatibility.StackLayout
     {
         /// <summary>
         /// This header stays inside the step; the sleeve shows its own header, so only its title

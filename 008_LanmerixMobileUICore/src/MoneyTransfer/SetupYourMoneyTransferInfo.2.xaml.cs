@@ -12,7 +12,7 @@ namespace Lanmerix.Mobile.UI.Core.MoneyTransfer;
 
 public partial class SetupYourMoneyTransferInfo : LanmerixContentPage
 {
-    public SetupYourMoneyTransferInfo(IMoneyTransferOfferInfoViewModel vm)
+    public SetupYourMoneyTransferInfo(SetupYourMoneyTransferInfoViewModel vm)
     {
         // The view model is set before the controls are built, so every SetBinding below resolves
         // against it as soon as its element joins the tree.
@@ -48,7 +48,7 @@ public partial class SetupYourMoneyTransferInfo : LanmerixContentPage
             FontSize = 14,
             TextColor = Colors.White
         };
-        limitedOfferLabel.SetValue(TypographyEffect.FontWeightProperty, Effects.FontWeight.Bold);
+        limitedOfferLabel.SetValue(TypographyEffect.FontWeightProperty, Core.Effects.FontWeight.Bold);
 
         var limitedOfferBadge = new Border
         {
@@ -379,7 +379,7 @@ public partial class SetupYourMoneyTransferInfo : LanmerixContentPage
                 new Setter { Property = Label.FontSizeProperty, Value = 14d },
                 new Setter { Property = Label.TextColorProperty, Value = FindResource("GlobalColorTextBlack") },
                 new Setter { Property = TypographyEffect.LineHeightProperty, Value = 24d },
-                new Setter { Property = TypographyEffect.FontWeightProperty, Value = Effects.FontWeight.Semibold },
+                new Setter { Property = TypographyEffect.FontWeightProperty, Value = Core.Effects.FontWeight.Semibold },
                 new Setter { Property = Label.HorizontalTextAlignmentProperty, Value = TextAlignment.Start },
                 new Setter { Property = View.MarginProperty, Value = new Thickness(0, 0, 0, 5) }
             }
@@ -406,7 +406,7 @@ public partial class SetupYourMoneyTransferInfo : LanmerixContentPage
         {
             Setters =
             {
-                new Setter { Property = TypographyEffect.FontWeightProperty, Value = Effects.FontWeight.Semibold },
+                new Setter { Property = TypographyEffect.FontWeightProperty, Value = Core.Effects.FontWeight.Semibold },
                 new Setter { Property = Label.FontSizeProperty, Value = 14d },
                 new Setter { Property = TypographyEffect.LineHeightProperty, Value = 17d },
                 new Setter { Property = View.HorizontalOptionsProperty, Value = LayoutOptions.CenterAndExpand },

@@ -29,12 +29,12 @@ public partial class InputAmountPopup : PopupPage
 
     private void BoxViewTapped(object sender, EventArgs e)
     {
-        _ = MopupService.Instance.PopAsync(true).LogIfFaulted("BoxViewTapped");
+        MopupService.Instance.PopAsync(true).LogIfFaulted("BoxViewTapped");
     }
 
     private void TappedOutside(object sender, EventArgs e)
     {
-        _ = MopupService.Instance.PopAsync(true).LogIfFaulted("TappedOutside");
+        MopupService.Instance.PopAsync(true).LogIfFaulted("TappedOutside");
     }
     
     private void Continue_Tapped(object sender, EventArgs e)
@@ -42,12 +42,12 @@ public partial class InputAmountPopup : PopupPage
         // The command runs before the pop starts, so it reads the entered amount while the popup
         // is still showing.
         ViewModel.ContinueCommand.Execute(null);
-        _ = MopupService.Instance.PopAsync(true).LogIfFaulted("Continue_Tapped");
+        MopupService.Instance.PopAsync(true).LogIfFaulted("Continue_Tapped");
     }
 
     private void PayByBank_Tapped(object sender, EventArgs e)
     {
         ViewModel.PayByBankCommand.Execute(null);
-        _ = MopupService.Instance.PopAsync(true).LogIfFaulted("PayByBank_Tapped");
+        MopupService.Instance.PopAsync(true).LogIfFaulted("PayByBank_Tapped");
     }
 }

@@ -34,7 +34,7 @@ public class RegistrationBasePage : LanmerixContentPage
         progressBar.SetDynamicResource(Controls.ProgressBar.StepActiveColorProperty, "GlobalColorTextBranded");
         progressBar.SetDynamicResource(Controls.ProgressBar.StepNotCompletedColorProperty, "GlobalBrandFormBackgroudColorOpaque");
         progressBar.SetBinding(Controls.ProgressBar.CurrentStepProperty, new Binding(nameof(Progress), source: this));
-        SetBinding(CurrentViewIndexProperty, "CurrentViewIndex");
+        this.SetBinding(CurrentViewIndexProperty, "CurrentViewIndex");
         InnerContent = new StackLayout { Spacing = 0, Children = { progressBar, currentView } };
     }
 

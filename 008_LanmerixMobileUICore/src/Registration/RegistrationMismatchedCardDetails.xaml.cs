@@ -3,7 +3,6 @@ using Microsoft.Maui.Controls;
 
 using Lanmerix.Mobile.UI.Core.Controls;
 
-using static Lanmerix.Mobile.UI.Core.Controls.PageDialogViewModel;
 
 namespace Lanmerix.Mobile.UI.Core.Registration;
 

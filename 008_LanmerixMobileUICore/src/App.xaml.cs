@@ -1,0 +1,72 @@
+using CommunityToolkit.Mvvm.Messaging;
+using Microsoft.Extensions.DependencyInjection;
+using Lanmerix.Mobile.Common;
+using Lanmerix.Mobile.UI.Core.Messages;
+using Lanmerix.Mobile.UI.Core.Styles;
+using Lanmerix.Mobile.UI.Model;
+
+namespace Lanmerix.Mobile.UI.Core;
+
+/// <summary>
+/// The application: the app-wide resources, the app's services, and its window, which opens on
+/// StartPage inside the root NavigationPage that the router pushes every page onto.
+/// </summary>
+public partial class App : Application
+{
+    /// <summary>
+    /// MauiProgram's UseMauiApp&lt;App&gt; creates the app from the MAUI app's service provider, which
+    /// becomes App.Services.
+    /// </summary>
+    public App(IServiceProvider services)
+    {
+        Services = services;
+        InitializeComponent();
+
+        // Colours first: the styles name them, and LanmerixButton reads PositiveGreen from here in
+        // its static initializer.
+        Resources.MergedDictionaries.Add(new AppColors());
+        Resources.MergedDictionaries.Add(new AppResources());
+
+        // Sent by the Payit result page: the loader over the page, then the bank's page in the browser.
+        WeakReferenceMessenger.Default.Register<string>(this, (_, message) =>
+        {
+            if (message == "ShowLoader" && (MainPage as NavigationPage)?.CurrentPage?.BindingContext is PageViewModelBase viewModel)
+                viewModel.IsLoading = true;
+        });
+        WeakReferenceMessenger.Default.Register<LaunchBrowserMessage>(this, (_, message) => PlatformService.OpenUri(new Uri(message.Uri)).LogIfFaulted());
+    }
+
+    public static new App Current => (App)Application.Current;
+
+    public static IServiceProvider Services { get; private set; }
+
+    /// <summary>True only in a XAML previewer, which shows page content without the loading spinner.</summary>
+    public static bool IsPreview { get; set; }
+
+    public IPlatformService PlatformService => Services.GetService<IPlatformService>();
+
+    public Color ColorWhiteText => (Color)Resources["GlobalColorTextDefaultLight"];
+
+    public Color ColorNormalText => (Color)Resources["GlobalColorTextDefault"];
+
+    public Color ColorBlackText => (Color)Resources["GlobalColorTextBlack"];
+
+    public Task RunLayoutCycleAsync() => Services.GetService<ILayoutCycleListener>().RunLayoutCycleAsync();
+
+    protected override Window CreateWindow(IActivationState activationState)
+    {
+        var navigationPage = new NavigationPage(new StartPage());
+        NavigationPage.SetHasNavigationBar(navigationPage.RootPage, false);
+
+        // Start (issue 8): build the router on navigationPage, subscribe it to the navigation
+        // messages, then start IAppController.
+
+        return new Window(navigationPage);
+    }
+
+    protected override void OnSleep() =>
+        Services.GetService<IMessengerHub>().Broadcast(AppStateMessage.ForState(AppStateMessage.AppState.Background));
+
+    protected override void OnResume() =>
+        Services.GetService<IMessengerHub>().Broadcast(AppStateMessage.ForState(AppStateMessage.AppState.Foreground));
+}
