@@ -36,4 +36,11 @@ public class FlatEntry : Entry
         get => (bool)GetValue(IsBehindWebViewProperty);
         set => SetValue(IsBehindWebViewProperty, value);
     }
+
+    /// <summary>The entry's MaxLength, under the name the pages set.</summary>
+    public int MaximumLength
+    {
+        get => MaxLength;
+        set => MaxLength = value;
+    }
 }

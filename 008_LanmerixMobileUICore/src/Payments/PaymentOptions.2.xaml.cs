@@ -23,6 +23,13 @@ public partial class PaymentOptions : ContentView
         InitializeComponent();
     }
 
+    /// <summary>The page's button under the options (BeginPaymentPage sets its Next button here).</summary>
+    public View ButtonContent
+    {
+        get => buttonContentContainer.Content;
+        set => buttonContentContainer.Content = value;
+    }
+
     /// <summary>
     /// Tells the payment options whether the amount entry has focus.
     /// </summary>

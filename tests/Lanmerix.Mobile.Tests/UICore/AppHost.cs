@@ -1,0 +1,56 @@
+using System.Reflection;
+using DeviceStandIn;
+using Lanmerix.Mobile.Common;
+using Lanmerix.Mobile.Tests.UIModel;
+using Lanmerix.Mobile.UI.Core;
+using Microsoft.Extensions.DependencyInjection;
+using Microsoft.Maui.Devices;
+using Microsoft.Maui.Dispatching;
+
+namespace Lanmerix.Mobile.Tests.UICore;
+
+/// <summary>
+/// The app (its resources and services) on the phone's main thread, as the UI.Core tests need it:
+/// the build's constants and features loaded, the compatibility layouts enabled (as the app's start
+/// does with UseMauiCompatibility) and Android reported as the platform. Tests that touch App,
+/// Application.Current or the dispatcher join the "App" collection, so they never run side by side.
+/// </summary>
+public sealed class AppHost : IDisposable
+{
+    // An async leftover of a page built without its view model (a popup's auto-close) is not a test's concern.
+    public UiThread Ui { get; } = new(_ => { });
+    public App App { get; }
+
+    public AppHost()
+    {
+        DispatcherProvider.SetCurrent(Ui);
+        BuildData.Load<Json, Constants>();
+        typeof(Grid).Assembly.GetType("Microsoft.Maui.Controls.Hosting.CompatibilityCheck")!.GetMethod("UseCompatibility", BindingFlags.Static | BindingFlags.NonPublic)!.Invoke(null, null);
+        typeof(DeviceInfo).GetMethod("SetCurrent", BindingFlags.Static | BindingFlags.NonPublic)!.Invoke(null, [new Android()]);
+        var services = new ServiceCollection()
+            .AddSingleton(Stub.Of<IPlatformService>())
+            .AddSingleton<IMessengerHub, DefaultMessengerHub>()
+            .BuildServiceProvider();
+        App = Ui.Invoke(() => new App(services));
+    }
+
+    public void Dispose() => Ui.Dispose();
+
+    class Constants : BuildConstantsData { public override string ClientId => null; }
+    class Json : BuildDataJson<Constants> { }
+
+    sealed class Android : IDeviceInfo
+    {
+        public string Model => "Phone";
+        public string Manufacturer => "Phone";
+        public string Name => "Phone";
+        public string VersionString => "14";
+        public Version Version => new(14, 0);
+        public DevicePlatform Platform => DevicePlatform.Android;
+        public DeviceIdiom Idiom => DeviceIdiom.Phone;
+        public DeviceType DeviceType => DeviceType.Virtual;
+    }
+}
+
+[CollectionDefinition("App")]
+public class AppCollection : ICollectionFixture<AppHost> { }
