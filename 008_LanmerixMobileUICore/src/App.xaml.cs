@@ -58,8 +58,10 @@ public partial class App : Application
         var navigationPage = new NavigationPage(new StartPage());
         NavigationPage.SetHasNavigationBar(navigationPage.RootPage, false);
 
-        // Start (issue 8): build the router on navigationPage, subscribe it to the navigation
-        // messages, then start IAppController.
+        // Start (issue 8, once the route table compiles): the routes from
+        // ExistingCustomerServicingRouteConfigurator, a DefaultRouter on navigationPage with the view
+        // models from Services, the router subscribed to the navigation messages (open, pop, remove
+        // previous page, history action), then IAppController.StartAsync().
 
         return new Window(navigationPage);
     }

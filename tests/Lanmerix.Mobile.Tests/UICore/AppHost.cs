@@ -20,6 +20,8 @@ public sealed class AppHost : IDisposable
     // An async leftover of a page built without its view model (a popup's auto-close) is not a test's concern.
     public UiThread Ui { get; } = new(_ => { });
     public App App { get; }
+    /// <summary>The addresses the app asked the phone to open in its browser.</summary>
+    public List<Uri> Opened { get; } = new();
 
     public AppHost()
     {
@@ -28,7 +30,7 @@ public sealed class AppHost : IDisposable
         typeof(Grid).Assembly.GetType("Microsoft.Maui.Controls.Hosting.CompatibilityCheck")!.GetMethod("UseCompatibility", BindingFlags.Static | BindingFlags.NonPublic)!.Invoke(null, null);
         typeof(DeviceInfo).GetMethod("SetCurrent", BindingFlags.Static | BindingFlags.NonPublic)!.Invoke(null, [new Android()]);
         var services = new ServiceCollection()
-            .AddSingleton(Stub.Of<IPlatformService>())
+            .AddSingleton(Stub.Of<IPlatformService>((name, args) => { if (name == nameof(IPlatformService.OpenUri)) Opened.Add((Uri)args[0]); return null; }))
             .AddSingleton<IMessengerHub, DefaultMessengerHub>()
             .BuildServiceProvider();
         App = Ui.Invoke(() => new App(services));

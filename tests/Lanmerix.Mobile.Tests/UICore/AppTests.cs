@@ -1,0 +1,24 @@
+using CommunityToolkit.Mvvm.Messaging;
+using Lanmerix.Mobile.Common;
+using Lanmerix.Mobile.UI.Core.Messages;
+using Lanmerix.Mobile.UI.Model;
+
+namespace Lanmerix.Mobile.Tests.UICore;
+
+/// <summary>What the app does for the Payit result page: the loader over the page, then the bank's page in the browser.</summary>
+[Collection("App")]
+public class AppTests(AppHost host)
+{
+    [Fact]
+    public void The_Payit_check_shows_the_loader_and_opens_the_browser() => host.Ui.Invoke(() =>
+    {
+        var viewModel = new PayitPaymentResultViewModel(new DefaultMessengerHub(), null) { IsLoading = false };
+        host.App.MainPage = new NavigationPage(new ContentPage { BindingContext = viewModel });
+
+        WeakReferenceMessenger.Default.Send("ShowLoader");
+        WeakReferenceMessenger.Default.Send(new LaunchBrowserMessage("https://payit.example/miscope2?ParticipantSessionId=1"));
+
+        Assert.True(viewModel.IsLoading);
+        Assert.Contains(new Uri("https://payit.example/miscope2?ParticipantSessionId=1"), host.Opened);
+    });
+}
