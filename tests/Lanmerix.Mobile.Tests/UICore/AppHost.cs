@@ -12,7 +12,7 @@ namespace Lanmerix.Mobile.Tests.UICore;
 /// <summary>
 /// The app (its resources and services) on the phone's main thread, as the UI.Core tests need it:
 /// the build's constants and features loaded, the compatibility layouts enabled (as the app's start
-/// does with UseMauiCompatibility) and Android reported as the platform. Tests that touch App,
+/// does with UseMauiCompatibility), MainThread on that thread and Android reported as the platform. Tests that touch App,
 /// Application.Current or the dispatcher join the "App" collection, so they never run side by side.
 /// </summary>
 public sealed class AppHost : IDisposable
@@ -26,6 +26,8 @@ public sealed class AppHost : IDisposable
     public AppHost()
     {
         DispatcherProvider.SetCurrent(Ui);
+        typeof(MainThread).GetMethod("SetCustomImplementation", BindingFlags.Static | BindingFlags.NonPublic)!
+            .Invoke(null, [new Func<bool>(() => !Ui.IsDispatchRequired), new Action<Action>(action => Ui.Post(action))]);
         BuildData.Load<Json, Constants>();
         typeof(Grid).Assembly.GetType("Microsoft.Maui.Controls.Hosting.CompatibilityCheck")!.GetMethod("UseCompatibility", BindingFlags.Static | BindingFlags.NonPublic)!.Invoke(null, null);
         typeof(DeviceInfo).GetMethod("SetCurrent", BindingFlags.Static | BindingFlags.NonPublic)!.Invoke(null, [new Android()]);

@@ -7,16 +7,12 @@ namespace Lanmerix.Mobile.Tests.UICore;
 [Collection("App")]
 public class PageTests(AppHost host)
 {
-    /// <summary>
-    /// Every page, view, cell and dictionary written in XAML inflates with the app's resources. Not
-    /// LoginPage: its passcode entry posts to MainThread, which MAUI on plain net10.0 leaves
-    /// unimplemented (the phone stand-in's part).
-    /// </summary>
+    /// <summary>Every page, view, cell and dictionary written in XAML inflates with the app's resources.</summary>
     [Fact]
     public void Every_XAML_type_can_be_created()
     {
         var types = typeof(App).Assembly.GetTypes()
-            .Where(t => t.GetCustomAttribute<XamlFilePathAttribute>() != null && !t.IsAbstract && t.GetConstructor(Type.EmptyTypes) != null && t != typeof(App) && t != typeof(LoginPage))
+            .Where(t => t.GetCustomAttribute<XamlFilePathAttribute>() != null && !t.IsAbstract && t.GetConstructor(Type.EmptyTypes) != null && t != typeof(App))
             .ToList();
         var failures = host.Ui.Invoke(() => types.Select(type =>
         {
