@@ -12,8 +12,9 @@ namespace Lanmerix.Mobile.Tests.UICore;
 /// <summary>
 /// The app (its resources and services) on the phone's main thread, as the UI.Core tests need it:
 /// the build's constants and features loaded, the compatibility layouts enabled (as the app's start
-/// does with UseMauiCompatibility), MainThread on that thread and Android reported as the platform. Tests that touch App,
-/// Application.Current or the dispatcher join the "App" collection, so they never run side by side.
+/// does with UseMauiCompatibility), MainThread on that thread and Android reported as the platform.
+/// Tests that touch App, Application.Current or the dispatcher join the "App" collection, so they
+/// never run side by side.
 /// </summary>
 public sealed class AppHost : IDisposable
 {
