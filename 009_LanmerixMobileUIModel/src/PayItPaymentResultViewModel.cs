@@ -34,6 +34,10 @@ namespace Lanmerix.Mobile.UI.Model
             }
         }
 
+        public bool ShowLoadingAnimation { get; set; }
+
+        public string PayitParticipantSessionId { get; set; }
+
         public PayitPaymentResultViewModel(IMessengerHub messenger, ILanmerixApi api) : base(messenger, api)
         {
         }
