@@ -1,0 +1,26 @@
+using Mopups.Services;
+using Lanmerix.Mobile.Common;
+using Lanmerix.Mobile.UI.Model;
+
+namespace Lanmerix.Mobile.UI.Core;
+
+public partial class CLIConsentsPopup
+{
+    public CLIConsentsPopup()
+    {
+        InitializeComponent();
+    }
+
+    private CLIConsentsPopupViewModel ViewModel => (CLIConsentsPopupViewModel)BindingContext;
+
+    /// <summary>
+    /// CLIConsentsViewModel hears the confirmation and moves its choice; then the popup closes.
+    /// </summary>
+    private void OnConfirm(object sender, EventArgs e)
+    {
+        ViewModel.SendMessage();
+        Logger.LogIfFaulted(MopupService.Instance.PopAsync());
+    }
+
+    private void OnCancel(object sender, EventArgs e) => Logger.LogIfFaulted(MopupService.Instance.PopAsync());
+}

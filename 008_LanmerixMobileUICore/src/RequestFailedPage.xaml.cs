@@ -1,0 +1,9 @@
+namespace Lanmerix.Mobile.UI.Core;
+
+public partial class RequestFailedPage : ContentPage
+{
+    public RequestFailedPage()
+    {
+        InitializeComponent();
+    }
+}
