@@ -143,6 +143,14 @@ namespace Lanmerix.Mobile.Common
             {
                 return actualFeature;
             }
+
+            // A name with an underscore or a digit after a capital (OneClickRedirect_108701, NMA_C4)
+            // does not title-case back; it is known by the key IsEnabled reads, its ToSnakeCase form.
+            foreach (var candidate in Enum.GetValues<Feature>())
+            {
+                if (ToSnakeCase(candidate) == feature)
+                    return candidate;
+            }
             
             throw new ArgumentException("Cannot parse feature key '" + feature + "' into an actual feature enum -- is this a typo?");
         }
