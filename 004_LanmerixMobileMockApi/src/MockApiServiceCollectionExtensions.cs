@@ -1,17 +1,18 @@
-using Microsoft.Extensions.DependencyInjection;
 using Lanmerix.Mobile.Common.Network;
 using Lanmerix.Mobile.Common.Network.AddressLookup;
 using Lanmerix.Mobile.Common.Network.PostLoginMessage;
 using Lanmerix.Mobile.Common.Network.Security;
 using Lanmerix.Mobile.Common.Network.Solretix;
+using Lanmerix.Mobile.MockApi;
 using Lanmerix.Mobile.MockApi.AddressLookup;
 using Lanmerix.Mobile.MockApi.OpenBanking;
 using Lanmerix.Mobile.MockApi.PostLoginMessage;
 using Lanmerix.Mobile.MockApi.Solretix;
 
-namespace Lanmerix.Mobile.MockApi;
+// In the DI namespace: MauiProgram, which calls this, imports it and no MockApi namespace.
+namespace Microsoft.Extensions.DependencyInjection;
 
-public static class ServiceCollectionExtensions
+public static class MockApiServiceCollectionExtensions
 {
     /// <summary>
     /// The mock build: the mock APIs answer for the bank's servers, all sharing one scenario
