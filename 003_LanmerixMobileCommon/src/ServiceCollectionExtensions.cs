@@ -26,7 +26,7 @@ public static class ServiceCollectionExtensions
         services.TryAddSingleton<IPasscodeService, PasscodeService>();
         services.TryAddSingleton<IBearerTokenStorage, BearerTokenStorage>();
         services.TryAddSingleton<IWritableStaticDataService, StaticDataService>();
-        services.TryAddSingleton(Preferences.Default);
+        services.TryAddSingleton(_ => Preferences.Default);
         services.TryAddSingleton<IPreferencesDataService, PreferencesDataService>();
         services.TryAddSingleton<IPostLoginMessageService, PostLoginMessageService>();
         services.TryAddSingleton<IAnalyticsService, DefaultAnalyticsService>();
