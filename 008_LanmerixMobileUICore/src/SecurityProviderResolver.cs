@@ -19,7 +19,11 @@ public class SecurityProviderResolver : ISecurityProviderResolver
 
     public ISecurityProvider Resolve() => provider.Value;
 
-    private static ISecurityProvider BuildProvider() => new SecurityProvider(
+    /// <summary>
+    /// The mock build registers its provider (MockSecurityProvider); without one, the real
+    /// provider is built from the app's services.
+    /// </summary>
+    private static ISecurityProvider BuildProvider() => App.Services.GetService<ISecurityProvider>() ?? new SecurityProvider(
         Resolve<IPlatformService>(),
         Resolve<ILanmerixSecurityApi>(),
         Resolve<ILanmerixApi>(),
