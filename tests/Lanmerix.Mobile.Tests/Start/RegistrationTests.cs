@@ -74,8 +74,10 @@ public class RegistrationTests
         var services = MockBuild();
         using var provider = services.BuildServiceProvider(new ServiceProviderOptions { ValidateOnBuild = true });
         var registered = provider.GetRequiredService<IServiceProviderIsService>();
+        var routed = RoutedViewModels().ToList();
 
-        Assert.All(RoutedViewModels(), viewModel => Assert.True(registered.IsService(viewModel), viewModel.Name));
+        Assert.NotEmpty(routed);
+        Assert.All(routed, viewModel => Assert.True(registered.IsService(viewModel), viewModel.Name));
         foreach (var service in services.Select(s => s.ServiceType).Where(t => !typeof(IPageViewModel).IsAssignableFrom(t)))
             Assert.NotNull(provider.GetRequiredService(service));
     }
