@@ -724,7 +724,8 @@ public class MockLanmerixApi : MockApi, ILanmerixApi
     {
         return await Success(new PreLoginToggleResponse()
         {
-            Toggles = new List<string>()
+            // The mock server keeps this app open for sign-in and registration: no new-app take-over, no registration advert.
+            Toggles = new List<string> { "DisableApp", "DisableReg" }
         });
     }
 

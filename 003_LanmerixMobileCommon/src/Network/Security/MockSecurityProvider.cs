@@ -257,9 +257,12 @@ namespace Lanmerix.Mobile.Common.Network.Security
             return null;
         }
 
-        public Task GetPreLoginToggles()
+        public async Task GetPreLoginToggles()
         {
-            return Task.CompletedTask;
+            // As SecurityProvider does: the (mock) server's toggles apply when it sends any.
+            var toggles = (await api.GetPreLoginToggles()).Response?.Toggles;
+            if (toggles is { Count: > 0 })
+                BuildData.Instance.UpdatePreLoginTogglesFromServer(toggles);
         }
     }
 }
