@@ -10,8 +10,13 @@ namespace Lanmerix.Mobile.UI.Core.Controls;
 /// </summary>
 public class LanmerixEntry : ContentView
 {
+    /// <summary>
+    /// A field's text is never null, as on the phone: a view model's unset value shows as empty,
+    /// and the entry behaviours read the text as it changes.
+    /// </summary>
     public static readonly BindableProperty TextProperty =
-        BindableProperty.Create(nameof(Text), typeof(string), typeof(LanmerixEntry), string.Empty, BindingMode.TwoWay);
+        BindableProperty.Create(nameof(Text), typeof(string), typeof(LanmerixEntry), string.Empty, BindingMode.TwoWay,
+            coerceValue: (_, value) => value ?? string.Empty);
 
     public static readonly BindableProperty PlaceholderProperty =
         BindableProperty.Create(nameof(Placeholder), typeof(string), typeof(LanmerixEntry), string.Empty);

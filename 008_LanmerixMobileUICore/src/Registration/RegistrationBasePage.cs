@@ -4,8 +4,9 @@ using Lanmerix.Mobile.UI.Core.Controls;
 namespace Lanmerix.Mobile.UI.Core.Registration;
 
 /// <summary>
-/// A registration step: the registration progress bar (Progress is the step, 0 or 1) above the
-/// one of InnerViews that the view model's CurrentViewIndex names.
+/// A registration step: the registration progress bar (Progress is the step: 0 activation, 1
+/// passcode, 2 card check, 3 done) above the one of InnerViews that the view model's
+/// CurrentViewIndex names.
 /// </summary>
 public class RegistrationBasePage : LanmerixContentPage
 {
@@ -29,7 +30,7 @@ public class RegistrationBasePage : LanmerixContentPage
 
     public RegistrationBasePage()
     {
-        var progressBar = new Controls.ProgressBar { StepCount = 2 };
+        var progressBar = new Controls.ProgressBar { StepCount = 3 };
         progressBar.SetDynamicResource(Controls.ProgressBar.StepCompletedColorProperty, "GlobalBrandCallToActionColor");
         progressBar.SetDynamicResource(Controls.ProgressBar.StepActiveColorProperty, "GlobalColorTextBranded");
         progressBar.SetDynamicResource(Controls.ProgressBar.StepNotCompletedColorProperty, "GlobalBrandFormBackgroudColorOpaque");
@@ -50,6 +51,17 @@ public class RegistrationBasePage : LanmerixContentPage
     {
         get => (int)GetValue(CurrentViewIndexProperty);
         set => SetValue(CurrentViewIndexProperty, value);
+    }
+
+    /// <summary>
+    /// The wizard moves through its steps by CurrentViewIndex, which this page follows; it only asks
+    /// its view to be told of each move.
+    /// </summary>
+    protected override void OnBindingContextChanged()
+    {
+        base.OnBindingContextChanged();
+        if (BindingContext is Model.RegistrationWizardViewModel wizard)
+            wizard.ChangeView = _ => Task.CompletedTask;
     }
 
     private void ShowCurrentView()

@@ -191,7 +191,7 @@ namespace Lanmerix.Mobile.UI.Core.Routing
             builder.MapSinglePage<BiometricsSettingViewModel, BiometricsSettingsPage>().BringToFront(true);
             builder.MapSinglePage<FingerprintVerificationViewModel, VerifyPasscodePage>().BringToFront(true);
             builder.MapSinglePage<ContactUsViewModel, ContactUsPage>().BringToFront(true);
-            builder.MapModal<DeviceBlacklistedErrorViewModel, DeviceBlacklistedErrorPage>();
+            builder.MapModal<DeviceBlacklistedErrorViewModel, AccountErrorPage>();
             builder.MapSinglePage<OtherWaysToPayViewModel, LocalWebPage>().BringToFront(true);
             builder.MapSinglePage<FeedbackViewModel, FeedbackPage>().BringToFront(true);
             builder.MapSinglePage<FeedbackReceivedViewModel, FeedbackReceivedPage>().BringToFront(true)
@@ -239,7 +239,7 @@ namespace Lanmerix.Mobile.UI.Core.Routing
             builder.MapSinglePage<SetupYourMoneyTransferViewModel, SetupYourMoneyTransfer>().BringToFront(true);
             builder.MapSinglePage<SetupYourMoneyTransferAccountDetailsViewModel, SetupYourMoneyTransferAccountDetails>().BringToFront(true);
             builder.MapSinglePage<PhoneStatePermissionViewModel, PhoneStatePermissionPage>().BringToFront(true);
-            builder.MapSinglePage<AccountLevelLockOutViewModel, AccountLevelLockOutPage>().BringToFront(true);
+            builder.MapSinglePage<AccountLevelLockOutViewModel, AccountErrorPage>().BringToFront(true);
             builder.MapSinglePage<MoneyTransferIntroViewModel, MoneyTransferIntroductionPage>().BringToFront(true);
             builder.MapSinglePage<WhatIsAPromiseViewModel, WhatIsAPromisePage>().BringToFront(true);
             builder.MapSinglePage<PTPHelpViewModel, PTPHelpPage>().BringToFront(true);

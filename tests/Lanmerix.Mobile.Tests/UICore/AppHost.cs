@@ -4,6 +4,7 @@ using Lanmerix.Mobile.Common;
 using Lanmerix.Mobile.Tests.UIModel;
 using Lanmerix.Mobile.UI.Core;
 using Microsoft.Extensions.DependencyInjection;
+using Microsoft.Maui.Animations;
 using Microsoft.Maui.Devices;
 using Microsoft.Maui.Dispatching;
 
@@ -13,8 +14,9 @@ namespace Lanmerix.Mobile.Tests.UICore;
 /// The app (its resources and services) on the phone's main thread, as the UI.Core tests need it:
 /// the build's constants and features loaded, the compatibility layouts enabled (as the app's start
 /// does with UseMauiCompatibility), MainThread on that thread and Android reported as the platform.
-/// Tests that touch App, Application.Current or the dispatcher join the "App" collection, so they
-/// never run side by side.
+/// The app has its platform context, as the phone gives it, with the animations ticking on that
+/// thread. Tests that touch App, Application.Current or the dispatcher join the "App" collection, so
+/// they never run side by side.
 /// </summary>
 public sealed class AppHost : IDisposable
 {
@@ -35,14 +37,49 @@ public sealed class AppHost : IDisposable
         var services = new ServiceCollection()
             .AddSingleton(Stub.Of<IPlatformService>((name, args) => { if (name == nameof(IPlatformService.OpenUri)) Opened.Add((Uri)args[0]); return null; }))
             .AddSingleton<IMessengerHub, DefaultMessengerHub>()
+            .AddSingleton<IAnimationManager>(new AnimationManager(new UiTicker(Ui)))
             .BuildServiceProvider();
-        App = Ui.Invoke(() => new App(services));
+        App = Ui.Invoke(() => new App(services) { Handler = new PlatformContext(new MauiContext(services)) });
     }
 
     public void Dispose() => Ui.Dispose();
 
     class Constants : BuildConstantsData { public override string ClientId => null; }
     class Json : BuildDataJson<Constants> { }
+
+    sealed class PlatformContext(IMauiContext context) : IElementHandler
+    {
+        public IMauiContext MauiContext => context;
+        public object PlatformView => null;
+        public IElement VirtualView { get; private set; }
+        public void SetMauiContext(IMauiContext mauiContext) { }
+        public void SetVirtualView(IElement view) => VirtualView = view;
+        public void UpdateValue(string property) { }
+        public void Invoke(string command, object args = null) { }
+        public void DisconnectHandler() => VirtualView = null;
+    }
+
+    sealed class UiTicker(IDispatcher ui) : Ticker
+    {
+        IDispatcherTimer timer;
+        public override bool IsRunning => timer?.IsRunning ?? false;
+
+        public override void Start()
+        {
+            if (timer != null)
+                return;
+            timer = ui.CreateTimer();
+            timer.Interval = TimeSpan.FromMilliseconds(1000.0 / MaxFps);
+            timer.Tick += (_, _) => Fire?.Invoke();
+            timer.Start();
+        }
+
+        public override void Stop()
+        {
+            timer?.Stop();
+            timer = null;
+        }
+    }
 
     sealed class Android : IDeviceInfo
     {
