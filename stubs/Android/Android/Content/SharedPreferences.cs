@@ -1,0 +1,91 @@
+// Stand-in for Android.Content.ISharedPreferences (Mono.Android): a named set of preferences, kept
+// in the app data folder ($ANDROID_STUB_DATA/shared_prefs/<name>.json) as Android keeps them in
+// shared_prefs/<name>.xml, so they last across runs.
+using System.Collections.Generic;
+using System.IO;
+using System.Text.Json;
+
+namespace Android.Content;
+
+public interface ISharedPreferences
+{
+	bool GetBoolean(string key, bool defValue);
+	string? GetString(string key, string? defValue);
+	ISharedPreferencesEditor Edit();
+}
+
+public interface ISharedPreferencesEditor
+{
+	ISharedPreferencesEditor PutBoolean(string key, bool value);
+	ISharedPreferencesEditor PutString(string key, string? value);
+	ISharedPreferencesEditor Remove(string key);
+	void Apply();
+	bool Commit();
+}
+
+internal sealed class SharedPreferences : ISharedPreferences
+{
+	static readonly Dictionary<string, SharedPreferences> open = [];
+	readonly string path;
+	readonly Dictionary<string, JsonElement> values;
+
+	SharedPreferences(string path)
+	{
+		this.path = path;
+		values = File.Exists(path) ? JsonSerializer.Deserialize<Dictionary<string, JsonElement>>(File.ReadAllText(path)) ?? [] : [];
+	}
+
+	public static SharedPreferences Open(string name)
+	{
+		var path = Path.Combine(Jni.Classes.AppData.Folder("shared_prefs"), name + ".json");
+		lock (open) {
+			if (!open.TryGetValue(path, out var prefs))
+				open[path] = prefs = new SharedPreferences(path);
+			return prefs;
+		}
+	}
+
+	public bool GetBoolean(string key, bool defValue)
+	{
+		lock (values)
+			return values.TryGetValue(key, out var v) && v.ValueKind is JsonValueKind.True or JsonValueKind.False ? v.GetBoolean() : defValue;
+	}
+
+	public string? GetString(string key, string? defValue)
+	{
+		lock (values)
+			return values.TryGetValue(key, out var v) && v.ValueKind == JsonValueKind.String ? v.GetString() : defValue;
+	}
+
+	public ISharedPreferencesEditor Edit() => new Editor(this);
+
+	sealed class Editor(SharedPreferences prefs) : ISharedPreferencesEditor
+	{
+		readonly Dictionary<string, JsonElement?> changes = [];
+
+		public ISharedPreferencesEditor PutBoolean(string key, bool value) => Set(key, JsonSerializer.SerializeToElement(value));
+		public ISharedPreferencesEditor PutString(string key, string? value) => Set(key, value == null ? null : JsonSerializer.SerializeToElement(value));
+		public ISharedPreferencesEditor Remove(string key) => Set(key, null);
+
+		ISharedPreferencesEditor Set(string key, JsonElement? value)
+		{
+			changes[key] = value;
+			return this;
+		}
+
+		public void Apply() => Commit();
+
+		public bool Commit()
+		{
+			lock (prefs.values) {
+				foreach (var (key, value) in changes)
+					if (value is { } v)
+						prefs.values[key] = v;
+					else
+						prefs.values.Remove(key);
+				File.WriteAllText(prefs.path, JsonSerializer.Serialize(prefs.values));
+			}
+			return true;
+		}
+	}
+}

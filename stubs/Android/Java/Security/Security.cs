@@ -1,0 +1,166 @@
+// Stand-in for Java.Security (Mono.Android) and the Android key store behind it: RSA key pairs made
+// and used with .NET's RSA, kept by alias in the process's "AndroidKeyStore" (in memory).
+using System;
+using System.Collections.Generic;
+using System.Security.Cryptography;
+using Java.Security.Cert;
+using Java.Security.Spec;
+
+namespace Java.Security
+{
+	public interface IKey
+	{
+		string Algorithm { get; }
+		byte[]? GetEncoded();
+	}
+
+	public interface IPublicKey : IKey
+	{
+	}
+
+	public interface IPrivateKey : IKey
+	{
+	}
+
+	/// <summary>One half of an RSA key pair.</summary>
+	internal sealed class RsaKey(RSAParameters parameters, bool isPrivate) : Java.Lang.Object, IPublicKey, IPrivateKey
+	{
+		public RSAParameters Parameters { get; } = parameters;
+		public bool IsPrivate { get; } = isPrivate;
+		public string Algorithm => "RSA";
+
+		/// <summary>X.509 SubjectPublicKeyInfo for a public key; Android key store private keys give none.</summary>
+		public byte[]? GetEncoded()
+		{
+			if (IsPrivate)
+				return null;
+			using var rsa = RSA.Create(Parameters);
+			return rsa.ExportSubjectPublicKeyInfo();
+		}
+	}
+
+	public sealed class KeyPair(IPublicKey @public, IPrivateKey @private) : Java.Lang.Object
+	{
+		public IPublicKey Public { get; } = @public;
+		public IPrivateKey Private { get; } = @private;
+	}
+
+	public class KeyStore : Java.Lang.Object
+	{
+		internal static readonly Dictionary<string, KeyPair> AndroidKeyStore = [];
+
+		KeyStore()
+		{
+		}
+
+		public static KeyStore GetInstance(string type) => type == "AndroidKeyStore" ? new() : throw new KeyStoreException($"{type} not found");
+
+		public void Load(ILoadStoreParameter? param)
+		{
+		}
+
+		public bool IsKeyEntry(string alias)
+		{
+			lock (AndroidKeyStore)
+				return AndroidKeyStore.ContainsKey(alias);
+		}
+
+		public void DeleteEntry(string alias)
+		{
+			lock (AndroidKeyStore)
+				AndroidKeyStore.Remove(alias);
+		}
+
+		public Certificate? GetCertificate(string alias)
+		{
+			lock (AndroidKeyStore)
+				return AndroidKeyStore.TryGetValue(alias, out var pair) ? new Certificate(pair.Public) : null;
+		}
+
+		public IKey? GetKey(string alias, char[]? password)
+		{
+			lock (AndroidKeyStore)
+				return AndroidKeyStore.TryGetValue(alias, out var pair) ? pair.Private : null;
+		}
+
+		public interface ILoadStoreParameter
+		{
+		}
+	}
+
+	public class KeyPairGenerator : Java.Lang.Object
+	{
+		Android.Security.Keystore.KeyGenParameterSpec? spec;
+
+		KeyPairGenerator()
+		{
+		}
+
+		public static KeyPairGenerator GetInstance(string algorithm, string provider) =>
+			algorithm == "RSA" && provider == "AndroidKeyStore" ? new() : throw new GeneralSecurityException($"{algorithm} from {provider} not found");
+
+		public void Initialize(IAlgorithmParameterSpec @params) => spec = (Android.Security.Keystore.KeyGenParameterSpec)@params;
+
+		/// <summary>Makes the pair and keeps it in the key store under the spec's alias.</summary>
+		public KeyPair GenerateKeyPair()
+		{
+			using var rsa = RSA.Create(spec!.KeySize);
+			var pair = new KeyPair(new RsaKey(rsa.ExportParameters(false), false), new RsaKey(rsa.ExportParameters(true), true));
+			lock (KeyStore.AndroidKeyStore)
+				KeyStore.AndroidKeyStore[spec.KeystoreAlias] = pair;
+			return pair;
+		}
+	}
+
+	public class KeyFactory : Java.Lang.Object
+	{
+		KeyFactory()
+		{
+		}
+
+		public static KeyFactory GetInstance(string algorithm) => algorithm == "RSA" ? new() : throw new GeneralSecurityException($"{algorithm} not found");
+
+		public IPublicKey GeneratePublic(IKeySpec keySpec)
+		{
+			using var rsa = RSA.Create();
+			rsa.ImportSubjectPublicKeyInfo(((X509EncodedKeySpec)keySpec).GetEncoded(), out _);
+			return new RsaKey(rsa.ExportParameters(false), false);
+		}
+	}
+
+	public class GeneralSecurityException(string? message) : Java.Lang.Exception(message);
+
+	public class KeyStoreException(string? message) : GeneralSecurityException(message);
+
+	public class InvalidKeyException(string? message) : GeneralSecurityException(message);
+}
+
+namespace Java.Security.Cert
+{
+	public class Certificate(Java.Security.IPublicKey publicKey) : Java.Lang.Object
+	{
+		public Java.Security.IPublicKey PublicKey { get; } = publicKey;
+	}
+}
+
+namespace Java.Security.Spec
+{
+	public interface IAlgorithmParameterSpec
+	{
+	}
+
+	public interface IKeySpec
+	{
+	}
+
+	public class X509EncodedKeySpec(byte[] encodedKey) : Java.Lang.Object, IKeySpec
+	{
+		public byte[] GetEncoded() => encodedKey;
+	}
+
+	public class MGF1ParameterSpec(string digest) : Java.Lang.Object, IAlgorithmParameterSpec
+	{
+		public static MGF1ParameterSpec Sha1 { get; } = new("SHA-1");
+		public string DigestAlgorithm { get; } = digest;
+	}
+}

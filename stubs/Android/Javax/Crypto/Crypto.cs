@@ -1,0 +1,57 @@
+// Stand-in for Javax.Crypto (Mono.Android): RSA/ECB/OAEPWithSHA-256AndMGF1Padding, done with .NET's RSA.
+using System.Security.Cryptography;
+using Java.Security;
+using Java.Security.Spec;
+
+namespace Javax.Crypto
+{
+	public enum CipherMode
+	{
+		EncryptMode = 1,
+		DecryptMode = 2,
+	}
+
+	public class Cipher : Java.Lang.Object
+	{
+		CipherMode mode;
+		RsaKey? key;
+
+		Cipher()
+		{
+		}
+
+		public static Cipher GetInstance(string transformation) => transformation == "RSA/ECB/OAEPWithSHA-256AndMGF1Padding"
+			? new()
+			: throw new GeneralSecurityException($"Cipher {transformation} not found");
+
+		public void Init(CipherMode opmode, IKey? key) => Init(opmode, key, null);
+
+		public void Init(CipherMode opmode, IKey? key, IAlgorithmParameterSpec? @params)
+		{
+			mode = opmode;
+			this.key = key as RsaKey ?? throw new InvalidKeyException("No RSA key");
+		}
+
+		public byte[] DoFinal(byte[] input)
+		{
+			using var rsa = RSA.Create(key!.Parameters);
+			return mode == CipherMode.EncryptMode ? rsa.Encrypt(input, RSAEncryptionPadding.OaepSHA256) : rsa.Decrypt(input, RSAEncryptionPadding.OaepSHA256);
+		}
+	}
+}
+
+namespace Javax.Crypto.Spec
+{
+	public class OAEPParameterSpec(string mdName, string mgfName, IAlgorithmParameterSpec mgfSpec, PSource pSrc) : Java.Lang.Object, IAlgorithmParameterSpec
+	{
+		public string DigestAlgorithm { get; } = mdName;
+	}
+
+	public class PSource : Java.Lang.Object
+	{
+		public sealed class PSpecified : PSource
+		{
+			public static PSpecified Default { get; } = new();
+		}
+	}
+}
