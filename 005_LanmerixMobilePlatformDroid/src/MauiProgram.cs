@@ -6,7 +6,6 @@ using Android.Views;
 using Android.Webkit;
 using ThreatMetrix.Droid.SlimBinding;
 using Google.Android.Material.BottomNavigation;
-using LottieSharp;
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Maui.Controls.Hosting;
 using Microsoft.Maui.Handlers;

@@ -2,6 +2,7 @@ using Com.Zenmerex.Digipass.Sdk.Utils.Securestorage;
 using Com.Zenmerex.Digipass.Sdk.Utils.Securestorage.Initialization;
 using Lanmerix.Mobile.Common;
 using Lanmerix.Mobile.Common.FirebaseLytics;
+using ISecureStorage = Com.Zenmerex.Digipass.Sdk.Utils.Securestorage.ISecureStorage;
 
 namespace Lanmerix.Mobile.Platform.Droid
 {

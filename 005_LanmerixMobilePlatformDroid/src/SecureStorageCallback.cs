@@ -7,8 +7,8 @@ using SecureStorageSDKException = Com.Zenmerex.Digipass.Sdk.Utils.Securestorage.
 namespace Lanmerix.Mobile.Platform.Droid
 {
     /// <summary>
-    /// Results are stored in static properties, so the last callback from any instance wins and the
-    /// values persist until they are overwritten.
+    /// Results are stored in static properties, so the last callback from any instance wins; each
+    /// result clears the other, so they always tell of the last open.
     /// </summary>
     public class SecureStorageCallback : Java.Lang.Object, ISecureStorageInitCallback
     {
@@ -27,11 +27,13 @@ namespace Lanmerix.Mobile.Platform.Droid
         public void OnInitFailed(SecureStorageSDKException secureStorageException)
         {
             SecureStorageSDKExceptionVal = secureStorageException;
+            SecureStorageVal = null;
         }
 
         public void OnInitSuccess(ISecureStorage? secureStorage)
         {
             SecureStorageVal = secureStorage;
+            SecureStorageSDKExceptionVal = null;
         }
     }
 }

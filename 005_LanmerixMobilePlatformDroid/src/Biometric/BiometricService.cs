@@ -58,7 +58,7 @@ public class BiometricService : Common.IBiometricService
         {
             return Common.BiometicType.None;
         }
-        return Common.BiometicType.TouchID;
+        return Common.BiometicType.FingerPrint;
     }
 
     public Task<Common.BiometricResult> EnrolBiometricsAsync(string pin, string reason)

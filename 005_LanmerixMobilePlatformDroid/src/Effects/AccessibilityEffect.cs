@@ -50,17 +50,21 @@ namespace Lanmerix.Mobile.Platform.Droid.Effects
             // does not remove them.
             if (accessibilityStateWatcher.IsTouchExplorationEnabled)
             {
-                if (Lanmerix.Mobile.UI.Core.Effects.Accessibility.GetGroup(Element) == AccessibilityGroup.Grouped)
+                if (Lanmerix.Mobile.UI.Core.Effects.Accessibility.GetGroup(Element) == AccessibilityGroup.GroupChildren)
                 {
                     // A grouped container must be focusable so the screen reader stops on it as
                     // one item.
+#if ANDROID
                     Container.Focusable = true;
+#endif
                 }
+#if ANDROID
                 Container?.SetAccessibilityDelegate(new ElementAccessibilityDelegate(this.Element));
 
                 // If the Container is null it's probably because the platform is itself a container,
                 // and Container doesn't get set in that case.
                 Control?.SetAccessibilityDelegate(new ElementAccessibilityDelegate(this.Element));
+#endif
             }
         }
 
@@ -99,14 +103,14 @@ namespace Lanmerix.Mobile.Platform.Droid.Effects
                 // Descendants are sorted by accessibility index. Views without the effect sort
                 // last, and OrderBy keeps the tree order among equal indices.
                 var sortedChildren = layoutController
-                    .DescendantsOfType<Microsoft.Maui.Controls.View>(child => Lanmerix.Mobile.UI.Core.Effects.Accessibility.GetGroup(child) == AccessibilityGroup.Legacy)
+                    .DescendantsOfType<Microsoft.Maui.Controls.View>(child => Lanmerix.Mobile.UI.Core.Effects.Accessibility.GetGroup(child) == AccessibilityGroup.None)
                     .OrderBy(GetAccessibilityIndex);
 
                 foreach (var child in sortedChildren)
                 {
                     // Ungrouped children are flattened, so their own descendants join the order in
                     // their place.
-                    if (Lanmerix.Mobile.UI.Core.Effects.Accessibility.GetGroup(child) == Lanmerix.Mobile.UI.Core.Effects.AccessibilityGroup.Ungrouped)
+                    if (Lanmerix.Mobile.UI.Core.Effects.Accessibility.GetGroup(child) == Lanmerix.Mobile.UI.Core.Effects.AccessibilityGroup.CombineChildLabels)
                     {
                         foreach (var c in GetDescendantsInAccessibilityOrder(child))
                         {
@@ -148,7 +152,7 @@ namespace Lanmerix.Mobile.Platform.Droid.Effects
                 yield return renderer.View;
             }
 
-            bool isMyChildAccessibilityView = Lanmerix.Mobile.UI.Core.Effects.Accessibility.GetGroup(renderer.Element) != AccessibilityGroup.Legacy;
+            bool isMyChildAccessibilityView = Lanmerix.Mobile.UI.Core.Effects.Accessibility.GetGroup(renderer.Element) != AccessibilityGroup.None;
 
             bool isRendererALayout = renderer.Element is Microsoft.Maui.ILayout;
 
@@ -240,7 +244,7 @@ namespace Lanmerix.Mobile.Platform.Droid.Effects
 
             bool ShouldCombineLabels =>
                 // Makes for example a text entry lose its label
-                element is Microsoft.Maui.Controls.ILayoutController && Lanmerix.Mobile.UI.Core.Effects.Accessibility.GetGroup(element) == AccessibilityGroup.Grouped;
+                element is Microsoft.Maui.Controls.ILayoutController && Lanmerix.Mobile.UI.Core.Effects.Accessibility.GetGroup(element) == AccessibilityGroup.GroupChildren;
 
             public override void OnInitializeAccessibilityNodeInfo(AView host, global::Android.Views.Accessibility.AccessibilityNodeInfo info)
             {

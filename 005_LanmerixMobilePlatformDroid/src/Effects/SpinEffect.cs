@@ -18,12 +18,16 @@ public class SpinEffect : PlatformEffect
     {
         // Every layout change restarts the spin, so the icon keeps turning after resizing or
         // re-layout.
+#if ANDROID
         base.Control.LayoutChange += OnLayout;
+#endif
     }
 
     protected override void OnDetached()
     {
+#if ANDROID
         base.Control.LayoutChange -= OnLayout;
+#endif
         _animation.Cancel();
     }
 
@@ -57,7 +61,9 @@ public class SpinEffect : PlatformEffect
 
     private void Animate()
     {
+#if ANDROID
         Control.StartAnimation(_animation);
+#endif
     }
 
     public SpinEffect()

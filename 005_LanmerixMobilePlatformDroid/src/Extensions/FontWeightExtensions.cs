@@ -1,6 +1,7 @@
 using Android.Graphics;
 
 using Lanmerix.Mobile.UI.Core.Effects;
+using FontWeight = Lanmerix.Mobile.UI.Core.Effects.FontWeight;
 
 namespace Lanmerix.Mobile.Platform.Droid.Extensions
 {
@@ -15,7 +16,7 @@ namespace Lanmerix.Mobile.Platform.Droid.Extensions
         {
             switch (fontWeight)
             {
-                case FontWeight.UltraLight:
+                case FontWeight.Ultralight:
                     return Typeface.Create("sans-serif-thin", TypefaceStyle.Normal);
                 case FontWeight.Thin:
                     return Typeface.Create("sans-serif-thin", TypefaceStyle.Normal);
@@ -23,7 +24,7 @@ namespace Lanmerix.Mobile.Platform.Droid.Extensions
                     return Typeface.Create("sans-serif-light", TypefaceStyle.Normal);
                 case FontWeight.Medium:
                     return Typeface.Create("sans-serif-medium", TypefaceStyle.Normal);
-                case FontWeight.SemiBold:
+                case FontWeight.Semibold:
                     return Typeface.Create("sans-serif-medium", TypefaceStyle.Normal);
                 case FontWeight.Bold:
                     // Bold uses the regular family with the Bold style rather than a separate

@@ -1,9 +1,5 @@
 using Android.Views;
-
-using AndroidX.Fragment.App.StrictMode;
-
-using static Android.Icu.Text.CaseMap;
-using static Android.Media.CamcorderProfile;
+using View = Android.Views.View;
 
 namespace Lanmerix.Mobile.Platform.Droid.Extensions
 {

@@ -1,7 +1,6 @@
 using Android.Content;
 using Android.Graphics;
 using Android.Text;
-using Android.Text.Method;
 using Android.Util;
 using Android.Views;
 using Android.Views.Accessibility;
@@ -29,6 +28,10 @@ namespace Lanmerix.Mobile.Platform.Droid.Handlers
     public class FlatEntryHandler : ViewHandler<FlatEntry, Android.Widget.EditText>
     {
         bool disableTextUpdates;
+#if !ANDROID
+        // The context MAUI's Android handlers have (net10.0 MAUI's handlers have none).
+        Context Context => Application.Context;
+#endif
 
         /// <summary>
         /// ClassId value that selects the variant with copy and paste blocked, used for

@@ -3,6 +3,7 @@ using Android.Views;
 using Android.Widget;
 using Microsoft.Maui.Handlers;
 using Lanmerix.Mobile.UI.Core.Controls;
+using View = Android.Views.View;
 
 namespace Lanmerix.Mobile.Platform.Droid.Handlers
 {
@@ -14,12 +15,16 @@ namespace Lanmerix.Mobile.Platform.Droid.Handlers
     {
         private static readonly Microsoft.Maui.IPropertyMapper<InlinePicker, PickerHandler> _propertyMapper = new Microsoft.Maui.PropertyMapper<InlinePicker, PickerHandler>
         {
-            { nameof(InlinePicker.ItemTitles), MapItemTitles }
+            [nameof(InlinePicker.ItemTitles)] = MapItemTitles
         };
 
         public PickerHandler() : base(_propertyMapper, null)
         {
         }
+#if !ANDROID
+        // The context MAUI's Android handlers have (net10.0 MAUI's handlers have none).
+        Context Context => Android.App.Application.Context;
+#endif
 
         protected override Spinner CreatePlatformView()
         {

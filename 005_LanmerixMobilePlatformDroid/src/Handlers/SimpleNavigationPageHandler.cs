@@ -11,7 +11,11 @@ namespace Lanmerix.Mobile.Platform.Droid.Handlers
     /// </summary>
     public class SimpleNavigationPageHandler : NavigationViewHandler
     {
+#if ANDROID
         protected override void ConnectHandler(View platformView)
+#else
+        protected override void ConnectHandler(object platformView)
+#endif
         {
             base.ConnectHandler(platformView);
 

@@ -14,11 +14,13 @@ public class LinkHandler : LabelHandler
     /// The underline flag is OR-ed into the existing paint flags, so flags the base handler set,
     /// such as anti-aliasing, are kept.
     /// </summary>
+#if ANDROID
     protected override void ConnectHandler(AppCompatTextView platformView)
     {
         base.ConnectHandler(platformView);
         if (platformView != null) platformView.PaintFlags |= PaintFlags.UnderlineText;
     }
+#endif
 
     /// <summary>
     /// Reapplies the underline when the text, visibility, enabled state or text colours are updated.

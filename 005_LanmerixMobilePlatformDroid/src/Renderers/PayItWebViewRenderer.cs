@@ -11,7 +11,6 @@ using Microsoft.Maui.Devices;
 using Lanmerix.Mobile.Common;
 using Lanmerix.Mobile.Common.Domain.PayIt;
 using Lanmerix.Mobile.UI.Core.Controls;
-using Lanmerix.Mobile.UI.Core.Helpers;
 
 namespace Lanmerix.Mobile.Platform.Droid.Renderers
 {

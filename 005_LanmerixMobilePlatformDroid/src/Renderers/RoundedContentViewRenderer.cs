@@ -10,6 +10,10 @@ using Microsoft.Maui.Devices;
 using Lanmerix.Mobile.UI.Core;
 using Lanmerix.Mobile.UI.Core.Controls;
 using Canvas = Android.Graphics.Canvas;
+using Color = Android.Graphics.Color;
+using Paint = Android.Graphics.Paint;
+using Path = Android.Graphics.Path;
+using RectF = Android.Graphics.RectF;
 
 namespace Lanmerix.Mobile.Platform.Droid.Renderers
 {
@@ -17,7 +21,7 @@ namespace Lanmerix.Mobile.Platform.Droid.Renderers
     /// The renderer clips any content if the background is transparent.
     /// Refer to https://stackoverflow.com/questions/55896366/how-to-create-rounded-corners-layout-with-material-rippleforeground?noredirect=1
     /// </summary>
-    public class RoundedContentViewRenderer : VisualElementRenderer<RoundedContentView>
+    public class RoundedContentViewRenderer : Microsoft.Maui.Controls.Handlers.Compatibility.VisualElementRenderer<RoundedContentView>
     {
         private readonly Paint maskPaint = new Paint(PaintFlags.AntiAlias | PaintFlags.Dither);
         private readonly Paint canvasPaint = new Paint(PaintFlags.AntiAlias);

@@ -1,6 +1,8 @@
 using Android.Webkit;
 using Java.Lang;
 using System.Threading.Tasks;
+using Object = Java.Lang.Object;
+using WebView = Android.Webkit.WebView;
 
 namespace Lanmerix.Mobile.Platform.Droid.Renderers
 {

@@ -3,6 +3,8 @@ using Android.Graphics;
 using Android.Views;
 using Android.Widget;
 using Microsoft.Maui.Controls.Compatibility.Platform.Android;
+using Rect = Android.Graphics.Rect;
+using View = Android.Views.View;
 
 namespace Lanmerix.Mobile.Platform.Droid.Renderers;
 

@@ -97,7 +97,7 @@ namespace Lanmerix.Mobile.Platform.Droid.Wallet
         /// initialization state.
         /// </summary>
         public bool IsWalletAvailable { get { return IsInitialized && wallet != null; } set { } }
-        public bool IsFeatureEnabled { get { return Feature.GooglePay.IsEnabled(); } }
+        public bool IsFeatureEnabled { get { return Feature.WalletGoogle.IsEnabled(); } }
 
         /// <summary>
         /// Besides its return value, this sets pendingIssuerTokenId as a side effect, which
@@ -244,19 +244,19 @@ namespace Lanmerix.Mobile.Platform.Droid.Wallet
                 {
 
                     case 15002:
-                        pushTokenizeCompletionSource?.SetResult(new CardProvisioningResult { ResultCode = TapAndPayResultCode.ErrorInvalidToken });
+                        pushTokenizeCompletionSource?.SetResult(new CardProvisioningResult { ResultCode = TapAndPayResultCode.TapAndPayNoActiveWallet });
                         break;
                     case 15003:
-                        pushTokenizeCompletionSource?.SetResult(new CardProvisioningResult { ResultCode = TapAndPayResultCode.ErrorTokenAlreadyExists });
+                        pushTokenizeCompletionSource?.SetResult(new CardProvisioningResult { ResultCode = TapAndPayResultCode.TapAndPayTokenNotFound });
                         break;
                     case 15004:
-                        pushTokenizeCompletionSource?.SetResult(new CardProvisioningResult { ResultCode = TapAndPayResultCode.ErrorServiceBusy });
+                        pushTokenizeCompletionSource?.SetResult(new CardProvisioningResult { ResultCode = TapAndPayResultCode.TapAndPayInvalidTokenState });
                         break;
                     case 15005:
-                        pushTokenizeCompletionSource?.SetResult(new CardProvisioningResult { ResultCode = TapAndPayResultCode.ErrorOther });
+                        pushTokenizeCompletionSource?.SetResult(new CardProvisioningResult { ResultCode = TapAndPayResultCode.TapAndPayAttestationError });
                         break;
                     case 15009:
-                        pushTokenizeCompletionSource?.SetResult(new CardProvisioningResult { ResultCode = TapAndPayResultCode.ErrorTokenInvalidOrExpired });
+                        pushTokenizeCompletionSource?.SetResult(new CardProvisioningResult { ResultCode = TapAndPayResultCode.TapAndPayUnavailable });
                         break;
                     default:
                         pushTokenizeCompletionSource?.SetResult(new CardProvisioningResult());
@@ -372,7 +372,7 @@ namespace Lanmerix.Mobile.Platform.Droid.Wallet
         {
             // Shows the popup at most once per install: the first eligible call saves the viewed
             // flag and returns true, and every later call returns false.
-            if (!Feature.EnableWalletPopup.IsEnabled() || string.IsNullOrEmpty(primaryAccountSuffixNumber))
+            if (!Feature.SplashScreenGoogle.IsEnabled() || string.IsNullOrEmpty(primaryAccountSuffixNumber))
                 return false;
 
             var walletWalletPopupViewed = preferencesDataService.GetKey(WalletExtensions.WalletPopupViewedKey);
