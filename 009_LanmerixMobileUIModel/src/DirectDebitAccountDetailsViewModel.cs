@@ -3,12 +3,9 @@ using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Input;
 using Lanmerix.Mobile.Common.Domain;
-using Lanmerix.Mobile.Common.Logging;
 using Lanmerix.Mobile.Common.Network;
-using Lanmerix.Mobile.UI.Common.Styles;
 using Strings = Lanmerix.Mobile.Common.Strings;
 using Lanmerix.Mobile.Common;
-using Lanmerix.Mobile.Common.Network.Logging;
 
 namespace Lanmerix.Mobile.UI.Model
 {
@@ -165,7 +162,7 @@ namespace Lanmerix.Mobile.UI.Model
                 }
             });
 
-            if (result.Status == ResultStatus.Success || result.Status == ResultStatus.UndefinedResults)
+            if (result.Status == ResultStatus.ApiResult || result.Status == ResultStatus.UnknownFailure)
             {
                 if (result.TryGetResult())
                 {

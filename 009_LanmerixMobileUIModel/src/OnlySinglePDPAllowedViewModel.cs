@@ -1,8 +1,6 @@
 using System.Windows.Input;
 using Lanmerix.Mobile.Common;
 using Lanmerix.Mobile.UI.Model.Account;
-using Lanmerix.Mobile.UI.Model.Registration;
-using static Lanmerix.Mobile.UI.Model.ForgottenDetailsViewModel;
 
 namespace Lanmerix.Mobile.UI.Model
 {
@@ -26,7 +24,7 @@ namespace Lanmerix.Mobile.UI.Model
             NoCommand = new DelegateCommand((_) =>
             {
                 // If user don't want to proceed payment with different card then load accounts screen.
-                if (Feature.NewPaymentJourney.IsEnabled())
+                if (Feature.PaymentJourneyNew.IsEnabled())
                     Messenger.Broadcast(OpenViewMessage.For<AccountsViewModel>());
                 else
                     Messenger.Broadcast(OpenViewMessage.For<AccountsViewModel>());

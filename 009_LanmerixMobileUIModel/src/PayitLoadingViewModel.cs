@@ -6,7 +6,6 @@ using Lanmerix.Mobile.Common.Domain;
 using Lanmerix.Mobile.Common.Network;
 using Lanmerix.Mobile.UI.Model.PaymentJourneyModels;
 using Lanmerix.Mobile.Common.Domain.PayIt;
-using Lanmerix.Mobile.Common.Logging;
 using System.Threading;
 
 namespace Lanmerix.Mobile.UI.Model;
@@ -95,7 +94,7 @@ public class PayitLoadingViewModel: PayitPaymentWizardViewModel
                 }
                 else
                 {
-                    if (Feature.NewPaymentJourney.IsEnabled())
+                    if (Feature.PaymentJourneyNew.IsEnabled())
                         Messenger.Broadcast(OpenViewMessage.For<MakeOneOffPaymentViewModel>());
                     else
                         Messenger.Broadcast(OpenViewMessage.For<PaymentChoiceViewModel>());
@@ -104,7 +103,7 @@ public class PayitLoadingViewModel: PayitPaymentWizardViewModel
             catch (Exception ex)
             {
                 Logger.Exception(ex);
-                if (Feature.NewPaymentJourney.IsEnabled())
+                if (Feature.PaymentJourneyNew.IsEnabled())
                     Messenger.Broadcast(OpenViewMessage.For<MakeOneOffPaymentViewModel>());
                 else
                     Messenger.Broadcast(OpenViewMessage.For<PaymentChoiceViewModel>());

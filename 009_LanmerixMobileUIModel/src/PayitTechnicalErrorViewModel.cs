@@ -2,7 +2,6 @@ using System.Windows.Input;
 using Lanmerix.Mobile.Common;
 using Lanmerix.Mobile.Common.Domain;
 using Lanmerix.Mobile.Common.Network;
-using Lanmerix.Mobile.UI.Common;
 using Lanmerix.Mobile.UI.Model.Account;
 
 namespace Lanmerix.Mobile.UI.Model
@@ -25,7 +24,7 @@ namespace Lanmerix.Mobile.UI.Model
 
                 // Marks the retry as following a failed payment before the loading screen receives
                 // this view model's values.
-                UpdateRetry(PayitPaymentStatus.PaymentFailed);
+                UpdateRetry(PayitPaymentStatus.TechnicalError);
 
                 await Messenger.BroadcastAsync(OpenViewMessage.For<PayitLoadingViewModel>(vm => vm.SetWizardValues(this)));
             });

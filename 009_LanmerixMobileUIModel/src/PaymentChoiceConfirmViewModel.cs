@@ -3,7 +3,6 @@ using System.Windows.Input;
 using Lanmerix.Mobile.Common;
 using Lanmerix.Mobile.Common.Domain.PayIt;
 using Lanmerix.Mobile.Common.Network;
-using Lanmerix.Mobile.UI.Model.PayitV2.LoadingV2;
 
 namespace Lanmerix.Mobile.UI.Model
 {
@@ -51,7 +50,7 @@ namespace Lanmerix.Mobile.UI.Model
         /// </summary>
         public ICommand PayWithPayit => new DelegateCommand(async x =>
         {
-            if (PaymentJourney == PaymentJourney.Payment)
+            if (PaymentJourney == PaymentJourney.PayNow)
             {
                 BackButtonEnabled = true;
                 ShowTryPayitMsg = false;

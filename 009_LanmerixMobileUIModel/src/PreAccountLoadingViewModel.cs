@@ -4,10 +4,8 @@ using Lanmerix.Mobile.Common;
 using Lanmerix.Mobile.Common.Domain;
 using Lanmerix.Mobile.Common.Domain.ECommerce;
 using Lanmerix.Mobile.Common.Network;
-using Lanmerix.Mobile.UI.Common;
 using Lanmerix.Mobile.UI.Model.Account;
 using Lanmerix.Mobile.UI.Model.ECommerce;
-using Lanmerix.Mobile.UI.Shell;
 
 namespace Lanmerix.Mobile.UI.Model
 {
@@ -60,7 +58,7 @@ namespace Lanmerix.Mobile.UI.Model
                 {
                     // The journey type is set before any navigation so that the payment screens
                     // opened next see the e-commerce step-up journey.
-                    eCommerceService.CurrentJourney = StepUpJourneyType.ECommerceStepUp;
+                    eCommerceService.CurrentJourney = StepUpJourneyType.NotInApp;
 
                     // An expired request still gets its own timed-out screen rather than falling
                     // through to accounts.

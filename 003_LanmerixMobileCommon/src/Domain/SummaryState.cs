@@ -14,6 +14,8 @@ namespace Lanmerix.Mobile.Common.Domain
         AccountInformation,
         Closed,
         NewCard,
-        Reinstatement
+        Reinstatement,
+        NoPaymentDue,
+        PaymentOverdue
     }
 }

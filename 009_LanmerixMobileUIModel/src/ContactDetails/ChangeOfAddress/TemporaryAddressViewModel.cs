@@ -1,7 +1,6 @@
 using System.Windows.Input;
 using Lanmerix.Mobile.Common;
 using Lanmerix.Mobile.Common.Domain;
-using Lanmerix.Mobile.Common.ExtensionMethods;
 using Lanmerix.Mobile.Common.Network;
 using Lanmerix.Mobile.UI.Model.Shared;
 
@@ -35,8 +34,8 @@ public class TemporaryAddressViewModel : ChangeOfAddressBaseViewModel
             x.OverrideAutoTrackedScreenName("ChangeOfAddressTemporaryAddressCallLanmerix");
             // Either way of contacting records the TemporaryAddress outcome, so the drop-out is
             // logged whichever one is used.
-            x.CallLanmerixCallback = () => PostDropOutOutcome(ChangeOfAddressOutcome.TemporaryAddress);
-            x.CallLanmerixLinkCallback = () => PostDropOutOutcome(ChangeOfAddressOutcome.TemporaryAddress);
+            x.CallLanmerixCallback = () => PostDropOutOutcome(ChangeOfAddressOutcome.TemporaryOrBFPOAddress);
+            x.CallLanmerixLinkCallback = () => PostDropOutOutcome(ChangeOfAddressOutcome.TemporaryOrBFPOAddress);
         })),
         PostMIActivityAsync("TemporaryAddressButton", "Click")));
 }

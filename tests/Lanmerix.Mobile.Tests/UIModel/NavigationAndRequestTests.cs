@@ -1,0 +1,121 @@
+using System.Reflection;
+using System.Windows.Input;
+using Lanmerix.Mobile.Common;
+using Lanmerix.Mobile.Common.Domain;
+using Lanmerix.Mobile.Common.Domain.ECommerce;
+using Lanmerix.Mobile.Common.Network;
+using Lanmerix.Mobile.MockApi;
+using Lanmerix.Mobile.UI.Model;
+using Lanmerix.Mobile.UI.Model.ContactDetails;
+using Lanmerix.Mobile.UI.Model.ECommerce;
+
+namespace Lanmerix.Mobile.Tests.UIModel;
+
+public class NavigationAndRequestTests
+{
+    readonly DefaultMessengerHub messenger = new();
+    readonly List<OpenViewMessage> opened = new();
+    int posts;
+
+    public NavigationAndRequestTests() => messenger.Subscribe<OpenViewMessage>(opened.Add);
+
+    // The edit-mobile screen saves the number through PostContactDetails.
+    ContactDetailsEditMobileNumberViewModel EditMobile(ILanmerixApi api)
+    {
+        var vm = new ContactDetailsEditMobileNumberViewModel(messenger, api);
+        vm.SetContactDetails(new ContactDetails { MobileNumber = "07700900000" });
+        vm.InitAsync().Wait();
+        vm.EditedValue = "07700900123";
+        return vm;
+    }
+
+    [Fact]
+    public void A_second_tap_while_the_first_run_is_going_is_ignored()
+    {
+        var pending = new TaskCompletionSource<IApiResult<bool>>();
+        var update = EditMobile(Stub.Of<ILanmerixApi>((name, _) =>
+        {
+            if (name != "PostContactDetails") return null;
+            posts++;
+            return pending.Task;
+        })).UpdateCommand;
+
+        update.Execute(null);
+        update.Execute(null);
+        Assert.Equal(1, posts);
+
+        pending.SetResult(Stub.Of<IApiResult<bool>>());
+        update.Execute(null);
+        Assert.Equal(2, posts);
+    }
+
+    [Theory]
+    [InlineData(ResultStatus.NoConnection, typeof(LoadingFailedViewModel))]
+    [InlineData(ResultStatus.ServerError, typeof(ServerErrorViewModel))]
+    [InlineData(ResultStatus.UnknownFailure, typeof(ServerErrorViewModel))]
+    [InlineData(ResultStatus.Maintenance, null)]
+    [InlineData(null, null)]
+    public void A_failed_request_opens_its_error_screen_whose_retry_runs_the_request_again(ResultStatus? failure, Type screen)
+    {
+        var api = new MockLanmerixApi(null, messenger, new ScenarioApplier()) { ResultStatusOverride = failure };
+        var vm = EditMobile(api);
+
+        vm.UpdateCommand.Execute(null);
+
+        Assert.False(vm.IsLoading);
+        Assert.Equal(screen, opened.SingleOrDefault()?.ViewType);
+        if (screen == null) return;
+        var error = (RetryPageViewModelBase)Activator.CreateInstance(screen, messenger);
+        opened[0].ViewInitializer(error);
+        var retry = (ICommand)screen.GetProperty("RetryCommand").GetValue(error);
+
+        retry.Execute(null);
+        Assert.Equal(2, opened.Count);
+
+        api.ResultStatusOverride = null;
+        retry.Execute(null);
+        Assert.Equal(2, opened.Count);
+    }
+
+    [Theory]
+    [InlineData(StepUpJourneyType.NotInApp, -1)]
+    [InlineData(StepUpJourneyType.InApp, 3)]
+    public void Back_to_the_request_list_clears_all_history_outside_the_app_and_the_three_pages_since_the_list_inside(StepUpJourneyType journey, int pages)
+    {
+        var eCommerce = Stub.Of<IECommerceService>((name, _) => name == "get_CurrentJourney" ? journey : null);
+        new PaymentRequestAlreadyActedUponViewModel(messenger, Stub.Of<ILanmerixApi>(), eCommerce).BackToPaymentRequestsCommand.Execute(null);
+
+        var message = Assert.Single(opened);
+        Assert.Equal(typeof(ListPaymentRequestsViewModel), message.ViewType);
+        if (pages < 0)
+            Assert.IsType<HistoryAction.ClearAllHistoryAction>(message.HistoryAction);
+        else
+            Assert.Equal(pages, Assert.IsType<HistoryAction.ClearNPagesHistoryAction>(message.HistoryAction).NumberOfPages);
+    }
+}
+
+/// <summary>
+/// An interface answered by a function of the member name and arguments; Task results default to
+/// completed ones.
+/// </summary>
+public class Stub : DispatchProxy
+{
+    Func<string, object[], object> answer;
+
+    public static T Of<T>(Func<string, object[], object> answer = null)
+    {
+        var stub = Create<T, Stub>();
+        ((Stub)(object)stub).answer = answer ?? ((_, _) => null);
+        return stub;
+    }
+
+    protected override object Invoke(MethodInfo method, object[] args)
+    {
+        var type = method.ReturnType;
+        return answer(method.Name, args)
+               ?? (type == typeof(Task) ? Task.CompletedTask
+                   : type.IsGenericType && type.GetGenericTypeDefinition() == typeof(Task<>)
+                       ? typeof(Task).GetMethod(nameof(Task.FromResult)).MakeGenericMethod(type.GetGenericArguments()[0]).Invoke(null, [null])
+                       : type.IsValueType && type != typeof(void) ? Activator.CreateInstance(type) : null);
+    }
+}
