@@ -178,6 +178,7 @@ public static class MauiProgram
 
 			if (webView != null)
 			{
+#if ANDROID
 				// Use software rendering
 				handler.PlatformView.SetLayerType(LayerType.Software, null);
 
@@ -188,6 +189,7 @@ public static class MauiProgram
 						return await handler.PlatformView.EvaluateJavascriptAsync(script);
 					}
 				});
+#endif
 			}
 		});
 
@@ -198,16 +200,19 @@ public static class MauiProgram
 			// Multiple windows are off, so window-opening scripts load into this same view rather
 			// than creating new windows. The chrome client is set so that JavaScript dialogs and
 			// progress are handled.
+#if ANDROID
 			handler.PlatformView.Settings.SetSupportMultipleWindows(false);
 			handler.PlatformView.Settings.JavaScriptCanOpenWindowsAutomatically = true;
 			handler.PlatformView.Settings.JavaScriptEnabled = true;
 			handler.PlatformView.SetWebChromeClient(new WebChromeClient());
+#endif
 
 			var webView = handler.VirtualView as InteractiveFaqWebView;
 
 			if (webView != null)
 			{
 				// Set whether rendering is on or off.
+#if ANDROID
 				if ((int)Build.VERSION.SdkInt >= (int)BuildVersionCodes.Kitkat)
 					handler.PlatformView.SetLayerType(LayerType.Hardware, null);
 				else
@@ -223,13 +228,16 @@ public static class MauiProgram
 						return await handler.PlatformView.EvaluateJavascriptAsync(script);
 					}
 				});
+#endif
 			}
 		});
 
 		ButtonHandler.Mapper.AppendToMapping("ButtonCallbacksAndroid", (handler, view) =>
 		{
+#if ANDROID
 			// Android buttons capitalise text by default; this shows button text exactly as set.
 			handler.PlatformView.SetAllCaps(false);
+#endif
 		});
 
 		ButtonHandler.Mapper.AppendToMapping("TapHoldCallbacksAndroid", (handler, view) =>
@@ -239,10 +247,12 @@ public static class MauiProgram
 			{
 				// The UpdateValue method can reset this e.g. on single tap, so this is 
 				// a belt 'n' braces to keep it right.
+#if ANDROID
 				handler.PlatformView.SetAllCaps(false);
 				// UpdateValue can also reset the text colour, so it is re-applied from the virtual
 				// view along with all-caps.
 				handler.PlatformView.SetTextColor(button.TextColor.ToPlatform());
+#endif
 
 				void TouchFunc(object sender, Android.Views.View.TouchEventArgs args)
 				{
@@ -257,7 +267,9 @@ public static class MauiProgram
 						button.OnReleased();
 				}
 
+#if ANDROID
 				handler.PlatformView.Touch += TouchFunc;
+#endif
 			}
 		});
 		

@@ -1,6 +1,7 @@
 using Android.Content;
 using Android.Graphics;
 using Lanmerix.Mobile.UI.Core.Controls;
+using Color = Android.Graphics.Color;
 using View = Android.Views.View;
 
 namespace Lanmerix.Mobile.Platform.Droid.Renderers;

@@ -1,0 +1,15 @@
+using Android.App;
+using Android.Runtime;
+
+namespace Lanmerix.Mobile.Platform.Droid;
+
+[Application]
+public class MainApplication : MauiApplication
+{
+    public MainApplication(IntPtr handle, JniHandleOwnership ownership)
+        : base(handle, ownership)
+    {
+    }
+
+    protected override MauiApp CreateMauiApp() => MauiProgram.CreateMauiApp(this);
+}
