@@ -45,6 +45,7 @@ public interface ISpinnerAdapter
 public class ArrayAdapter<T>(Context context, int textViewResourceId, IList<T> objects) : Java.Lang.Object, ISpinnerAdapter
 {
 	public Context Context { get; } = context;
+	public int ItemLayout { get; } = textViewResourceId;
 	public int Count => objects.Count;
 	public T GetItem(int position) => objects[position];
 

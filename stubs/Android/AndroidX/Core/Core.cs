@@ -37,6 +37,7 @@ namespace AndroidX.Core.App
 	{
 		public class Builder(Context context, string channelId) : Java.Lang.Object
 		{
+			public Context Context { get; } = context;
 			string? title, text;
 			Bundle? extras;
 

@@ -45,6 +45,9 @@ namespace Javax.Crypto.Spec
 	public class OAEPParameterSpec(string mdName, string mgfName, IAlgorithmParameterSpec mgfSpec, PSource pSrc) : Java.Lang.Object, IAlgorithmParameterSpec
 	{
 		public string DigestAlgorithm { get; } = mdName;
+		public string MGFAlgorithm { get; } = mgfName;
+		public IAlgorithmParameterSpec MGFParameters { get; } = mgfSpec;
+		public PSource PSource { get; } = pSrc;
 	}
 
 	public class PSource : Java.Lang.Object

@@ -22,6 +22,7 @@ public static class KeyProperties
 public sealed class KeyGenParameterSpec : Java.Lang.Object, IAlgorithmParameterSpec
 {
 	public string KeystoreAlias { get; private init; } = "";
+	public KeyStorePurpose Purposes { get; private init; }
 	public int KeySize { get; private init; }
 	public bool IsUserAuthenticationRequired { get; private init; }
 
@@ -48,7 +49,7 @@ public sealed class KeyGenParameterSpec : Java.Lang.Object, IAlgorithmParameterS
 			return this;
 		}
 
-		public KeyGenParameterSpec Build() => new() { KeystoreAlias = keystoreAlias, KeySize = keySize, IsUserAuthenticationRequired = authenticationRequired };
+		public KeyGenParameterSpec Build() => new() { KeystoreAlias = keystoreAlias, Purposes = purposes, KeySize = keySize, IsUserAuthenticationRequired = authenticationRequired };
 	}
 }
 

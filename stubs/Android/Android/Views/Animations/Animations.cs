@@ -31,4 +31,6 @@ public class RotateAnimation(float fromDegrees, float toDegrees, Dimension pivot
 {
 	public float FromDegrees { get; } = fromDegrees;
 	public float ToDegrees { get; } = toDegrees;
+	public (Dimension Type, float Value) PivotX { get; } = (pivotXType, pivotXValue);
+	public (Dimension Type, float Value) PivotY { get; } = (pivotYType, pivotYValue);
 }
