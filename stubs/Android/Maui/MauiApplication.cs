@@ -1,5 +1,5 @@
 // Stand-in for MAUI's Android entry classes (Microsoft.Maui, android build): MauiApplication builds
-// the app's MauiApp in OnCreate and keeps its services; MauiAppCompatActivity is the activity the app's
+// the app's MauiApp in OnCreate and keeps its services (Essentials' Android side is set up first); MauiAppCompatActivity is the activity the app's
 // window lives in. The phone (stubs/Device) creates the application and the activity, then gives the
 // application, the window and the pages their handlers itself.
 using System;
@@ -24,12 +24,14 @@ public abstract class MauiApplication : Android.App.Application, IPlatformApplic
 
 	protected abstract MauiApp CreateMauiApp();
 
+	/// <summary>Android calls it once the application exists: Essentials gets its Android side, then the app is built.</summary>
 	public override void OnCreate()
 	{
+		base.OnCreate();
 		Current = this;
 		IPlatformApplication.Current = this;
+		EssentialsAndroid.Init(this);
 		Services = CreateMauiApp().Services;
-		base.OnCreate();
 	}
 }
 
