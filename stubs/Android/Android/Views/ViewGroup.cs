@@ -29,6 +29,8 @@ public partial class ViewGroup : View
 
 	public View? GetChildAt(int index) => index >= 0 && index < children.Count ? children[index] : null;
 
+	public int IndexOfChild(View? child) => child == null ? -1 : children.IndexOf(child);
+
 	public virtual void AddView(View child)
 	{
 		child.Parent?.RemoveView(child);
