@@ -1,5 +1,5 @@
 // Stand-in for Essentials' Android implementation (Microsoft.Maui.Essentials, android build). On
-// net10.0 Essentials' statics (MainThread, DeviceInfo, AppInfo, Launcher ...) throw "not implemented
+// net10.0 Essentials' statics (MainThread, DeviceInfo, AppInfo, Preferences, Launcher ...) throw "not implemented
 // in the reference assembly"; MAUI's Android start gives them their Android implementation, and so does
 // MauiApplication here (through Essentials' own hooks): each goes through this phone's Android stand-ins.
 // Permissions has no such hook and stays unimplemented on net10.0.
@@ -31,6 +31,7 @@ internal static class EssentialsAndroid
 		Hook(typeof(AppInfo), "SetCurrent", new AndroidAppInfo(app));
 		Hook(typeof(Connectivity), "SetCurrent", new AndroidConnectivity());
 		Hook(typeof(FileSystem), "SetCurrent", new AndroidFileSystem());
+		Hook(typeof(Preferences), "SetDefault", new AndroidPreferences(app));
 		var intents = new AndroidIntents(app);
 		foreach (var type in new[] { typeof(Launcher), typeof(Share), typeof(Clipboard), typeof(Sms), typeof(PhoneDialer) })
 			Hook(type, "SetDefault", intents);
@@ -97,6 +98,27 @@ internal static class EssentialsAndroid
 		public string AppDataDirectory => Jni.Classes.AppData.Folder("files");
 		public Task<Stream> OpenAppPackageFileAsync(string filename) => Task.FromResult<Stream>(File.OpenRead(Path.Combine(AppContext.BaseDirectory, filename)));
 		public Task<bool> AppPackageFileExistsAsync(string filename) => Task.FromResult(File.Exists(Path.Combine(AppContext.BaseDirectory, filename)));
+	}
+
+	/// <summary>
+	/// Preferences in the app's shared preferences, as Essentials' Android side keeps them (in
+	/// "{package}.microsoft.maui.essentials.preferences", or in the shared name given).
+	/// </summary>
+	sealed class AndroidPreferences(Context context) : IPreferences
+	{
+		SharedPreferences Of(string? sharedName) => SharedPreferences.Open(sharedName ?? context.PackageName + ".microsoft.maui.essentials.preferences");
+		public bool ContainsKey(string key, string? sharedName) => Of(sharedName).Contains(key);
+		public void Remove(string key, string? sharedName) => Of(sharedName).Edit().Remove(key).Commit();
+		public void Clear(string? sharedName) => Of(sharedName).Clear();
+		public T Get<T>(string key, T defaultValue, string? sharedName) => Of(sharedName).TryGet<T>(key, out var value) ? value : defaultValue;
+
+		public void Set<T>(string key, T value, string? sharedName)
+		{
+			if (value == null)
+				Remove(key, sharedName);
+			else
+				Of(sharedName).Set(key, value);
+		}
 	}
 
 	/// <summary>

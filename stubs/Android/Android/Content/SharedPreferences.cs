@@ -57,15 +57,49 @@ internal sealed class SharedPreferences : ISharedPreferences
 			return values.TryGetValue(key, out var v) && v.ValueKind == JsonValueKind.String ? v.GetString() : defValue;
 	}
 
-	public ISharedPreferencesEditor Edit() => new Editor(this);
+	public Editor Edit() => new Editor(this);
 
-	sealed class Editor(SharedPreferences prefs) : ISharedPreferencesEditor
+	ISharedPreferencesEditor ISharedPreferences.Edit() => Edit();
+
+	/// <summary>A value of any JSON-serialisable type, as Essentials' preferences keep theirs.</summary>
+	internal bool TryGet<T>(string key, out T value)
+	{
+		lock (values) {
+			var found = values.TryGetValue(key, out var v);
+			value = found ? v.Deserialize<T>()! : default!;
+			return found;
+		}
+	}
+
+	internal bool Contains(string key)
+	{
+		lock (values)
+			return values.ContainsKey(key);
+	}
+
+	internal void Set<T>(string key, T value) => Edit().PutValue(key, JsonSerializer.SerializeToElement(value)).Commit();
+
+	internal void Clear()
+	{
+		lock (values) {
+			values.Clear();
+			File.WriteAllText(path, "{}");
+		}
+	}
+
+	internal sealed class Editor(SharedPreferences prefs) : ISharedPreferencesEditor
 	{
 		readonly Dictionary<string, JsonElement?> changes = [];
 
 		public ISharedPreferencesEditor PutBoolean(string key, bool value) => Set(key, JsonSerializer.SerializeToElement(value));
 		public ISharedPreferencesEditor PutString(string key, string? value) => Set(key, value == null ? null : JsonSerializer.SerializeToElement(value));
 		public ISharedPreferencesEditor Remove(string key) => Set(key, null);
+
+		internal Editor PutValue(string key, JsonElement value)
+		{
+			changes[key] = value;
+			return this;
+		}
 
 		ISharedPreferencesEditor Set(string key, JsonElement? value)
 		{
