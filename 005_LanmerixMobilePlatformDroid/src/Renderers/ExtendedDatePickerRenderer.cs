@@ -31,9 +31,9 @@ public class ExtendedDatePickerRenderer : DatePickerRenderer
         if (Control != null && element != null)
         {
             Control.SetBackgroundColor(Android.Graphics.Color.Transparent);
-            Control.SetTextColor(element.FontColor.ToAndroid());
+            Control.SetTextColor(element.TextColor.ToAndroid());
             // Assigned directly, so FontSize is taken in the TextSize property's units.
-            Control.TextSize = element.FontSize;
+            Control.TextSize = (float)element.FontSize;
         }
     }
 
@@ -69,7 +69,7 @@ public class ExtendedDatePickerRenderer : DatePickerRenderer
         // Property names are matched as literal strings and must stay in step with the element's
         // property names.
         if (e.PropertyName == "FontSize" ||
-           e.PropertyName == "FontColor")
+           e.PropertyName == "TextColor")
         {
             UpdateFont();
         }
