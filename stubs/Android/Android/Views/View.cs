@@ -180,7 +180,8 @@ public partial class View : Java.Lang.Object
 		if (!IsFocused)
 			return;
 		IsFocused = false;
-		(Context as Android.App.Activity)?.Window.Focus(null);
+		if ((Context as Android.App.Activity)?.Window is { } window && window.CurrentFocus == this)
+			window.Focus(null);
 		Parent?.ClearChildFocus(this);
 		OnFocusChanged(false, FocusSearchDirection.Forward, null);
 		FocusChange?.Invoke(this, new FocusChangeEventArgs(false));

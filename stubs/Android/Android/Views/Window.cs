@@ -36,9 +36,10 @@ public class Window : Java.Lang.Object
 	internal void Focus(View? view)
 	{
 		var old = CurrentFocus;
+		if (old == view)
+			return;
 		CurrentFocus = view;
-		if (old != null && old != view)
-			old.ClearFocus();
+		old?.ClearFocus();
 	}
 }
 
