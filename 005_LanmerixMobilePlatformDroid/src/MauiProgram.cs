@@ -49,6 +49,12 @@ public static class MauiProgram
 		}
 	}
 
+	public static IServiceCollection AddAndroidDependencyServices(this IServiceCollection services)
+	{
+		ConfigurePlatformServices(services);
+		return services;
+	}
+
 	private static void ConfigurePlatformServices(IServiceCollection services)
 	{
 		// With auto-redirect off, 3xx responses reach the caller as they are. A redirect is never

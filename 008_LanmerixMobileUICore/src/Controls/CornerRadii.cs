@@ -26,6 +26,8 @@ public struct CornerRadii
     public float TopRight { get; }
     public float BottomLeft { get; }
     public float BottomRight { get; }
+
+    public bool CornersAreEqual => TopLeft == TopRight && TopRight == BottomLeft && BottomLeft == BottomRight;
 }
 
 public class CornerRadiiTypeConverter : TypeConverter

@@ -2,7 +2,8 @@
 // net10.0 Essentials' statics (MainThread, DeviceInfo, AppInfo, Preferences, Launcher ...) throw "not implemented
 // in the reference assembly"; MAUI's Android start gives them their Android implementation, and so does
 // MauiApplication here (through Essentials' own hooks): each goes through this phone's Android stand-ins.
-// Permissions has no such hook and stays unimplemented on net10.0.
+// Permissions has no such hook: its Android answers (every permission is granted on this phone) are
+// put in place of the net10.0 methods with Harmony.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -35,7 +36,15 @@ internal static class EssentialsAndroid
 		var intents = new AndroidIntents(app);
 		foreach (var type in new[] { typeof(Launcher), typeof(Share), typeof(Clipboard), typeof(Sms), typeof(PhoneDialer) })
 			Hook(type, "SetDefault", intents);
+		var permission = typeof(Permissions.BasePlatformPermission);
+		var harmony = new HarmonyLib.Harmony("android-stub.permissions");
+		foreach (var (method, answer) in new[] { ("CheckStatusAsync", nameof(Granted)), ("RequestAsync", nameof(Granted)), ("ShouldShowRationale", nameof(NoRationale)), ("EnsureDeclared", nameof(Declared)) })
+			harmony.Patch(permission.GetMethod(method), prefix: new HarmonyLib.HarmonyMethod(typeof(EssentialsAndroid).GetMethod(answer, BindingFlags.Static | BindingFlags.NonPublic)));
 	}
+
+	static bool Granted(ref Task<PermissionStatus> __result) { __result = Task.FromResult(PermissionStatus.Granted); return false; }
+	static bool NoRationale(ref bool __result) { __result = false; return false; }
+	static bool Declared() => false;
 
 	static void Hook(Type type, string method, params object[] args) =>
 		type.GetMethod(method, BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic)!.Invoke(null, args);
