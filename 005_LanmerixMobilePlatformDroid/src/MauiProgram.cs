@@ -6,7 +6,6 @@ using Android.Views;
 using Android.Webkit;
 using ThreatMetrix.Droid.SlimBinding;
 using Google.Android.Material.BottomNavigation;
-using LottieSharp;
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Maui.Controls.Hosting;
 using Microsoft.Maui.Handlers;
@@ -48,6 +47,12 @@ public static class MauiProgram
 			builder ??= MauiApp.CreateBuilder();
 			return builder;
 		}
+	}
+
+	public static IServiceCollection AddAndroidDependencyServices(this IServiceCollection services)
+	{
+		ConfigurePlatformServices(services);
+		return services;
 	}
 
 	private static void ConfigurePlatformServices(IServiceCollection services)
@@ -179,6 +184,7 @@ public static class MauiProgram
 
 			if (webView != null)
 			{
+#if ANDROID
 				// Use software rendering
 				handler.PlatformView.SetLayerType(LayerType.Software, null);
 
@@ -189,6 +195,7 @@ public static class MauiProgram
 						return await handler.PlatformView.EvaluateJavascriptAsync(script);
 					}
 				});
+#endif
 			}
 		});
 
@@ -199,16 +206,19 @@ public static class MauiProgram
 			// Multiple windows are off, so window-opening scripts load into this same view rather
 			// than creating new windows. The chrome client is set so that JavaScript dialogs and
 			// progress are handled.
+#if ANDROID
 			handler.PlatformView.Settings.SetSupportMultipleWindows(false);
 			handler.PlatformView.Settings.JavaScriptCanOpenWindowsAutomatically = true;
 			handler.PlatformView.Settings.JavaScriptEnabled = true;
 			handler.PlatformView.SetWebChromeClient(new WebChromeClient());
+#endif
 
 			var webView = handler.VirtualView as InteractiveFaqWebView;
 
 			if (webView != null)
 			{
 				// Set whether rendering is on or off.
+#if ANDROID
 				if ((int)Build.VERSION.SdkInt >= (int)BuildVersionCodes.Kitkat)
 					handler.PlatformView.SetLayerType(LayerType.Hardware, null);
 				else
@@ -224,13 +234,16 @@ public static class MauiProgram
 						return await handler.PlatformView.EvaluateJavascriptAsync(script);
 					}
 				});
+#endif
 			}
 		});
 
 		ButtonHandler.Mapper.AppendToMapping("ButtonCallbacksAndroid", (handler, view) =>
 		{
+#if ANDROID
 			// Android buttons capitalise text by default; this shows button text exactly as set.
 			handler.PlatformView.SetAllCaps(false);
+#endif
 		});
 
 		ButtonHandler.Mapper.AppendToMapping("TapHoldCallbacksAndroid", (handler, view) =>
@@ -240,10 +253,12 @@ public static class MauiProgram
 			{
 				// The UpdateValue method can reset this e.g. on single tap, so this is 
 				// a belt 'n' braces to keep it right.
+#if ANDROID
 				handler.PlatformView.SetAllCaps(false);
 				// UpdateValue can also reset the text colour, so it is re-applied from the virtual
 				// view along with all-caps.
 				handler.PlatformView.SetTextColor(button.TextColor.ToPlatform());
+#endif
 
 				void TouchFunc(object sender, Android.Views.View.TouchEventArgs args)
 				{
@@ -258,7 +273,9 @@ public static class MauiProgram
 						button.OnReleased();
 				}
 
+#if ANDROID
 				handler.PlatformView.Touch += TouchFunc;
+#endif
 			}
 		});
 		
