@@ -38,6 +38,7 @@ public class RouteTests(AppHost host)
             .Concat(routes.SinglePageRoutes.Select(r => r.Mapping))
             .Concat(routes.MultiPageRoutes.SelectMany(r => r.Mappings))
             .ToList();
+        var popups = routes.ModalPageRoutes.Select(r => r.Mapping).Where(m => m.ViewType.Name.Contains("Popup")).ToHashSet();
 
         var appServices = typeof(App).GetProperty(nameof(App.Services));
         var appProvider = appServices.GetValue(null);
@@ -53,7 +54,8 @@ public class RouteTests(AppHost host)
                     openedWith.GetValueOrDefault(mapping.ViewType)?.Invoke(viewModel);
                     var page = mapping.PageFactory();
                     page.BindingContext = viewModel;
-                    return null;
+                    // The router shows a modal whose view model's name says Popup as a popup page.
+                    return popups.Contains(mapping) && page is not Mopups.Pages.PopupPage ? $"{mapping.ViewType.Name}: {page.GetType().Name} is no popup page" : null;
                 }
                 catch (Exception e)
                 {
