@@ -54,14 +54,17 @@ public class RegistrationBasePage : LanmerixContentPage
     }
 
     /// <summary>
-    /// The wizard moves through its steps by CurrentViewIndex, which this page follows; it only asks
-    /// its view to be told of each move.
+    /// The wizard has its view switch it to each step it moves to.
     /// </summary>
     protected override void OnBindingContextChanged()
     {
         base.OnBindingContextChanged();
         if (BindingContext is Model.RegistrationWizardViewModel wizard)
-            wizard.ChangeView = _ => Task.CompletedTask;
+            wizard.ChangeView = index =>
+            {
+                CurrentViewIndex = index;
+                return Task.CompletedTask;
+            };
     }
 
     private void ShowCurrentView()
