@@ -98,6 +98,7 @@ public static class MauiProgram
 	{
 		Builder
 				.UseMauiApp<App>()
+				.UseMauiCompatibility()
 				.ConfigureMauiHandlers(handlers =>
 				{
 					handlers.AddHandler(typeof(BottomBarPage), typeof(TabbedViewHandler));

@@ -1,6 +1,8 @@
 using CommunityToolkit.Mvvm.Messaging;
 using Microsoft.Extensions.DependencyInjection;
 using Lanmerix.Mobile.Common;
+using Lanmerix.Mobile.Common.FirebaseLytics;
+using Lanmerix.Mobile.UI.Core.Routing;
 using Lanmerix.Mobile.UI.Core.Messages;
 using Lanmerix.Mobile.UI.Core.Styles;
 using Lanmerix.Mobile.UI.Model;
@@ -58,10 +60,21 @@ public partial class App : Application
         var navigationPage = new NavigationPage(new StartPage());
         NavigationPage.SetHasNavigationBar(navigationPage.RootPage, false);
 
-        // Start (issue 8, once the route table compiles): the routes from
-        // ExistingCustomerServicingRouteConfigurator, a DefaultRouter on navigationPage with the view
-        // models from Services, the router subscribed to the navigation messages (open, pop, remove
-        // previous page, history action), then IAppController.StartAsync().
+        // The routes, and a router on the root NavigationPage that takes its view models from Services
+        // and follows the navigation messages.
+        var routes = new RouteConfigBuilder();
+        new ExistingCustomerServicingRouteConfigurator().Configure(routes);
+        var messenger = Services.GetService<IMessengerHub>();
+        var router = new DefaultRouter(routes.Build(), navigationPage, type => (IPageViewModel)Services.GetRequiredService(type), messenger);
+        messenger.Subscribe<OpenViewMessage>(router.Goto);
+        messenger.Subscribe<PopViewMessage>(m => router.PopAsync(m.ToRoot || m.OneOffRootPop));
+        messenger.Subscribe<RemovePreviousPageMessage>(_ => router.RemovePreviousPageAsync());
+        messenger.Subscribe<HistoryActionMessage>(m => HistoryHandler.Handle(m.HistoryAction, navigationPage.Navigation, navigationPage.Navigation.NavigationStack));
+
+        // The analytics services listen for their messages once they exist.
+        Services.GetService<IAnalyticsService>();
+        Services.GetService<FirebaseAnalyticsService>();
+        Services.GetService<IAppController>().StartAsync().LogIfFaulted();
 
         return new Window(navigationPage);
     }

@@ -131,4 +131,15 @@ namespace Microsoft.Maui.Controls.Compatibility.Hosting
 			where TControlType : IElement where TRenderer : Platform.Android.IVisualElementRenderer =>
 			handlersCollection.AddHandler(typeof(TControlType), typeof(TRenderer));
 	}
+
+	public static class AppHostBuilderExtensions
+	{
+		/// <summary>Turns on the compatibility layouts and controls (Controls' own internal switch).</summary>
+		public static MauiAppBuilder UseMauiCompatibility(this MauiAppBuilder builder)
+		{
+			typeof(Microsoft.Maui.Controls.Label).Assembly.GetType("Microsoft.Maui.Controls.Hosting.CompatibilityCheck")!
+				.GetMethod("UseCompatibility", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public)!.Invoke(null, null);
+			return builder;
+		}
+	}
 }
