@@ -1,0 +1,55 @@
+using System.Diagnostics;
+
+namespace Lanmerix.Mobile.Tests.Jobs;
+
+/// <summary>
+/// One phone (its data folder) with the app on it, used as a person would: each Run starts the
+/// program (stubs/Device), types the commands, quits, and gives back the last screen it printed.
+/// </summary>
+public sealed class Phone : IDisposable
+{
+    public string Data { get; } = Directory.CreateTempSubdirectory("phone-").FullName;
+
+    public string Transcript { get; private set; }
+
+    /// <summary>A copy of another phone's data: the same device, as it was left.</summary>
+    public static Phone CopyOf(Phone other)
+    {
+        var phone = new Phone();
+        foreach (var file in Directory.EnumerateFiles(other.Data, "*", SearchOption.AllDirectories))
+        {
+            var target = Path.Combine(phone.Data, Path.GetRelativePath(other.Data, file));
+            Directory.CreateDirectory(Path.GetDirectoryName(target));
+            File.Copy(file, target);
+        }
+        return phone;
+    }
+
+    public string Run(params string[] commands)
+    {
+        var start = new ProcessStartInfo("dotnet", Path.Combine(AppContext.BaseDirectory, "Device.dll"))
+        {
+            RedirectStandardInput = true,
+            RedirectStandardOutput = true,
+            RedirectStandardError = true,
+        };
+        start.Environment["ANDROID_STUB_DATA"] = Data;
+        using var process = Process.Start(start);
+        var output = process.StandardOutput.ReadToEndAsync();
+        var errors = process.StandardError.ReadToEndAsync();
+        foreach (var command in commands.Append("quit"))
+            process.StandardInput.WriteLine(command);
+        process.StandardInput.Close();
+        if (!process.WaitForExit(180_000))
+            process.Kill(true);
+        Transcript = output.Result + errors.Result;
+
+        // A command the screen could not take fails the run, with what the phone showed.
+        var refused = Transcript.Split('\n').FirstOrDefault(l => l.StartsWith("tap: no ") || l.StartsWith("type: no ") || l.StartsWith("! error"));
+        Assert.True(refused is null, $"{refused}\n{Transcript}");
+        var screens = output.Result.Split("\n> ");
+        return screens[^2];
+    }
+
+    public void Dispose() => Directory.Delete(Data, true);
+}
