@@ -23,9 +23,6 @@ public class RouteTests(AppHost host)
         [typeof(ConfirmPaymentViewModel)] = vm => ((ConfirmPaymentViewModel)vm).PaymentCard = new PaymentCard(),
         [typeof(PostLoginMessageInfoViewModel)] = vm => ((PostLoginMessageInfoViewModel)vm).Html = "<p>Message</p>",
         [typeof(ChangeOfAddressChooseAddressViewModel)] = vm => ((ChangeOfAddressChooseAddressViewModel)vm).AddressList = new ObservableCollection<AddressListItem>(),
-        // Its InitAsync empties the postcode, but the router binds the page before InitAsync runs:
-        // stands here until UI.Model gives the postcode its empty start.
-        [typeof(ChangeOfAddressPostcodeSearchViewModel)] = vm => ((ChangeOfAddressPostcodeSearchViewModel)vm).PostcodeValue = string.Empty,
     };
 
     [Fact]

@@ -46,7 +46,7 @@ public class ChangeOfAddressPostcodeSearchViewModel : ChangeOfAddressBaseViewMod
     /// Needs at least five characters, so "AB12" disables Next but "AB1 2" allows it. InitAsync
     /// sets the value to empty first, so it is never null here.
     /// </summary>
-    private bool IsValidLength => PostcodeValue!.Length > 4;
+    private bool IsValidLength => PostcodeValue?.Length > 4;
 
     private bool HasValidPrefix
     {
