@@ -13,7 +13,6 @@ namespace Lanmerix.Mobile.Common.Domain
         [EnumMember(Value = "account_locked")]
         AccountLocked,
         [EnumMember(Value = "max_attempts")]
-        MaxAttempts,
-        PendingConfirmation
+        MaxAttempts
 	}
 }

@@ -3,13 +3,13 @@ using Lanmerix.Mobile.Common.Domain;
 namespace Lanmerix.Mobile.MockApi.Data
 {
     /// <summary>
-    /// Verification that is still awaiting confirmation, with the card auto-activated.
+    /// Verification accepted (the device now awaits its confirmation), with the card auto-activated.
     /// </summary>
     public class DefaultProductCreditCardVerificationResult : ProductCreditCardVerificationResult
     {
         public DefaultProductCreditCardVerificationResult()
         {
-            Status = VerificationStatus.PendingConfirmation;
+            Status = VerificationStatus.Success;
             CardAutoActivated = true;
         }
     }
