@@ -12,6 +12,28 @@ public sealed class Phone : IDisposable
 
     public string Transcript { get; private set; }
 
+    /// <summary>What a person does to register a fresh device (terms, phone, activation code, passcode 11111, card check).</summary>
+    public static readonly string[] Registration =
+    [
+        "tap Accept", "tap Register", "type Mobile number 07700900123", "tap Next", "type Activation code 12345678", "tap Next",
+        "tap Continue", .. Enumerable.Repeat("tap 1", 10),
+        "type Card number 4111111111111111", "type Security code 123", "tap Next", "type DD/MM/YYYY 01/01/1980", "tap Next",
+        "tap *********567", "type Activation code 123456", "tap Next", "tap Apply my increase.", "tap Next", "tap Continue", "tap Close",
+    ];
+
+    static readonly Lazy<Phone> registered = new(() =>
+    {
+        var phone = new Phone();
+        phone.Run(Registration);
+        return phone;
+    });
+
+    /// <summary>A device registered once (per test run), then copied: each test gets its own.</summary>
+    public static Phone Registered() => CopyOf(registered.Value);
+
+    /// <summary>Logging in: the passcode's digits on the keypad.</summary>
+    public static string[] LogIn(string passcode) => passcode.Select(digit => $"tap {digit}").ToArray();
+
     /// <summary>A copy of another phone's data: the same device, as it was left.</summary>
     public static Phone CopyOf(Phone other)
     {
