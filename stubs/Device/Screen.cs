@@ -116,6 +116,10 @@ sealed class Screen
             case Button button:
                 Line($"button: {button.Text}{Off(button)}{IdOf(button)}", new Spot(button, button.Text, id, () => Click(button), null));
                 return;
+            case View tappable when !string.IsNullOrEmpty(id) && tappable.GestureRecognizers.OfType<TapGestureRecognizer>().Any() && Texts(tappable) is { Length: > 0 } text:
+                // A view the app makes a button of (a tap gesture over its content), as Android shows it.
+                Line($"button: {text}{Off(tappable)}{IdOf(tappable)}", new Spot(tappable, text, id, () => TapAt(tappable), null));
+                return;
             case ImageButton image:
                 Line($"button: [{Source(image.Source)}]{Off(image)}{IdOf(image)}", new Spot(image, null, id, () => Click(image), null));
                 return;
