@@ -70,28 +70,28 @@ sealed class PhoneServices(IServiceProvider app, UiThread ui, Dialogs dialogs) :
 
     public object GetRequiredKeyedService(Type type, object key) =>
         GetKeyedService(type, key) ?? throw new InvalidOperationException($"No service {type} for key {key}");
+}
 
-    /// <summary>MAUI's animation ticker, ticking on the main thread as Android's Choreographer does.</summary>
-    sealed class UiTicker(UiThread ui) : Ticker
+/// <summary>MAUI's animation ticker, ticking on the main thread as Android's Choreographer does.</summary>
+public sealed class UiTicker(IDispatcher ui) : Ticker
+{
+    IDispatcherTimer timer;
+    public override bool IsRunning => timer?.IsRunning ?? false;
+
+    public override void Start()
     {
-        IDispatcherTimer timer;
-        public override bool IsRunning => timer?.IsRunning ?? false;
+        if (timer != null)
+            return;
+        timer = ui.CreateTimer();
+        timer.Interval = TimeSpan.FromMilliseconds(1000.0 / MaxFps);
+        timer.Tick += (_, _) => Fire?.Invoke();
+        timer.Start();
+    }
 
-        public override void Start()
-        {
-            if (timer != null)
-                return;
-            timer = ui.CreateTimer();
-            timer.Interval = TimeSpan.FromMilliseconds(1000.0 / MaxFps);
-            timer.Tick += (_, _) => Fire?.Invoke();
-            timer.Start();
-        }
-
-        public override void Stop()
-        {
-            timer?.Stop();
-            timer = null;
-        }
+    public override void Stop()
+    {
+        timer?.Stop();
+        timer = null;
     }
 }
 

@@ -59,28 +59,6 @@ public sealed class AppHost : IDisposable
         public void DisconnectHandler() => VirtualView = null;
     }
 
-    sealed class UiTicker(IDispatcher ui) : Ticker
-    {
-        IDispatcherTimer timer;
-        public override bool IsRunning => timer?.IsRunning ?? false;
-
-        public override void Start()
-        {
-            if (timer != null)
-                return;
-            timer = ui.CreateTimer();
-            timer.Interval = TimeSpan.FromMilliseconds(1000.0 / MaxFps);
-            timer.Tick += (_, _) => Fire?.Invoke();
-            timer.Start();
-        }
-
-        public override void Stop()
-        {
-            timer?.Stop();
-            timer = null;
-        }
-    }
-
     sealed class Android : IDeviceInfo
     {
         public string Model => "Phone";
