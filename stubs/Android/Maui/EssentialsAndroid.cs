@@ -152,7 +152,7 @@ internal static class EssentialsAndroid
 		public async Task<bool> TryOpenAsync(Uri uri) => await CanOpenAsync(uri) && await OpenAsync(uri);
 
 		public Task RequestAsync(ShareTextRequest request) => Task.FromResult(Start(new Intent("android.intent.action.SEND").PutExtra("android.intent.extra.TEXT", request.Text ?? request.Uri)));
-		public Task RequestAsync(ShareFileRequest request) => Task.FromResult(Start(new Intent("android.intent.action.SEND").PutExtra("android.intent.extra.STREAM", request.File?.FullPath)));
+		public Task RequestAsync(ShareFileRequest request) => Task.FromResult(Start(new Intent("android.intent.action.SEND").PutExtra("android.intent.extra.STREAM", request.File?.FullPath).PutExtra("android.intent.extra.TITLE", request.Title)));
 		public Task RequestAsync(ShareMultipleFilesRequest request) => Task.FromResult(Start(new Intent("android.intent.action.SEND_MULTIPLE").PutExtra("android.intent.extra.STREAM", string.Join(";", request.Files?.ConvertAll(f => f.FullPath) ?? []))));
 
 		public bool HasText => !string.IsNullOrEmpty(clip);
