@@ -28,6 +28,7 @@ public class MockAccount3 : ApiState
             OverlimitAmount = 2500,
             RecommendedPaymentAmount = 150,
             Status = SummaryState.Closed,
+            IsAccountClosed = true,
             FrozenOnRop = false,
             OnPaymentHoliday = false,
             OnPaymentArrangement = false,
