@@ -16,6 +16,11 @@ using Lanmerix.Mobile.UI.Model.LostAndStolen;
 
 public partial class FreezeCardPage : LanmerixContentPage
 {
+    public FreezeCardPage()
+    {
+        InitializeComponent();
+    }
+
     /// <summary>
     /// Builds the page in code; active and frozen card views share one grid cell and are switched
     /// only by Istoggled, one set through InverseBoolConverter, so exactly one shows.
