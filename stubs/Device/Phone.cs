@@ -191,7 +191,8 @@ public sealed class Phone : IDisposable
         if (found != null || target.Length == 0 || !loose)
             return found;
         var containing = list.Where(s => s.Text?.Contains(target, StringComparison.OrdinalIgnoreCase) == true).ToList();
-        return containing.Count == 1 ? containing[0] : null;
+        // A list item and the one label it shows carry the same text: one text on screen.
+        return containing.Select(s => s.Text).Distinct().Count() == 1 ? containing[0] : null;
     }
 
     /// <summary>Runs the phone on a console: the screen after start and after each command read from input.</summary>
