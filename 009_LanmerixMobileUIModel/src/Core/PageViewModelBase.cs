@@ -169,6 +169,7 @@ namespace Lanmerix.Mobile.UI.Model
 
         #region Navigation
 
+        [UniversalLinkAction]
         protected Task ShowPage<T>(Action<T> initializer = null) where T : IPageViewModel
         {
             return Messenger.BroadcastAsync(OpenViewMessage.For(initializer));
