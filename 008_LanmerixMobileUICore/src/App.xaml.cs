@@ -79,9 +79,15 @@ public partial class App : Application
         return new Window(navigationPage);
     }
 
-    protected override void OnSleep() =>
+    protected override void OnSleep()
+    {
         Services.GetService<IMessengerHub>().Broadcast(AppStateMessage.ForState(AppStateMessage.AppState.Background));
+        Services.GetService<IMessengerHub>().Broadcast(new AppEnteredBackgroundMessage());
+    }
 
-    protected override void OnResume() =>
+    protected override void OnResume()
+    {
         Services.GetService<IMessengerHub>().Broadcast(AppStateMessage.ForState(AppStateMessage.AppState.Foreground));
+        Services.GetService<IMessengerHub>().Broadcast(new AppBecameActiveMessage());
+    }
 }
