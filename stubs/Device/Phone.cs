@@ -134,23 +134,35 @@ public sealed class Phone : IDisposable
                 return Back();
             case "wait":
                 return double.TryParse(rest, System.Globalization.CultureInfo.InvariantCulture, out var s) ? Wait(s) : "wait: give seconds\n";
+            case "drag":
+                var (target, by) = (rest[..Math.Max(0, rest.LastIndexOf(' '))], rest[(rest.LastIndexOf(' ') + 1)..]);
+                if (!double.TryParse(by, System.Globalization.CultureInfo.InvariantCulture, out var dy))
+                    return "drag: give a target and how far down (negative: up)\n";
+                return (Do(verb, target, dy) is { } refused ? refused + "\n" : "") + Screen();
             case "tap" or "type":
                 var said = Do(verb, rest);
                 return (said == null ? "" : said + "\n") + Screen();
             default:
-                return $"unknown command '{verb}' (tap, type, back, wait, quit)\n";
+                return $"unknown command '{verb}' (tap, type, drag, back, wait, quit)\n";
         }
     }
 
     string Act(string said) => said == null ? Screen() : throw new InvalidOperationException($"{said}\n{Screen()}");
 
     /// <summary>Finds the target on the top layer of the screen and acts on it; what went wrong, or null.</summary>
-    string Do(string verb, string rest)
+    string Do(string verb, string rest, double dy = 0)
     {
         ui.Settle(SettleTimeout);
         return ui.Invoke(() =>
         {
             var spots = Read().Spots;
+            if (verb == "drag")
+            {
+                if (Find(spots.Where(s => s.Drag != null), rest.Trim()) is not { } surface)
+                    return $"drag: no '{rest}' on screen";
+                Run(() => surface.Drag(dy));
+                return null;
+            }
             if (verb == "tap")
             {
                 var spot = Find(spots.Where(s => s.Tap != null), rest.Trim());

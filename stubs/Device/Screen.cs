@@ -5,11 +5,14 @@ using System.Collections;
 using System.Reflection;
 using System.Runtime.CompilerServices;
 using System.Text;
+using SkiaSharp;
+using SkiaSharp.Views.Maui;
+using SkiaSharp.Views.Maui.Controls;
 
 namespace DeviceStandIn;
 
 /// <summary>One thing on screen a person can aim at: by its AutomationId or by its text.</summary>
-sealed record Spot(Element Element, string Text, string Id, Action Tap, Action<string> Type);
+sealed record Spot(Element Element, string Text, string Id, Action Tap, Action<string> Type, Action<double> Drag = null);
 
 /// <summary>One reading of the screen: its text, and the spots of the top layer (the only one a tap reaches).</summary>
 sealed class Screen
@@ -150,6 +153,12 @@ sealed class Screen
                 return;
             case ActivityIndicator { IsRunning: true }:
                 Line("(busy)");
+                return;
+            case SKCanvasView canvas when canvas.EnableTouchEvents:
+                // A surface the app draws and reads touches on: what it tells accessibility, and a finger may drag on it.
+                var named = AutomationProperties.GetName(canvas);
+                var owner = canvas.Parent is VisualElement p && string.IsNullOrEmpty(id) ? p.AutomationId : id;
+                Line($"canvas: {named}{(string.IsNullOrEmpty(owner) ? "" : $" #{owner}")}", new Spot(canvas, named, owner, null, null, dy => Drag(canvas, dy)));
                 return;
             case WebView web:
                 Line($"web: {(web.Source as UrlWebViewSource)?.Url ?? (web.Source is HtmlWebViewSource ? "(html)" : "")}{IdOf(web)}", new Spot(web, null, id, null, null));
@@ -372,6 +381,24 @@ sealed class Screen
         b.Pressed();
         b.Released();
         b.Clicked();
+    }
+
+    /// <summary>
+    /// A finger put on the middle of a drawn surface, moved dy down (up when negative), held still, then lifted.
+    /// The platform's layout gives the surface the size its container asks for before anything is drawn on it.
+    /// </summary>
+    static void Drag(SKCanvasView canvas, double dy)
+    {
+        for (var e = canvas as VisualElement; canvas.Height <= 0 && e != null; e = e.Parent as VisualElement)
+            if (e.WidthRequest > 0 && e.HeightRequest > 0)
+                ((IView)canvas).Arrange(new Rect(0, 0, e.WidthRequest, e.HeightRequest));
+        var touch = (ISKCanvasViewController)canvas;
+        var from = new SKPoint((float)canvas.Width / 2, (float)canvas.Height / 2);
+        var to = new SKPoint(from.X, from.Y + (float)dy);
+        touch.OnTouch(new SKTouchEventArgs(1, SKTouchAction.Pressed, from, true));
+        touch.OnTouch(new SKTouchEventArgs(1, SKTouchAction.Moved, to, true));
+        touch.OnTouch(new SKTouchEventArgs(1, SKTouchAction.Moved, to, true));
+        touch.OnTouch(new SKTouchEventArgs(1, SKTouchAction.Released, to, false));
     }
 
     static WeakReference<VisualElement> focused = new(null);
