@@ -151,6 +151,10 @@ sealed class Screen
             case DatePicker date:
                 Line($"date: {date.Date?.ToString(date.Format)}{IdOf(date)}", new Spot(date, null, id, null, text => date.Date = DateTime.Parse(text)));
                 return;
+            case Image icon when id == null && inItem == 0 && Tappable(icon) == null && InTappable(icon) && Source(icon.Source) is { Length: > 0 } file:
+                // An icon inside a view that takes taps (an add or edit icon on a row), aimed at by its file name.
+                Line($"image: [{file}]", new Spot(icon, $"[{file}]", null, () => TapAt(icon), null));
+                return;
             case ActivityIndicator { IsRunning: true }:
                 Line("(busy)");
                 return;
@@ -369,6 +373,14 @@ sealed class Screen
                 return;
             }
         }
+    }
+
+    static bool InTappable(Element element)
+    {
+        for (var e = element.Parent; e != null && e is not Page; e = e.Parent)
+            if (Tappable(e) != null)
+                return true;
+        return false;
     }
 
     static TapGestureRecognizer Tappable(Element element) =>
