@@ -18,7 +18,10 @@ public sealed class Phone : IDisposable
     readonly Func<IEnumerable<Page>> popups;
     readonly Func<Task> popPopup;
     readonly List<Exception> errors = new();
-    int errorsShown;
+    int errorsShown, appsShown;
+
+    /// <summary>What the app has asked Android to open (share sheet, dialler, browser, store), one line each.</summary>
+    public Func<IReadOnlyList<string>> Apps { get; set; }
 
     public IServiceProvider Services { get; private set; }
     public Window Window { get; private set; }
@@ -81,6 +84,10 @@ public sealed class Phone : IDisposable
     {
         ui.Settle(SettleTimeout);
         var text = ui.Invoke(() => Read().Text);
+        // Another app the last action opened shows over this one, once: the next command is back in the app.
+        var apps = ui.Invoke(() => Apps?.Invoke()) ?? [];
+        for (; appsShown < apps.Count; appsShown++)
+            text = $"== opened: {apps[appsShown]} ==\n" + text;
         lock (errors)
             for (; errorsShown < errors.Count; errorsShown++)
                 text += $"! error: {errors[errorsShown].GetType().Name}: {errors[errorsShown].Message}\n";
