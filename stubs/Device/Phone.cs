@@ -18,7 +18,7 @@ public sealed class Phone : IDisposable
     readonly Func<IEnumerable<Page>> popups;
     readonly Func<Task> popPopup;
     readonly List<Exception> errors = new();
-    int errorsShown;
+    int errorsShown, startedShown;
 
     public IServiceProvider Services { get; private set; }
     public Window Window { get; private set; }
@@ -81,6 +81,10 @@ public sealed class Phone : IDisposable
     {
         ui.Settle(SettleTimeout);
         var text = ui.Invoke(() => Read().Text);
+        // An app the app opened (messages, dialler, browser, store): Android brings it to the front.
+        var started = Microsoft.Maui.ApplicationModel.Platform.CurrentActivity?.StartedActivities ?? [];
+        for (; startedShown < started.Count; startedShown++)
+            text = $"== opened: {started[startedShown].Intent.Action} {started[startedShown].Intent.Data}{string.Concat(started[startedShown].Intent.Extras.Select(e => $" {e.Key}={e.Value}"))} ==\n" + text;
         lock (errors)
             for (; errorsShown < errors.Count; errorsShown++)
                 text += $"! error: {errors[errorsShown].GetType().Name}: {errors[errorsShown].Message}\n";
