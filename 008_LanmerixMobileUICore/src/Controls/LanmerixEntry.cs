@@ -75,6 +75,7 @@ public class LanmerixEntry : ContentView
         entry.SetBinding(Entry.FontFamilyProperty, new Binding(nameof(FontFamily), source: this));
         entry.SetBinding(Entry.TextColorProperty, new Binding(nameof(TextColor), source: this));
         entry.SetBinding(ClassIdProperty, new Binding(nameof(ClassId), source: this));
+        entry.SetBinding(AutomationIdProperty, new Binding(nameof(AutomationId), source: this));
         editingPlaceholder.SetBinding(Label.TextProperty, new Binding(nameof(EditingPlaceholder), source: this));
 
         entry.TextChanged += (sender, e) =>
