@@ -113,13 +113,13 @@ public class PaymentOptionsViewModel : ViewModelBase
     public int FullBalanceAmount
     {
         get => fullBalanceAmount;
-        set => SetProperty(ref fullBalanceAmount, value, nameof(ShowMinimumPayment), nameof(ShowPaymentButtons), nameof(ShowFullBalancePayment), nameof(HasOptions));
+        set => SetProperty(ref fullBalanceAmount, value, nameof(FullBalanceAmount), nameof(ShowMinimumPayment), nameof(ShowPaymentButtons), nameof(ShowFullBalancePayment), nameof(HasOptions));
     }
 
     public int MinimumPaymentAmount
     {
         get => minimumPaymentAmount;
-        set => SetProperty(ref minimumPaymentAmount, value, nameof(ShowMinimumPayment), nameof(ShowPaymentButtons), nameof(ShowFullBalancePayment), nameof(HasOptions));
+        set => SetProperty(ref minimumPaymentAmount, value, nameof(MinimumPaymentAmount), nameof(ShowMinimumPayment), nameof(ShowPaymentButtons), nameof(ShowFullBalancePayment), nameof(HasOptions));
     }
 
     public int MaximumAllowedPaymentAmount
@@ -132,13 +132,13 @@ public class PaymentOptionsViewModel : ViewModelBase
     public int RecommendedPaymentAmount
     {
         get => recommendedPaymentAmount;
-        set => SetProperty(ref recommendedPaymentAmount, value, nameof(ShowMinimumPayment), nameof(ShowPaymentButtons), nameof(ShowFullBalancePayment), nameof(HasOptions));
+        set => SetProperty(ref recommendedPaymentAmount, value, nameof(RecommendedPaymentAmount), nameof(ShowMinimumPayment), nameof(ShowPaymentButtons), nameof(ShowFullBalancePayment), nameof(HasOptions));
     }
 
     public int OverlimitPaymentAmount
     {
         get => overlimitPaymentAmount;
-        set => SetProperty(ref overlimitPaymentAmount, value, nameof(ShowMinimumPayment), nameof(ShowPaymentButtons), nameof(ShowFullBalancePayment), nameof(HasOptions));
+        set => SetProperty(ref overlimitPaymentAmount, value, nameof(OverlimitPaymentAmount), nameof(ShowMinimumPayment), nameof(ShowPaymentButtons), nameof(ShowFullBalancePayment), nameof(HasOptions));
     }
 
     public int EnteredAmount
