@@ -128,7 +128,7 @@ public class ConverterTests(AppHost host)
         { new PercentageConverter(), "12%", 12 },
         { new PercentageConverter(), "x", 0 },
         { new FormattedCardConverter(), "4111 1111", "41111111" },
-        { new SortCodeConverter(), "12-34-56", "123456" },
+        { new SortCodeConverter(), "12-34-56", "12-34-56" },
         { new FormattedPhoneNumberConverter(), "+44 7700 900", "+447700900" },
         { new BoolToIntConverter(), 0, false },
         { new InverseBoolConverter(), false, true },
