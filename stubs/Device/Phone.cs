@@ -18,7 +18,10 @@ public sealed class Phone : IDisposable
     readonly Func<IEnumerable<Page>> popups;
     readonly Func<Task> popPopup;
     readonly List<Exception> errors = new();
-    int errorsShown, startedShown;
+    int errorsShown, appsShown;
+
+    /// <summary>What the app has asked Android to open (share sheet, dialler, browser, store), one line each.</summary>
+    public Func<IReadOnlyList<string>> Apps { get; set; }
 
     public IServiceProvider Services { get; private set; }
     public Window Window { get; private set; }
@@ -81,10 +84,10 @@ public sealed class Phone : IDisposable
     {
         ui.Settle(SettleTimeout);
         var text = ui.Invoke(() => Read().Text);
-        // An app the app opened (messages, dialler, browser, store): Android brings it to the front.
-        var started = Microsoft.Maui.ApplicationModel.Platform.CurrentActivity?.StartedActivities ?? [];
-        for (; startedShown < started.Count; startedShown++)
-            text = $"== opened: {started[startedShown].Intent.Action} {started[startedShown].Intent.Data}{string.Concat(started[startedShown].Intent.Extras.Select(e => $" {e.Key}={e.Value}"))} ==\n" + text;
+        // Another app the last action opened shows over this one, once: the next command is back in the app.
+        var apps = ui.Invoke(() => Apps?.Invoke()) ?? [];
+        for (; appsShown < apps.Count; appsShown++)
+            text = $"== opened: {apps[appsShown]} ==\n" + text;
         lock (errors)
             for (; errorsShown < errors.Count; errorsShown++)
                 text += $"! error: {errors[errorsShown].GetType().Name}: {errors[errorsShown].Message}\n";
@@ -138,23 +141,35 @@ public sealed class Phone : IDisposable
                 return Back();
             case "wait":
                 return double.TryParse(rest, System.Globalization.CultureInfo.InvariantCulture, out var s) ? Wait(s) : "wait: give seconds\n";
+            case "drag":
+                var (target, by) = (rest[..Math.Max(0, rest.LastIndexOf(' '))], rest[(rest.LastIndexOf(' ') + 1)..]);
+                if (!double.TryParse(by, System.Globalization.CultureInfo.InvariantCulture, out var dy))
+                    return "drag: give a target and how far down (negative: up)\n";
+                return (Do(verb, target, dy) is { } refused ? refused + "\n" : "") + Screen();
             case "tap" or "type":
                 var said = Do(verb, rest);
                 return (said == null ? "" : said + "\n") + Screen();
             default:
-                return $"unknown command '{verb}' (tap, type, back, wait, quit)\n";
+                return $"unknown command '{verb}' (tap, type, drag, back, wait, quit)\n";
         }
     }
 
     string Act(string said) => said == null ? Screen() : throw new InvalidOperationException($"{said}\n{Screen()}");
 
     /// <summary>Finds the target on the top layer of the screen and acts on it; what went wrong, or null.</summary>
-    string Do(string verb, string rest)
+    string Do(string verb, string rest, double dy = 0)
     {
         ui.Settle(SettleTimeout);
         return ui.Invoke(() =>
         {
             var spots = Read().Spots;
+            if (verb == "drag")
+            {
+                if (Find(spots.Where(s => s.Drag != null), rest.Trim()) is not { } surface)
+                    return $"drag: no '{rest}' on screen";
+                Run(() => surface.Drag(dy));
+                return null;
+            }
             if (verb == "tap")
             {
                 var spot = Find(spots.Where(s => s.Tap != null), rest.Trim());
@@ -198,7 +213,8 @@ public sealed class Phone : IDisposable
         if (found != null || target.Length == 0 || !loose)
             return found;
         var containing = list.Where(s => s.Text?.Contains(target, StringComparison.OrdinalIgnoreCase) == true).ToList();
-        return containing.Count == 1 ? containing[0] : null;
+        // A list item and the one label it shows carry the same text: one text on screen.
+        return containing.Select(s => s.Text).Distinct().Count() == 1 ? containing[0] : null;
     }
 
     /// <summary>Runs the phone on a console: the screen after start and after each command read from input.</summary>
