@@ -123,10 +123,6 @@ sealed class Screen
                 // A view the app makes a button of (a tap gesture over its content), as Android shows it.
                 Line($"button: {text}{Off(tappable)}{IdOf(tappable)}", new Spot(tappable, text, id, () => TapAt(tappable), null));
                 return;
-            case View tappable when Tappable(tappable) != null && Texts(tappable).Length == 0 && AutomationProperties.GetHelpText(tappable) is { Length: > 0 } help:
-                // A tappable picture with no text: Android reads it out, and shows it here, by its description.
-                Line($"button: {help}{Off(tappable)}{IdOf(tappable)}", new Spot(tappable, help, id, () => TapAt(tappable), null));
-                return;
             case ImageButton image:
                 Line($"button: [{Source(image.Source)}]{Off(image)}{IdOf(image)}", new Spot(image, null, id, () => Click(image), null));
                 return;
