@@ -3,7 +3,7 @@ namespace Lanmerix.Mobile.Tests.Jobs;
 public class PaymentJobTests
 {
     /// <summary>Logged in to mock account N: account 1's post-login message, or account 6's card-activation prompt, closed.</summary>
-    static string[] Account(int n) => [.. Phone.LogIn($"1111{n}"), "tap Close"];
+    static string[] Account(int n) => [.. Phone.LogIn($"1111{n}"), n == 6 ? "tap [x.png]" : "tap Close"];
 
     [Fact]
     public void A_card_payment_within_the_balance_is_received()
