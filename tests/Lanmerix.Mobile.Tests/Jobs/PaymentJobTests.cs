@@ -17,7 +17,7 @@ public class PaymentJobTests
     }
 
     [Fact]
-    public void Replacing_the_saved_card_takes_a_payment_on_the_hosted_card_form()
+    public void Replacing_the_saved_card_asks_for_a_payment_then_opens_the_hosted_card_form()
     {
         using var phone = Phone.Registered();
 
