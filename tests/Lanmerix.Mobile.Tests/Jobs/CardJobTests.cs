@@ -1,0 +1,112 @@
+namespace Lanmerix.Mobile.Tests.Jobs;
+
+public class CardJobTests
+{
+    /// <summary>Account 1 (passcode 11111): past its post-login message to More.</summary>
+    static readonly string[] More = [.. Phone.LogIn("11111"), "tap Close", "tap More"];
+
+    /// <summary>The passcode asked again before a card or contact screen opens.</summary>
+    static readonly string[] Passcode = Phone.LogIn("11111");
+
+    static string Date(int days) => DateTime.Today.AddDays(days).ToString("dd/MM/yyyy");
+
+    [Fact]
+    public void A_card_awaiting_activation_asks_the_customer_to_call()
+    {
+        using var phone = Phone.Registered();
+
+        var screen = phone.Run([.. Phone.LogIn("11116"), "tap Call us", "tap [x.png]"]);
+
+        Assert.Contains("Your card needs activating", phone.Transcript);
+        Assert.Contains("== opened: android.intent.action.DIAL", phone.Transcript);
+        Assert.Contains("AccountsPageOld", screen);
+    }
+
+    [Fact]
+    public void Reporting_a_stolen_card_checks_the_date_then_blocks_the_card()
+    {
+        using var phone = Phone.Registered();
+
+        var screen = phone.Run([.. More, "tap Manage your card", "tap Report lost or stolen", "tap Stolen", "tap Use this address",
+            $"type Enter Date {Date(3)}", "type DD/MM/YYYY 01/01/2020", $"type DD/MM/YYYY {Date(-3)}", "tap Next",
+            "tap I need a new PIN", "tap Block my card", .. Passcode]);
+
+        Assert.Contains("The date cannot be in the future.", phone.Transcript);
+        Assert.Contains("Your card was issued after this date.", phone.Transcript);
+        Assert.Contains("report your card, ending 1234, as stolen", phone.Transcript);
+        Assert.Contains("YourCardIsBlockedPage", screen);
+        Assert.Contains("Your card is blocked", screen);
+    }
+
+    [Theory]
+    [InlineData("11113", "Your new card has not yet been issued.")]
+    [InlineData("11114", "Your card is on the way, are you sure you want to block it?")]
+    public void A_card_already_reported_or_just_issued_is_not_reported_again(string passcode, string shown)
+    {
+        using var phone = Phone.Registered();
+
+        Assert.Contains(shown, phone.Run([.. Phone.LogIn(passcode), "tap Close", "tap More", "tap Manage your card", "tap Report lost or stolen"]));
+    }
+
+    [Fact]
+    public void A_frozen_card_is_unfrozen()
+    {
+        using var phone = Phone.Registered();
+
+        var screen = phone.Run([.. More, "tap Manage your card", "tap Unfreeze Card", "tap FreezeToggleButton"]);
+
+        Assert.Contains("label: Your card is frozen", phone.Transcript);
+        Assert.Contains("Freeze all card functions", screen);
+        Assert.DoesNotContain("Your card is frozen", screen);
+    }
+
+    [Theory]
+    [InlineData("View PIN", "ViewPinPage", "Keep your PIN safe.")]
+    [InlineData("View card details", "CardDetailsPage", "Copy card number")]
+    public void The_card_PIN_and_details_open_after_the_passcode(string action, string page, string shown)
+    {
+        using var phone = Phone.Registered();
+
+        var screen = phone.Run([.. More, "tap Manage your card", $"tap {action}", .. Passcode]);
+
+        Assert.Contains(page, screen);
+        Assert.Contains(shown, screen);
+    }
+
+    [Fact]
+    public void A_mobile_number_is_added_to_the_contact_details()
+    {
+        using var phone = Phone.Registered();
+
+        var screen = phone.Run([.. More, "tap Contact details", .. Passcode, "tap [addIcon.png]", "type EditValue 07700 900456", "tap Update"]);
+
+        Assert.Contains("ContactDetailsSummaryPage", screen);
+        Assert.Contains("label: 07700 900456", screen);
+    }
+
+    [Fact]
+    public void The_address_is_changed_to_one_found_by_its_postcode()
+    {
+        using var phone = Phone.Registered();
+
+        var screen = phone.Run([.. More, "tap Contact details", .. Passcode, "tap Edit", "tap Permanent", "tap Yes",
+            "type PostcodeValue ab1-2cd", "tap Next", "tap 1 Juniper", "tap Next", "tap Change my address"]);
+
+        Assert.Contains(" AB12CD #PostcodeValue", phone.Transcript);
+        Assert.Contains("item: 8 Juniper Avenue", phone.Transcript);
+        Assert.Contains("Your address has been changed", screen);
+    }
+
+    [Theory]
+    [InlineData("Approve", "You have approved your payment")]
+    [InlineData("Decline", "Suspect fraud?", "tap I don't recognise this payment")]
+    public void An_online_payment_request_is_approved_or_declined_and_reported(string choice, string shown, params string[] then)
+    {
+        using var phone = Phone.Registered();
+
+        var screen = phone.Run([.. Phone.LogIn("11112"), $"tap {choice}", .. Passcode, .. then]);
+
+        Assert.Contains("Tesco Superstore", phone.Transcript);
+        Assert.Contains(shown, screen);
+    }
+}
