@@ -141,23 +141,35 @@ public sealed class Phone : IDisposable
                 return Back();
             case "wait":
                 return double.TryParse(rest, System.Globalization.CultureInfo.InvariantCulture, out var s) ? Wait(s) : "wait: give seconds\n";
+            case "drag":
+                var (target, by) = (rest[..Math.Max(0, rest.LastIndexOf(' '))], rest[(rest.LastIndexOf(' ') + 1)..]);
+                if (!double.TryParse(by, System.Globalization.CultureInfo.InvariantCulture, out var dy))
+                    return "drag: give a target and how far down (negative: up)\n";
+                return (Do(verb, target, dy) is { } refused ? refused + "\n" : "") + Screen();
             case "tap" or "type":
                 var said = Do(verb, rest);
                 return (said == null ? "" : said + "\n") + Screen();
             default:
-                return $"unknown command '{verb}' (tap, type, back, wait, quit)\n";
+                return $"unknown command '{verb}' (tap, type, drag, back, wait, quit)\n";
         }
     }
 
     string Act(string said) => said == null ? Screen() : throw new InvalidOperationException($"{said}\n{Screen()}");
 
     /// <summary>Finds the target on the top layer of the screen and acts on it; what went wrong, or null.</summary>
-    string Do(string verb, string rest)
+    string Do(string verb, string rest, double dy = 0)
     {
         ui.Settle(SettleTimeout);
         return ui.Invoke(() =>
         {
             var spots = Read().Spots;
+            if (verb == "drag")
+            {
+                if (Find(spots.Where(s => s.Drag != null), rest.Trim()) is not { } surface)
+                    return $"drag: no '{rest}' on screen";
+                Run(() => surface.Drag(dy));
+                return null;
+            }
             if (verb == "tap")
             {
                 var spot = Find(spots.Where(s => s.Tap != null), rest.Trim());
@@ -188,10 +200,13 @@ public sealed class Phone : IDisposable
 
     Screen Read() => new(Window, popups?.Invoke(), dialogs);
 
-    /// <summary>By AutomationId, then by the exact text, then ignoring case, then (loose) the one text that contains it.</summary>
+    /// <summary>By AutomationId, then by the exact text, then ignoring case, then (loose) the one text that contains it; "[n]" after it picks the n-th that share it.</summary>
     static Spot Find(IEnumerable<Spot> spots, string target, bool loose = true)
     {
         var list = spots.ToList();
+        // "<target> [n]": the n-th of the things on screen that share that AutomationId or text.
+        if (System.Text.RegularExpressions.Regex.Match(target, @"^(.+) \[(\d+)\]$") is { Success: true } nth)
+            return list.Where(s => s.Id == nth.Groups[1].Value || s.Text?.Trim() == nth.Groups[1].Value).ElementAtOrDefault(int.Parse(nth.Groups[2].Value) - 1);
         var found = list.FirstOrDefault(s => s.Id == target)
             ?? list.FirstOrDefault(s => s.Text?.Trim() == target)
             ?? list.FirstOrDefault(s => string.Equals(s.Text?.Trim(), target, StringComparison.OrdinalIgnoreCase));
