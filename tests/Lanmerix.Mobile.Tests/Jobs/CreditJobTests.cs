@@ -108,6 +108,17 @@ public class CreditJobTests
     }
 
     [Fact]
+    public void After_a_payment_a_customer_enjoying_the_app_is_sent_to_the_store_to_rate_it()
+    {
+        using var phone = Phone.Registered();
+
+        var screen = phone.Run([.. Phone.LogIn("11116"), "tap [x.png]", "tap Pay my credit card", "type PaymentAmount 10", "tap Next",
+            "tap PayButton", "tap Yes", "tap Yes, sure"]);
+
+        Assert.Contains("== opened: android.intent.action.VIEW market://details?id=", screen);
+    }
+
+    [Fact]
     public void Help_pages_open_from_More_and_contact_us_calls()
     {
         using var phone = Phone.Registered();
