@@ -15,7 +15,7 @@ public class CardJobTests
     {
         using var phone = Phone.Registered();
 
-        var screen = phone.Run([.. Phone.LogIn("11116"), "tap Call us", "tap Close"]);
+        var screen = phone.Run([.. Phone.LogIn("11116"), "tap Call us", "tap [x.png]"]);
 
         Assert.Contains("Your card needs activating", phone.Transcript);
         Assert.Contains("== opened: android.intent.action.DIAL", phone.Transcript);
