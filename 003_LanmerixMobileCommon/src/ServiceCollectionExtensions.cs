@@ -31,7 +31,6 @@ public static class ServiceCollectionExtensions
         services.TryAddSingleton<IPostLoginMessageService, PostLoginMessageService>();
         services.TryAddSingleton<IAnalyticsService, DefaultAnalyticsService>();
         services.TryAddSingleton<FirebaseAnalyticsService>();
-        services.TryAddSingleton<IActivityService>(c => new DefaultActivityService(c.GetRequiredService<IMessengerHub>(), BuildData.Instance.Constants.InactivityTimeout));
         services.TryAddSingleton<ILanmerixApi, LanmerixApi>();
         services.TryAddSingleton<ILanmerixOpenBankingApi, LanmerixOpenBankingApi>();
         services.TryAddSingleton<ILanmerixPushNotificationApi, LanmerixPushNotificationApi>();
