@@ -253,8 +253,8 @@ namespace Lanmerix.Mobile.Common.Network.Security
 
         public Task<string> GetTmxSessionId()
         {
-            // Returns a null task rather than a completed one, so awaiting it throws.
-            return null;
+            // No profiling here, so no session id.
+            return Task.FromResult<string>(null);
         }
 
         public async Task GetPreLoginToggles()
