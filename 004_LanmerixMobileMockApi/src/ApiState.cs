@@ -96,6 +96,9 @@ public class ApiState
     // No APR: the More page hides the rate.
     public IApiResult<string> SolretixAPR { get; set; } = Success("0");
 
+    public IApiResult<bool> PostNotificationPreference { get; set; } = Success(true);
+    public IApiResult<StatusReply> PutPushNotificationToken { get; set; } = Success(new StatusReply { Status = "OK" });
+
     public IApiResult<ConsentResponse> OpenBankingAuthorizeAccounts { get; set; } = Consent("accounts");
     public IApiResult<ConsentResponse> OpenBankingAuthorizeFundsConfirmations { get; set; } = Consent("fundsconfirmations");
     public IApiResult<ConsentResponse> OpenBankingAuthorizePayments { get; set; } = Consent("payments");

@@ -7,6 +7,7 @@ using Lanmerix.Mobile.MockApi;
 using Lanmerix.Mobile.MockApi.AddressLookup;
 using Lanmerix.Mobile.MockApi.OpenBanking;
 using Lanmerix.Mobile.MockApi.PostLoginMessage;
+using Lanmerix.Mobile.MockApi.PushNotification;
 using Lanmerix.Mobile.MockApi.Solretix;
 
 // In the DI namespace: MauiProgram, which calls this, imports it and no MockApi namespace.
@@ -26,11 +27,12 @@ public static class MockApiServiceCollectionExtensions
         services.AddSingleton<ILanmerixOpenBankingApi, MockLanmerixOpenBankingApi>();
         services.AddSingleton<IPostLoginMessageApi, MockPostLoginMessageApi>();
         services.AddSingleton<ISolretixApi, MockSolretixApi>();
+        services.AddSingleton<ILanmerixPushNotificationApi, MockLanmerixPushNotificationApi>();
         // A mock API gets an account only from scenarios applied after it registered, so the other
-        // four are built first and MockLanmerixApi's default scenario reaches them all.
+        // five are built first and MockLanmerixApi's default scenario reaches them all.
         services.AddSingleton<ILanmerixApi>(c =>
         {
-            foreach (var api in new[] { typeof(IAddressLookupApi), typeof(ILanmerixOpenBankingApi), typeof(IPostLoginMessageApi), typeof(ISolretixApi) })
+            foreach (var api in new[] { typeof(IAddressLookupApi), typeof(ILanmerixOpenBankingApi), typeof(IPostLoginMessageApi), typeof(ISolretixApi), typeof(ILanmerixPushNotificationApi) })
                 c.GetRequiredService(api);
             return ActivatorUtilities.CreateInstance<MockLanmerixApi>(c);
         });
