@@ -1,8 +1,13 @@
 // Stand-in for Firebase (Xamarin.Firebase.*): the app, Crashlytics (custom keys and recorded
 // exceptions, kept in memory), Analytics (logged events and the user id, kept in memory), the
-// instance id (no token: this phone is not registered with Firebase) and messaging services.
+// instance id (one registration token per device, kept in the app data folder) and messaging
+// services (a message that arrives goes to the app's service that takes MESSAGING_EVENT).
 using System;
+using System.Buffers.Text;
 using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Security.Cryptography;
 using Android.Content;
 using Android.OS;
 
@@ -78,8 +83,25 @@ namespace Firebase.Iid
 
 		public static FirebaseInstanceId GetInstance(FirebaseApp app) => new();
 
-		/// <summary>Null until Firebase has registered the app, which needs Google's servers.</summary>
-		public string? Token => null;
+		/// <summary>
+		/// This device's registration token: made the first time it is asked for (an instance id, then
+		/// the token issued for it) and kept in the app's data, so the device keeps it from start to start.
+		/// </summary>
+		public string? Token
+		{
+			get
+			{
+				var prefs = SharedPreferences.Open("com.google.android.gms.appid");
+				lock (prefs)
+				{
+					if (prefs.GetString("token", null) is { } token)
+						return token;
+					token = $"{Base64Url.EncodeToString(RandomNumberGenerator.GetBytes(8))}:APA91b{Base64Url.EncodeToString(RandomNumberGenerator.GetBytes(105))}";
+					prefs.Edit().PutString("token", token).Commit();
+					return token;
+				}
+			}
+		}
 	}
 }
 
@@ -87,6 +109,28 @@ namespace Firebase.Messaging
 {
 	public class FirebaseMessagingService : Android.App.Service
 	{
+		static FirebaseMessagingService? service;
+
+		/// <summary>
+		/// A message arriving for the app, handed over as Firebase does: to the app's service that takes
+		/// com.google.firebase.MESSAGING_EVENT (made and created once, as Android starts a service), on
+		/// the calling thread, not the main one.
+		/// </summary>
+		public static void Deliver(RemoteMessage message)
+		{
+			lock (typeof(FirebaseMessagingService))
+			{
+				if (service == null)
+				{
+					var type = Android.App.Application.Context.GetType().Assembly.GetTypes().Single(t => t.IsSubclassOf(typeof(FirebaseMessagingService))
+						&& t.GetCustomAttributes<Android.App.IntentFilterAttribute>().Any(f => f.Actions.Contains("com.google.firebase.MESSAGING_EVENT")));
+					service = (FirebaseMessagingService)Activator.CreateInstance(type)!;
+					service.OnCreate();
+				}
+			}
+			service.OnMessageReceived(message);
+		}
+
 		public virtual void OnNewToken(string token)
 		{
 		}

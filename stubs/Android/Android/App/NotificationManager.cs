@@ -29,6 +29,9 @@ public class NotificationManager : Java.Lang.Object
 	/// <summary>Notifications on show, by id (a new one with the same id replaces the old).</summary>
 	public Dictionary<int, Notification> Active { get; } = [];
 
+	/// <summary>Each notification shown, in the order posted (what the phone has put on its screen).</summary>
+	public List<Notification> Posted { get; } = [];
+
 	public void CreateNotificationChannel(NotificationChannel channel)
 	{
 		lock (channels)
@@ -41,7 +44,10 @@ public class NotificationManager : Java.Lang.Object
 			if (notification.ChannelId == null || !channels.ContainsKey(notification.ChannelId))
 				return;
 		lock (Active)
+		{
 			Active[id] = notification;
+			Posted.Add(notification);
+		}
 	}
 }
 
