@@ -19,6 +19,7 @@ public sealed class Phone : IDisposable
     readonly Func<Task> popPopup;
     readonly List<Exception> errors = new();
     int errorsShown, appsShown;
+    int notificationsShown;
 
     /// <summary>What the app has asked Android to open (share sheet, dialler, browser, store), one line each.</summary>
     public Func<IReadOnlyList<string>> Apps { get; set; }
@@ -88,6 +89,9 @@ public sealed class Phone : IDisposable
         var apps = ui.Invoke(() => Apps?.Invoke()) ?? [];
         for (; appsShown < apps.Count; appsShown++)
             text = $"== opened: {apps[appsShown]} ==\n" + text;
+        var notifications = Push.Notifications();
+        for (; notificationsShown < notifications.Count; notificationsShown++)
+            text = $"== notification: {notifications[notificationsShown]} ==\n" + text;
         lock (errors)
             for (; errorsShown < errors.Count; errorsShown++)
                 text += $"! error: {errors[errorsShown].GetType().Name}: {errors[errorsShown].Message}\n";
@@ -146,6 +150,8 @@ public sealed class Phone : IDisposable
                 if (!double.TryParse(by, System.Globalization.CultureInfo.InvariantCulture, out var dy))
                     return "drag: give a target and how far down (negative: up)\n";
                 return (Do(verb, target, dy) is { } refused ? refused + "\n" : "") + Screen();
+            case "push":
+                return Push.Deliver(rest) + Screen();
             case "tap" or "type":
                 var said = Do(verb, rest);
                 return (said == null ? "" : said + "\n") + Screen();
