@@ -1,6 +1,7 @@
-// Stand-in for Android.App.Activity (Mono.Android), the members the app uses: its window, the
-// activity lifecycle calls the phone makes (PerformCreate, as Android's performCreate) and the
-// activities it starts, which this phone keeps in a list (no other app is installed to open them).
+// Stand-in for Android.App.Activity (Mono.Android), the members the app uses: its window, the intent
+// that started it, the activity lifecycle calls the phone makes (PerformCreate, PerformNewIntent, as
+// Android's performCreate / performNewIntent) and the activities it starts, which this phone keeps in a
+// list (no other app is installed to open them).
 using System;
 using System.Collections.Generic;
 using Android.Content;
@@ -19,6 +20,9 @@ public partial class Activity
 
 	public View? CurrentFocus => Window.CurrentFocus;
 
+	/// <summary>The intent that started the activity (set by whoever starts it, before OnCreate).</summary>
+	public virtual Intent? Intent { get; set; }
+
 	/// <summary>The intents this activity started, with their request codes (-1: no result wanted).</summary>
 	public List<(Intent Intent, int RequestCode)> StartedActivities { get; } = [];
 
@@ -29,10 +33,17 @@ public partial class Activity
 	/// <summary>Runs OnCreate as Android does when it creates the activity.</summary>
 	public void PerformCreate(Bundle? savedInstanceState) => OnCreate(savedInstanceState);
 
+	/// <summary>Hands a new intent to the running activity, as Android does for a single-top one.</summary>
+	public void PerformNewIntent(Intent intent) => OnNewIntent(intent);
+
 	/// <summary>Hands a started activity's result back, as Android does when that activity finishes.</summary>
 	public void PerformActivityResult(int requestCode, Result resultCode, Intent? data) => OnActivityResult(requestCode, resultCode, data);
 
 	protected virtual void OnCreate(Bundle? savedInstanceState) => ActivityState.Created(this);
+
+	protected virtual void OnNewIntent(Intent? intent)
+	{
+	}
 
 	protected virtual void OnActivityResult(int requestCode, Result resultCode, Intent? data)
 	{

@@ -7,7 +7,10 @@ namespace Android.Content;
 public class Intent : Java.Lang.Object
 {
 	public const string ActionInsert = "android.intent.action.INSERT";
+	public const string ActionMain = "android.intent.action.MAIN";
 	public const string ActionView = "android.intent.action.VIEW";
+	public const string CategoryBrowsable = "android.intent.category.BROWSABLE";
+	public const string CategoryDefault = "android.intent.category.DEFAULT";
 
 	readonly Dictionary<string, object?> extras = [];
 
