@@ -1,7 +1,9 @@
 using Android.App;
 using Android.Content;
+using Android.Content.PM;
 using Android.OS;
 using Android.Views;
+using Lanmerix.Mobile.Common;
 using Lanmerix.Mobile.Platform.Droid.Badge;
 
 namespace Lanmerix.Mobile.Platform.Droid;
@@ -9,8 +11,13 @@ namespace Lanmerix.Mobile.Platform.Droid;
 /// <summary>
 /// The app's activity. It sets up the in-app keyboard and the tab badges, sends touches to the
 /// keyboard first, and hands activity results to the wallet or to whoever started a card scan.
+/// A link another app opens (the paths of the [UniversalLink] pages, on the host of the app's web
+/// links in Constants.json) starts it or reaches it while it runs, and UniversalLinkService holds it
+/// for its page.
 /// </summary>
-[Activity(Theme = "@style/Maui.SplashTheme", MainLauncher = true)]
+[Activity(Theme = "@style/Maui.SplashTheme", MainLauncher = true, LaunchMode = LaunchMode.SingleTop)]
+[IntentFilter(new[] { Intent.ActionView }, Categories = new[] { Intent.CategoryDefault, Intent.CategoryBrowsable }, AutoVerify = true,
+    DataScheme = "https", DataHost = "www.lender.example", DataPaths = new[] { "/connect/authorize", "/production/natwestpayit/api/confirmation" })]
 public partial class MainActivity : MauiAppCompatActivity, ICardIOResultActivity
 {
     public static WeakReference<MainActivity> Current { get; private set; }
@@ -25,6 +32,23 @@ public partial class MainActivity : MauiAppCompatActivity, ICardIOResultActivity
         Activity = this;
         LanmerixKeyboard.Setup(this);
         new BadgeUpdateDroid().BadgeUpdateInitialize();
+        HoldLink(Intent);
+    }
+
+    protected override void OnNewIntent(Intent intent)
+    {
+        base.OnNewIntent(intent);
+        HoldLink(intent);
+    }
+
+    // Reset first, as the service asks, so a new link opens its page even after an earlier one did.
+    static void HoldLink(Intent intent)
+    {
+        if (intent?.Data is null)
+            return;
+        var links = IPlatformApplication.Current.Services.GetService<UniversalLinkService>();
+        links.Reset();
+        links.UniversalUri = new Uri(intent.Data.ToString());
     }
 
     public override bool DispatchTouchEvent(MotionEvent ev) =>
