@@ -23,6 +23,9 @@ public sealed class Phone : IDisposable
     /// <summary>What the app has asked Android to open (share sheet, dialler, browser, store), one line each.</summary>
     public Func<IReadOnlyList<string>> Apps { get; set; }
 
+    /// <summary>Another app opening a link (`open` and the URL): Android hands it to the running app; what it said, or null.</summary>
+    public Func<string, string> Open { get; set; }
+
     public IServiceProvider Services { get; private set; }
     public Window Window { get; private set; }
     public IReadOnlyList<Exception> Errors { get { lock (errors) return errors.ToList(); } }
@@ -146,6 +149,8 @@ public sealed class Phone : IDisposable
                 if (!double.TryParse(by, System.Globalization.CultureInfo.InvariantCulture, out var dy))
                     return "drag: give a target and how far down (negative: up)\n";
                 return (Do(verb, target, dy) is { } refused ? refused + "\n" : "") + Screen();
+            case "open":
+                return (ui.Invoke(() => Open?.Invoke(rest.Trim())) is { } notTaken ? notTaken + "\n" : "") + Screen();
             case "tap" or "type":
                 var said = Do(verb, rest);
                 return (said == null ? "" : said + "\n") + Screen();
