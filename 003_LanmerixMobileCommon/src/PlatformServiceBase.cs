@@ -90,11 +90,8 @@ namespace Lanmerix.Mobile.Common
 
         public void OpenTelephoneNumber(string telephoneNumber)
         {
-            if (DeviceInfo.Platform == DevicePlatform.iOS)
-            {
-                // On iOS a "tel:" prefix is stripped before dialling.
-                telephoneNumber = telephoneNumber.Replace(@"tel:", "");
-            }
+            // A "tel:" prefix is stripped before dialling, as the dialler adds its own.
+            telephoneNumber = telephoneNumber.Replace(@"tel:", "");
 
             // On iOS nothing is dialled unless the device is physical, so simulators do nothing.
             if (DeviceInfo.Platform == DevicePlatform.iOS && DeviceInfo.DeviceType != Microsoft.Maui.Devices.DeviceType.Physical)
