@@ -59,6 +59,9 @@ public class RegistrationBasePage : LanmerixContentPage
     protected override void OnBindingContextChanged()
     {
         base.OnBindingContextChanged();
+        // Each step keeps the context while it is swapped out, so an entry keeps its text and style.
+        foreach (var view in InnerViews)
+            view.BindingContext = BindingContext;
         if (BindingContext is Model.RegistrationWizardViewModel wizard)
             wizard.ChangeView = index =>
             {
