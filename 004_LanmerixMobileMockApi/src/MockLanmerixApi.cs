@@ -506,6 +506,17 @@ public class MockLanmerixApi : MockApi, ILanmerixApi
         return Result(MockApiResult.Success(response));
     }
 
+    /// <summary>
+    /// Encrypts a card value for the app as its decrypt reads it: RSA with OAEP SHA-1 padding under
+    /// the public key it sent (Base64 DER SubjectPublicKeyInfo), ASCII text, answered in Base64.
+    /// </summary>
+    private static string Encrypt(string appPublicKey, string value)
+    {
+        using var rsa = System.Security.Cryptography.RSA.Create();
+        rsa.ImportSubjectPublicKeyInfo(Convert.FromBase64String(appPublicKey), out _);
+        return Convert.ToBase64String(rsa.Encrypt(System.Text.Encoding.ASCII.GetBytes(value), System.Security.Cryptography.RSAEncryptionPadding.OaepSHA1));
+    }
+
     public Task<IApiResult<PayitPaymentInitiateResponse>> PostPayitPaymentInitiate(PayitPaymentInitiateRequest paymentinfo, string status)
     {
         return Success(DefaultPayitPaymentInitiateResponse.PayitInitiateresponse(status));
@@ -542,7 +553,7 @@ public class MockLanmerixApi : MockApi, ILanmerixApi
     {
         return Success(new EncryptedPinResponse()
         {
-            EncryptedPin = ""
+            EncryptedPin = Encrypt(data.AppPublicKey, "1234")
         });
     }
 
@@ -565,11 +576,11 @@ public class MockLanmerixApi : MockApi, ILanmerixApi
             IsPinBlocked = "false",
             HasBlockCode = false
         };
-        // The expiry is always three years after the current local time, formatted with the
-        // current culture's DateTime.ToString.
+        // The expiry is always three years after the current local time, as year and month
+        // ("2029-05").
         var date = DateTime.Now;
         date = date.AddYears(3);
-        res.ExpiryDate = date.ToString();
+        res.ExpiryDate = date.ToString("yyyy-MM");
         res.HasError = false;
         res.HasOverLimit = true;
 
@@ -585,11 +596,11 @@ public class MockLanmerixApi : MockApi, ILanmerixApi
             IsPinBlocked = "false",
             HasBlockCode = false
         };
-        // Same expiry as GetIncollectionDetails: the current local time plus three years,
-        // formatted with the current culture.
+        // Same expiry as GetIncollectionDetails: the current local time plus three years, as
+        // year and month.
         var date = DateTime.Now;
         date = date.AddYears(3);
-        res.ExpiryDate = date.ToString();
+        res.ExpiryDate = date.ToString("yyyy-MM");
         res.HasError = false;
         res.HasOverLimit = true;
 
@@ -600,7 +611,7 @@ public class MockLanmerixApi : MockApi, ILanmerixApi
     {
         return Success(new EncryptedCvvResponse()
         {
-            EncryptedCvv = string.Empty
+            EncryptedCvv = Encrypt(data.AppPublicKey, "123")
         });
     }
 
@@ -608,7 +619,9 @@ public class MockLanmerixApi : MockApi, ILanmerixApi
     {
         return Success(new EncryptedPanResponse()
         {
-            EncryptedPan = string.Empty
+            // The app drops the first three characters. The number ends in the account's card digits
+            // where it has them, else in the in-collection details' last four.
+            EncryptedPan = Encrypt(data.AppPublicKey, "PAN411111111111" + (State.LostAndStolen.Response?.CardDigits ?? "1111"))
         });
     }
 
