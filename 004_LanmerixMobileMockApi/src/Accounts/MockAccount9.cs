@@ -34,9 +34,10 @@ public class MockAccount9 : ApiState
             PromiseCoveredByPdp = false,
             CardActivationState = CardActivationState.NotIssued
         });
-        // Only direct debits and post-dated payment are set; every other state keeps the value
-        // ApiState gives it.
+        // Only direct debits, post-dated payment and the statement preferences prompt (asked for)
+        // are set; every other state keeps the value ApiState gives it.
         this.DirectDebits = ApiState.Success(new DirectDebits());
         this.PostDatedPayment = ApiState.Success(new PostDatedPayment());
+        this.StatementPreferencesPrompt = ApiState.Success(new StatementPreferencesPrompt { ShouldPromptForStatementPreferences = true });
     }
 }
