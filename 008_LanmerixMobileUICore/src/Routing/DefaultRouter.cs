@@ -266,15 +266,15 @@ public class DefaultRouter : Router
     
     /// <summary>
     /// The view model is created and initialized on the calling thread before the page exists; the
-    /// page is built on a background thread and bound afterwards.
+    /// page is built on the main thread and bound afterwards.
     /// </summary>
     private async Task<Page> CreatePageAsync(PageMapping mapping, Action<IPageViewModel> viewInitializer)
     {
         var viewModel = this.viewModelProvider(mapping.ViewType);
         viewInitializer(viewModel);
 
-        // Creating the page (expensive) on a background thread.
-        var page = await Task.Run(() =>
+        // Creating the page on the main thread, where its bindings are applied too.
+        var page = await MainThread.InvokeOnMainThreadAsync(() =>
         {
             var createdPage = mapping.PageFactory();
 
