@@ -108,6 +108,18 @@ public class AccountJobTests
         Assert.Contains("To stop receiving paper statements", screen);
     }
 
+    [Fact]
+    public void An_account_asked_for_its_statement_preferences_is_offered_paperless_statements_at_login()
+    {
+        using var phone = Phone.Registered();
+
+        var screen = phone.Run([.. Phone.LogIn("11119"), "tap Continue"]);
+
+        Assert.Contains("DigitalStatementConsentPage", phone.Transcript);
+        Assert.Contains("Go paperless", phone.Transcript);
+        Assert.Contains("AccountsPageOld", screen);
+    }
+
     [Theory]
     [InlineData(1, "CloseLanmerixAccountPage", "You can close your Lanmerix account by calling us.")]
     [InlineData(3, "AccountClosedPage", "Your Lanmerix account is closed.")]

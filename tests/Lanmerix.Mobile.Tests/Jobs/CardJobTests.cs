@@ -74,6 +74,18 @@ public class CardJobTests
     }
 
     [Fact]
+    public void The_card_details_show_the_number_expiry_and_security_code()
+    {
+        using var phone = Phone.Registered();
+
+        var screen = phone.Run([.. More, "tap Manage your card", "tap View card details", .. Passcode]);
+
+        Assert.Contains("label: 4111 1111 1111 1234", screen);
+        Assert.Contains($"label: {DateTime.Today.AddYears(3):MM/yy}", screen);
+        Assert.Contains("label: 123", screen);
+    }
+
+    [Fact]
     public void A_mobile_number_is_added_to_the_contact_details()
     {
         using var phone = Phone.Registered();

@@ -41,6 +41,17 @@ public class StartJobTests
     }
 
     [Fact]
+    public void Five_wrong_passcodes_lock_the_device_out_until_it_registers_again()
+    {
+        using var phone = Phone.Registered();
+
+        var screen = phone.Run([.. Enumerable.Repeat(Phone.LogIn("22222"), 5).SelectMany(x => x)]);
+
+        Assert.Contains("RegistrationMaxAttemptsPage", screen);
+        Assert.Contains("You need to register this device again.", screen);
+    }
+
+    [Fact]
     public void Registration_refuses_the_weak_passcode_99999()
     {
         using var phone = new Phone();
