@@ -64,6 +64,7 @@ public sealed class Phone : IDisposable
     void Boot(Func<IServiceProvider> onCreate, Action activity)
     {
         DispatcherProvider.SetCurrent(ui);
+        SystemUI.Connect(ui, dialogs);
         Services = onCreate();
         var application = Services.GetRequiredService<IApplication>();
         ((Element)application).Handler = new StandInHandler(new MauiContext(new PhoneServices(Services, ui, dialogs)), ui);

@@ -2,8 +2,8 @@
 // net10.0 Essentials' statics (MainThread, DeviceInfo, AppInfo, Preferences, Launcher ...) throw "not implemented
 // in the reference assembly"; MAUI's Android start gives them their Android implementation, and so does
 // MauiApplication here (through Essentials' own hooks): each goes through this phone's Android stand-ins.
-// Permissions has no such hook: its Android answers (every permission is granted on this phone) are
-// put in place of the net10.0 methods with Harmony.
+// Permissions has no such hook: its Android answers (the app's runtime permissions as Android grants them,
+// Android.Content.PM.RuntimePermissions) are put in place of the net10.0 methods with Harmony.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -11,6 +11,7 @@ using System.Reflection;
 using System.Threading;
 using System.Threading.Tasks;
 using Android.Content;
+using Android.Content.PM;
 using Microsoft.Maui.ApplicationModel;
 using Microsoft.Maui.ApplicationModel.Communication;
 using Microsoft.Maui.ApplicationModel.DataTransfer;
@@ -38,12 +39,40 @@ internal static class EssentialsAndroid
 			Hook(type, "SetDefault", intents);
 		var permission = typeof(Permissions.BasePlatformPermission);
 		var harmony = new HarmonyLib.Harmony("android-stub.permissions");
-		foreach (var (method, answer) in new[] { ("CheckStatusAsync", nameof(Granted)), ("RequestAsync", nameof(Granted)), ("ShouldShowRationale", nameof(NoRationale)), ("EnsureDeclared", nameof(Declared)) })
+		foreach (var (method, answer) in new[] { ("CheckStatusAsync", nameof(Check)), ("RequestAsync", nameof(Request)), ("ShouldShowRationale", nameof(Rationale)), ("EnsureDeclared", nameof(Declared)) })
 			harmony.Patch(permission.GetMethod(method), prefix: new HarmonyLib.HarmonyMethod(typeof(EssentialsAndroid).GetMethod(answer, BindingFlags.Static | BindingFlags.NonPublic)));
 	}
 
-	static bool Granted(ref Task<PermissionStatus> __result) { __result = Task.FromResult(PermissionStatus.Granted); return false; }
-	static bool NoRationale(ref bool __result) { __result = false; return false; }
+	/// <summary>The Android permission behind each Essentials permission the app uses; the others are granted at install.</summary>
+	static readonly Dictionary<Type, string> AndroidPermissions = new()
+	{
+		[typeof(Permissions.Phone)] = Android.Manifest.Permission.ReadPhoneState,
+		[typeof(Permissions.LocationWhenInUse)] = "android.permission.ACCESS_FINE_LOCATION",
+		[typeof(Permissions.Camera)] = "android.permission.CAMERA",
+	};
+
+	static bool Granted(object permission) => !AndroidPermissions.TryGetValue(permission.GetType(), out var p) || RuntimePermissions.IsGranted(p);
+
+	static bool Check(Permissions.BasePlatformPermission __instance, ref Task<PermissionStatus> __result)
+	{
+		__result = Task.FromResult(Granted(__instance) ? PermissionStatus.Granted : PermissionStatus.Denied);
+		return false;
+	}
+
+	static bool Request(Permissions.BasePlatformPermission __instance, ref Task<PermissionStatus> __result)
+	{
+		__result = Granted(__instance) ? Task.FromResult(PermissionStatus.Granted) : Ask(AndroidPermissions[__instance.GetType()]);
+		return false;
+
+		static async Task<PermissionStatus> Ask(string permission) => await RuntimePermissions.RequestAsync(permission) ? PermissionStatus.Granted : PermissionStatus.Denied;
+	}
+
+	static bool Rationale(Permissions.BasePlatformPermission __instance, ref bool __result)
+	{
+		__result = AndroidPermissions.TryGetValue(__instance.GetType(), out var p) && RuntimePermissions.ShouldShowRationale(p);
+		return false;
+	}
+
 	static bool Declared() => false;
 
 	static void Hook(Type type, string method, params object[] args) =>

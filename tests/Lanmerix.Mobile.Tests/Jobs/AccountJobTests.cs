@@ -15,7 +15,7 @@ public class AccountJobTests
     {
         using var phone = new Phone();
 
-        var screen = phone.Run($"tap {link}");
+        var screen = phone.Run([.. Phone.Permissions, $"tap {link}"]);
 
         Assert.Contains(page, screen);
         Assert.Contains("web: (html)", screen);

@@ -7,7 +7,7 @@ public class StartJobTests
     {
         using var phone = new Phone();
 
-        Assert.Contains("RegisterTermsPage", phone.Run());
+        Assert.Contains("RegisterTermsPage", phone.Run(Phone.Permissions));
         Assert.Contains("WelcomePage", phone.Run("tap Accept"));
         Assert.Contains("WelcomePage", phone.Run());
     }
@@ -45,7 +45,7 @@ public class StartJobTests
     {
         using var phone = new Phone();
 
-        var screen = phone.Run([.. Phone.Registration[..7], .. Enumerable.Repeat("tap 9", 10)]);
+        var screen = phone.Run([.. Phone.Registration[..11], .. Enumerable.Repeat("tap 9", 10)]);
 
         Assert.Contains("This passcode is too easy to guess.", screen);
     }

@@ -1,6 +1,6 @@
 // Stand-in for AndroidX.Core (Xamarin.AndroidX.Core): permission and notification helpers, resource
 // drawables, view elevation, cancellation signals and the fingerprint manager. This phone has no
-// fingerprint sensor, grants what the app asks and lets it post notifications.
+// fingerprint sensor and lets the app post notifications; permissions are as Android.Content.PM.RuntimePermissions keeps them.
 using System;
 using System.Xml.Linq;
 using Android.App;
@@ -14,8 +14,8 @@ namespace AndroidX.Core.App
 {
 	public static class ActivityCompat
 	{
-		/// <summary>A rationale is due only after the user refused once; nothing is refused here.</summary>
-		public static bool ShouldShowRequestPermissionRationale(Activity activity, string permission) => false;
+		/// <summary>A rationale is due after the user refused once (not twice).</summary>
+		public static bool ShouldShowRequestPermissionRationale(Activity activity, string permission) => Android.Content.PM.RuntimePermissions.ShouldShowRationale(permission);
 	}
 
 	public sealed class NotificationManagerCompat
