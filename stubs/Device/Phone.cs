@@ -140,6 +140,8 @@ public sealed class Phone : IDisposable
                 return null;
             case "back":
                 return Back();
+            case "touch":
+                return (SystemUI.Touch(ui, rest.Trim()) is { } untouched ? untouched + "\n" : "") + Screen();
             case "wait":
                 return double.TryParse(rest, System.Globalization.CultureInfo.InvariantCulture, out var s) ? Wait(s) : "wait: give seconds\n";
             case "drag":

@@ -1,6 +1,6 @@
 namespace Lanmerix.Mobile.Tests.Jobs;
 
-/// <summary>Jobs that go through the phone's own parts: Android's permission dialog.</summary>
+/// <summary>Jobs that go through the phone's own parts: Android's permission dialog, the fingerprint sensor.</summary>
 public class DeviceJobTests
 {
     [Fact]
@@ -12,5 +12,19 @@ public class DeviceJobTests
 
         Assert.Contains("> tap Don't allow\n== page: PhoneStatePermissionPage ==", phone.Transcript);
         Assert.Contains("RegisterTermsPage", screen);
+    }
+
+    [Fact]
+    public void With_fingerprint_login_switched_on_at_registration_the_enrolled_finger_logs_in_on_the_next_start_and_another_does_not()
+    {
+        using var phone = new Phone();
+        var fingerprintStep = Array.LastIndexOf(Phone.Registration, "tap 1") + 1;   // after the passcode, before its Next
+        phone.Run([.. Phone.Registration[..fingerprintStep], "tap RegistrationEnableFingerprintAuthenticationSwitch", .. Phone.Registration[fingerprintStep..]]);
+
+        var screen = phone.Run("touch other");
+        Assert.Contains("Not recognised. Try again.", screen);
+        Assert.Contains("LoginPage", screen);
+
+        Assert.Contains("£60.00 #Balance", phone.Run("touch", "tap Close"));
     }
 }

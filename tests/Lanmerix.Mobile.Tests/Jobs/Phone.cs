@@ -15,11 +15,11 @@ public sealed class Phone : IDisposable
     /// <summary>What a person answers on a fresh device before the terms: the app's location notice and Android's dialog, the app's phone-state page and Android's dialog.</summary>
     public static readonly string[] Permissions = ["tap Continue", "tap Allow", "tap Continue", "tap Allow"];
 
-    /// <summary>What a person does to register a fresh device (permissions, terms, phone, activation code, passcode 11111, card check).</summary>
+    /// <summary>What a person does to register a fresh device (permissions, terms, phone, activation code, passcode 11111, fingerprint login left off, card check).</summary>
     public static readonly string[] Registration =
     [
         .. Permissions, "tap Accept", "tap Register", "type Mobile number 07700900123", "tap Next", "type Activation code 12345678", "tap Next",
-        "tap Continue", .. Enumerable.Repeat("tap 1", 10),
+        "tap Continue", .. Enumerable.Repeat("tap 1", 10), "tap Next",
         "type Card number 4111111111111111", "type Security code 123", "tap Next", "type DD/MM/YYYY 01/01/1980", "tap Next",
         "tap *********567", "type Activation code 123456", "tap Next", "tap Apply my increase.", "tap Next", "tap Continue", "tap Close",
     ];

@@ -1,6 +1,7 @@
 // Stand-in for AndroidX.Core (Xamarin.AndroidX.Core): permission and notification helpers, resource
-// drawables, view elevation, cancellation signals and the fingerprint manager. This phone has no
-// fingerprint sensor and lets the app post notifications; permissions are as Android.Content.PM.RuntimePermissions keeps them.
+// drawables, view elevation, cancellation signals and the fingerprint manager. This phone has a
+// fingerprint sensor with one finger enrolled (Android.Hardware.Fingerprint.FingerprintSensor) and lets
+// the app post notifications; permissions are as Android.Content.PM.RuntimePermissions keeps them.
 using System;
 using System.Xml.Linq;
 using Android.App;
@@ -117,13 +118,13 @@ namespace AndroidX.Core.Hardware.Fingerprint
 
 		public static FingerprintManagerCompat From(Context context) => new();
 
-		public bool IsHardwareDetected => false;
+		public bool IsHardwareDetected => true;
 
-		public bool HasEnrolledFingerprints => false;
+		public bool HasEnrolledFingerprints => true;
 
-		/// <summary>Without a sensor the scan fails at once with FINGERPRINT_ERROR_HW_UNAVAILABLE (1).</summary>
+		/// <summary>The sensor listens for a finger until one is recognised or the signal cancels.</summary>
 		public void Authenticate(CryptoObject? crypto, int flags, AndroidX.Core.OS.CancellationSignal? cancel, AuthenticationCallback callback, Handler? handler) =>
-			callback.OnAuthenticationError(1, new Java.Lang.String("Fingerprint hardware not available."));
+			Android.Hardware.Fingerprint.FingerprintSensor.Listen(crypto, cancel, callback);
 
 		public class CryptoObject(Javax.Crypto.Cipher cipher) : Java.Lang.Object
 		{

@@ -1,8 +1,11 @@
 // Stand-in for Java.Security (Mono.Android) and the Android key store behind it: RSA key pairs made
-// and used with .NET's RSA, kept by alias in the process's "AndroidKeyStore" (in memory).
+// and used with .NET's RSA, kept by alias in "AndroidKeyStore", which lives in the phone's data folder
+// ($ANDROID_STUB_DATA/system/keystore.json) as Android's lives in its own, so a key lasts across starts.
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Security.Cryptography;
+using System.Text.Json;
 using Java.Security.Cert;
 using Java.Security.Spec;
 
@@ -22,11 +25,12 @@ namespace Java.Security
 	{
 	}
 
-	/// <summary>One half of an RSA key pair.</summary>
-	internal sealed class RsaKey(RSAParameters parameters, bool isPrivate) : Java.Lang.Object, IPublicKey, IPrivateKey
+	/// <summary>One half of an RSA key pair; a key store private key may be usable only once the user authenticates.</summary>
+	internal sealed class RsaKey(RSAParameters parameters, bool isPrivate, bool userAuthenticationRequired = false) : Java.Lang.Object, IPublicKey, IPrivateKey
 	{
 		public RSAParameters Parameters { get; } = parameters;
 		public bool IsPrivate { get; } = isPrivate;
+		public bool UserAuthenticationRequired { get; } = userAuthenticationRequired;
 		public string Algorithm => "RSA";
 
 		/// <summary>X.509 SubjectPublicKeyInfo for a public key; Android key store private keys give none.</summary>
@@ -47,7 +51,37 @@ namespace Java.Security
 
 	public class KeyStore : Java.Lang.Object
 	{
-		internal static readonly Dictionary<string, KeyPair> AndroidKeyStore = [];
+		/// <summary>A key store entry as kept: the private key (PKCS#8) and whether using it needs the user's authentication.</summary>
+		sealed record Entry(byte[] Key, bool UserAuthenticationRequired);
+
+		static readonly object Lock = new();
+
+		static string StorePath => Path.Combine(Jni.Classes.AppData.Folder("system"), "keystore.json");
+
+		static Dictionary<string, Entry> Entries() =>
+			File.Exists(StorePath) ? JsonSerializer.Deserialize<Dictionary<string, Entry>>(File.ReadAllText(StorePath)) ?? [] : [];
+
+		static void Save(Dictionary<string, Entry> entries) => File.WriteAllText(StorePath, JsonSerializer.Serialize(entries));
+
+		internal static void Put(string alias, RSA rsa, bool userAuthenticationRequired)
+		{
+			lock (Lock) {
+				var entries = Entries();
+				entries[alias] = new(rsa.ExportPkcs8PrivateKey(), userAuthenticationRequired);
+				Save(entries);
+			}
+		}
+
+		static KeyPair? Get(string alias)
+		{
+			lock (Lock) {
+				if (!Entries().TryGetValue(alias, out var entry))
+					return null;
+				using var rsa = RSA.Create();
+				rsa.ImportPkcs8PrivateKey(entry.Key, out _);
+				return new(new RsaKey(rsa.ExportParameters(false), false), new RsaKey(rsa.ExportParameters(true), true, entry.UserAuthenticationRequired));
+			}
+		}
 
 		KeyStore()
 		{
@@ -61,27 +95,22 @@ namespace Java.Security
 
 		public bool IsKeyEntry(string alias)
 		{
-			lock (AndroidKeyStore)
-				return AndroidKeyStore.ContainsKey(alias);
+			lock (Lock)
+				return Entries().ContainsKey(alias);
 		}
 
 		public void DeleteEntry(string alias)
 		{
-			lock (AndroidKeyStore)
-				AndroidKeyStore.Remove(alias);
+			lock (Lock) {
+				var entries = Entries();
+				if (entries.Remove(alias))
+					Save(entries);
+			}
 		}
 
-		public Certificate? GetCertificate(string alias)
-		{
-			lock (AndroidKeyStore)
-				return AndroidKeyStore.TryGetValue(alias, out var pair) ? new Certificate(pair.Public) : null;
-		}
+		public Certificate? GetCertificate(string alias) => Get(alias) is { } pair ? new Certificate(pair.Public) : null;
 
-		public IKey? GetKey(string alias, char[]? password)
-		{
-			lock (AndroidKeyStore)
-				return AndroidKeyStore.TryGetValue(alias, out var pair) ? pair.Private : null;
-		}
+		public IKey? GetKey(string alias, char[]? password) => Get(alias)?.Private;
 
 		public interface ILoadStoreParameter
 		{
@@ -105,10 +134,8 @@ namespace Java.Security
 		public KeyPair GenerateKeyPair()
 		{
 			using var rsa = RSA.Create(spec!.KeySize);
-			var pair = new KeyPair(new RsaKey(rsa.ExportParameters(false), false), new RsaKey(rsa.ExportParameters(true), true));
-			lock (KeyStore.AndroidKeyStore)
-				KeyStore.AndroidKeyStore[spec.KeystoreAlias] = pair;
-			return pair;
+			KeyStore.Put(spec.KeystoreAlias, rsa, spec.IsUserAuthenticationRequired);
+			return new KeyPair(new RsaKey(rsa.ExportParameters(false), false), new RsaKey(rsa.ExportParameters(true), true, spec.IsUserAuthenticationRequired));
 		}
 	}
 

@@ -1,4 +1,6 @@
 // Stand-in for Javax.Crypto (Mono.Android): RSA/ECB/OAEPWithSHA-256AndMGF1Padding, done with .NET's RSA.
+// A key store key that needs the user's authentication works once per fingerprint the cipher was authorised by
+// (Android.Hardware.Fingerprint.FingerprintSensor); before that, Android's key store refuses the operation.
 using System.Security.Cryptography;
 using Java.Security;
 using Java.Security.Spec;
@@ -15,6 +17,7 @@ namespace Javax.Crypto
 	{
 		CipherMode mode;
 		RsaKey? key;
+		bool authorised;
 
 		Cipher()
 		{
@@ -30,14 +33,23 @@ namespace Javax.Crypto
 		{
 			mode = opmode;
 			this.key = key as RsaKey ?? throw new InvalidKeyException("No RSA key");
+			authorised = false;
 		}
+
+		/// <summary>The user authenticated with this cipher as the crypto object: it may do one operation.</summary>
+		internal void Authorise() => authorised = true;
 
 		public byte[] DoFinal(byte[] input)
 		{
-			using var rsa = RSA.Create(key!.Parameters);
+			if (key!.UserAuthenticationRequired && !authorised)
+				throw new IllegalBlockSizeException("Key user not authenticated");
+			authorised = false;
+			using var rsa = RSA.Create(key.Parameters);
 			return mode == CipherMode.EncryptMode ? rsa.Encrypt(input, RSAEncryptionPadding.OaepSHA256) : rsa.Decrypt(input, RSAEncryptionPadding.OaepSHA256);
 		}
 	}
+
+	public class IllegalBlockSizeException(string? message) : GeneralSecurityException(message);
 }
 
 namespace Javax.Crypto.Spec
