@@ -68,6 +68,7 @@ public sealed class Phone : IDisposable
     void Boot(Func<IServiceProvider> onCreate, Action activity)
     {
         DispatcherProvider.SetCurrent(ui);
+        SystemUI.Connect(ui, dialogs);
         Services = onCreate();
         var application = Services.GetRequiredService<IApplication>();
         ((Element)application).Handler = new StandInHandler(new MauiContext(new PhoneServices(Services, ui, dialogs)), ui);
@@ -146,6 +147,8 @@ public sealed class Phone : IDisposable
                 return null;
             case "back":
                 return Back();
+            case "touch":
+                return (SystemUI.Touch(ui, rest.Trim()) is { } untouched ? untouched + "\n" : "") + Screen();
             case "wait":
                 return double.TryParse(rest, System.Globalization.CultureInfo.InvariantCulture, out var s) ? Wait(s) : "wait: give seconds\n";
             case "drag":
@@ -161,7 +164,7 @@ public sealed class Phone : IDisposable
                 var said = Do(verb, rest);
                 return (said == null ? "" : said + "\n") + Screen();
             default:
-                return $"unknown command '{verb}' (tap, type, drag, open, push, back, wait, quit)\n";
+                return $"unknown command '{verb}' (tap, type, drag, open, push, touch, back, wait, quit)\n";
         }
     }
 
