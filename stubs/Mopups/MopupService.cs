@@ -48,7 +48,7 @@ public static class MopupService
             lock (stack)
             {
                 if (stack.Count == 0)
-                    throw new InvalidOperationException("No popup in the popup stack.");
+                    return Task.FromException(new InvalidOperationException("No popup in the popup stack."));
                 page = stack[^1];
             }
             return RemovePageAsync(page, animate);
