@@ -2,6 +2,7 @@ using Android.App;
 using Android.Content;
 using Android.Content.PM;
 using Android.OS;
+using Android.Preferences;
 using Android.Views;
 using Lanmerix.Mobile.Common;
 using Lanmerix.Mobile.Platform.Droid.Badge;
@@ -49,6 +50,16 @@ public partial class MainActivity : MauiAppCompatActivity, ICardIOResultActivity
         var links = IPlatformApplication.Current.Services.GetService<UniversalLinkService>();
         links.Reset();
         links.UniversalUri = new Uri(intent.Data.ToString());
+    }
+
+    // PermissionsService reads whether a permission was asked before under its name.
+    public override void OnRequestPermissionsResult(int requestCode, string[] permissions, Permission[] grantResults)
+    {
+        base.OnRequestPermissionsResult(requestCode, permissions, grantResults);
+        var asked = PreferenceManager.GetDefaultSharedPreferences(this).Edit();
+        foreach (var permission in permissions)
+            asked.PutBoolean(permission, true);
+        asked.Apply();
     }
 
     public override bool DispatchTouchEvent(MotionEvent ev) =>

@@ -1,6 +1,6 @@
 // Stand-in for Android.App.Activity (Mono.Android), the members the app uses: its window, the intent
 // that started it, the activity lifecycle calls the phone makes (PerformCreate, PerformNewIntent, as
-// Android's performCreate / performNewIntent) and the activities it starts, which this phone keeps in a
+// Android's performCreate / performNewIntent, and the answers to its permission requests) and the activities it starts, which this phone keeps in a
 // list (no other app is installed to open them).
 using System;
 using System.Collections.Generic;
@@ -46,6 +46,11 @@ public partial class Activity
 	}
 
 	protected virtual void OnActivityResult(int requestCode, Result resultCode, Intent? data)
+	{
+	}
+
+	/// <summary>Android's answer to a permission request the activity made.</summary>
+	public virtual void OnRequestPermissionsResult(int requestCode, string[] permissions, Content.PM.Permission[] grantResults)
 	{
 	}
 

@@ -4,6 +4,7 @@
 // kept in the phone's data folder ($ANDROID_STUB_DATA/system/runtime-permissions.json). As on Android 11 and
 // later, a permission refused once may be asked again and its rationale is due; refused twice, Android asks
 // no more (a request is refused at once) and no rationale is due; the back key closes the dialog unanswered.
+// Each answer also reaches the activity in front (OnRequestPermissionsResult).
 using System.Collections.Generic;
 using System.IO;
 using System.Text.Json;
@@ -47,7 +48,7 @@ internal static class RuntimePermissions
 	public static Task<bool> RequestAsync(string permission)
 	{
 		if (IsGranted(permission) || State(permission) == RefusedTwice)
-			return Task.FromResult(IsGranted(permission));
+			return Task.FromResult(Answered(permission, IsGranted(permission)));
 		var answer = new TaskCompletionSource<bool>(TaskCreationOptions.RunContinuationsAsynchronously);
 		var label = PackageManager.Instance.App.ApplicationInfo.LoadLabel(PackageManager.Instance);
 		App.SystemUI.ShowDialog!($"Allow {label} to {Asks[permission]}?", ["Allow", "Don't allow"], choice =>
@@ -56,8 +57,16 @@ internal static class RuntimePermissions
 				Set(permission, Granted);
 			else if (choice != null)
 				Set(permission, State(permission) == Refused ? RefusedTwice : Refused);
-			answer.TrySetResult(choice == "Allow");
+			answer.TrySetResult(choice == null ? false : Answered(permission, choice == "Allow"));
 		});
 		return answer.Task;
+	}
+
+	/// <summary>Android hands the answer to the activity in front, as the request's result.</summary>
+	static bool Answered(string permission, bool granted)
+	{
+		if (App.ActivityState.Current?.TryGetTarget(out var activity) == true)
+			activity.OnRequestPermissionsResult(0, [permission], [granted ? Permission.Granted : Permission.Denied]);
+		return granted;
 	}
 }
