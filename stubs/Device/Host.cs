@@ -1,8 +1,10 @@
 // Stand-in for MAUI's Android platform layer as the phone runs it: the application and window contexts,
-// handlers with no platform view behind them, the animation ticker on the main thread, and the system
-// dialogs behind DisplayAlert / DisplayActionSheet. Part of the phone stand-in (stubs/Device), nothing more.
+// handlers with no platform view behind them (and the app's own handlers for its spinners),
+// the animation ticker on the main thread, and the system dialogs behind DisplayAlert / DisplayActionSheet.
+// Part of the phone stand-in (stubs/Device), nothing more.
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Maui.Animations;
+using Microsoft.Maui.Handlers;
 using Microsoft.Maui.Controls.Internals;
 
 namespace DeviceStandIn;
@@ -10,7 +12,8 @@ namespace DeviceStandIn;
 /// <summary>
 /// The handler every page, the window and the application get: no platform view, no drawing. It completes a
 /// NavigationPage's navigation request, as the platform does once its fragments have moved, and gives each
-/// page that comes into the window a handler in the window's context, as the platform does when it shows it.
+/// page that comes into the window a handler in the window's context, as the platform does when it shows it;
+/// so too each view the app has its own handler for on an Android spinner (the phone opens that spinner).
 /// </summary>
 sealed class StandInHandler(IMauiContext context, UiThread ui) : IViewHandler
 {
@@ -37,8 +40,23 @@ sealed class StandInHandler(IMauiContext context, UiThread ui) : IViewHandler
     {
         if (element is Page { Handler: null } page)
             page.Handler = new StandInHandler(context, ui);
+        else if (element is View { Handler: null } view && OnAndroidView(context.Handlers.GetHandlerType(view.GetType())))
+        {
+            var handler = (IViewHandler)context.Handlers.GetHandler(view.GetType());
+            handler.SetMauiContext(context);
+            view.Handler = handler;
+        }
         foreach (var child in ((IElementController)element).LogicalChildren)
             Attach(child);
+    }
+
+    /// <summary>A handler (ViewHandler&lt;view, platform view&gt;) whose platform view is an Android spinner.</summary>
+    static bool OnAndroidView(Type handler)
+    {
+        for (var t = handler; t != null; t = t.BaseType)
+            if (t.IsGenericType && t.GetGenericTypeDefinition() == typeof(ViewHandler<,>))
+                return typeof(Android.Widget.Spinner).IsAssignableFrom(t.GetGenericArguments()[1]);
+        return false;
     }
 
     public void Invoke(string command, object args = null)

@@ -1,5 +1,6 @@
 // Stand-in for the phone: starts the app as Android does and lets a person (or a test) look at the screen,
-// tap, type, press back and wait. Part of the phone stand-in (stubs/Device), nothing more.
+// tap, type, hold, press back and wait; an app the app opens puts it in the background until the person's next
+// command. Part of the phone stand-in (stubs/Device), nothing more.
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Maui.Dispatching;
 
@@ -19,6 +20,8 @@ public sealed class Phone : IDisposable
     readonly Func<Task> popPopup;
     readonly List<Exception> errors = new();
     int errorsShown, appsShown;
+    bool away;
+    VisualElement held;
 
     /// <summary>What the app has asked Android to open (share sheet, dialler, browser, store), one line each.</summary>
     public Func<IReadOnlyList<string>> Apps { get; set; }
@@ -83,15 +86,42 @@ public sealed class Phone : IDisposable
     public string Screen()
     {
         ui.Settle(SettleTimeout);
-        var text = ui.Invoke(() => Read().Text);
-        // Another app the last action opened shows over this one, once: the next command is back in the app.
+        // Another app the last action opened shows over this one, once; Android puts this one in the background
+        // (paused, stopped) until the person's next command brings them back to it.
         var apps = ui.Invoke(() => Apps?.Invoke()) ?? [];
+        if (apps.Count > appsShown && !away)
+        {
+            away = true;
+            ui.Invoke(() => Run(() => { ((IWindow)Window).Deactivated(); ((IWindow)Window).Stopped(); }));
+            ui.Settle(SettleTimeout);
+        }
+        var text = ui.Invoke(() => Read().Text);
         for (; appsShown < apps.Count; appsShown++)
             text = $"== opened: {apps[appsShown]} ==\n" + text;
         lock (errors)
             for (; errorsShown < errors.Count; errorsShown++)
                 text += $"! error: {errors[errorsShown].GetType().Name}: {errors[errorsShown].Message}\n";
         return text;
+    }
+
+    /// <summary>The person back in the app from another one: the activity restarted, then resumed.</summary>
+    void ComeBack()
+    {
+        if (!away)
+            return;
+        away = false;
+        ui.Invoke(() => Run(() => { ((IWindow)Window).Resumed(); ((IWindow)Window).Activated(); }));
+    }
+
+    /// <summary>A finger held on a button for a while, then lifted: the screen while it is held, then after.</summary>
+    public string Hold(string target, double seconds)
+    {
+        if (Do("hold", target) is { } refused)
+            return refused + "\n" + Screen();
+        ui.Wait(TimeSpan.FromSeconds(seconds));
+        var whileHeld = Screen();
+        ui.Invoke(() => Run(() => Touch.Up(held)));
+        return $"(held)\n{whileHeld}(lifted)\n{Screen()}";
     }
 
     public string Tap(string target) => Act(Do("tap", target));
@@ -133,6 +163,8 @@ public sealed class Phone : IDisposable
         var parts = line.Trim().Split(' ', 2, StringSplitOptions.RemoveEmptyEntries);
         var verb = parts.Length > 0 ? parts[0] : "";
         var rest = parts.Length > 1 ? parts[1] : "";
+        if (verb != "quit")
+            ComeBack();
         switch (verb)
         {
             case "quit":
@@ -146,11 +178,16 @@ public sealed class Phone : IDisposable
                 if (!double.TryParse(by, System.Globalization.CultureInfo.InvariantCulture, out var dy))
                     return "drag: give a target and how far down (negative: up)\n";
                 return (Do(verb, target, dy) is { } refused ? refused + "\n" : "") + Screen();
+            case "hold":
+                var (button, time) = (rest[..Math.Max(0, rest.LastIndexOf(' '))], rest[(rest.LastIndexOf(' ') + 1)..]);
+                return double.TryParse(time, System.Globalization.CultureInfo.InvariantCulture, out var t) ? Hold(button, t) : "hold: give a target and seconds\n";
+            case "go":
+                return (Do(verb, rest) is { } nowhere ? nowhere + "\n" : "") + Screen();
             case "tap" or "type":
                 var said = Do(verb, rest);
                 return (said == null ? "" : said + "\n") + Screen();
             default:
-                return $"unknown command '{verb}' (tap, type, drag, back, wait, quit)\n";
+                return $"unknown command '{verb}' (tap, type, hold, drag, go, back, wait, quit)\n";
         }
     }
 
@@ -168,6 +205,23 @@ public sealed class Phone : IDisposable
                 if (Find(spots.Where(s => s.Drag != null), rest.Trim()) is not { } surface)
                     return $"drag: no '{rest}' on screen";
                 Run(() => surface.Drag(dy));
+                return null;
+            }
+            if (verb == "hold")
+            {
+                if (Find(spots.Where(s => s.Element is IButton), rest.Trim()) is not { Element: VisualElement button })
+                    return $"hold: no '{rest}' on screen";
+                if (!button.IsEnabled)
+                    return $"hold: '{rest}' is disabled";
+                held = button;
+                Run(() => Touch.Down(button));
+                return null;
+            }
+            if (verb == "go")
+            {
+                if (spots.FirstOrDefault(s => s.Element is WebView) is not { Element: WebView web })
+                    return "go: no web page on screen";
+                Run(() => Touch.Go(web, rest.Trim()));
                 return null;
             }
             if (verb == "tap")

@@ -34,7 +34,7 @@ sealed class Screen
         this.dialogs = dialogs;
         if (dialogs.Open is { } dialog)
         {
-            Line($"== dialog \"{dialog.Title}\" ==");
+            Line(string.IsNullOrEmpty(dialog.Title) ? "== dialog ==" : $"== dialog \"{dialog.Title}\" ==");
             if (!string.IsNullOrEmpty(dialog.Message))
                 Line($"label: {dialog.Message}", new Spot(null, dialog.Message, null, null, null));
             foreach (var choice in dialog.Choices)
@@ -136,6 +136,11 @@ sealed class Screen
             case Switch toggle:
                 Line($"switch: {(toggle.IsToggled ? "on" : "off")}{Off(toggle)}{IdOf(toggle)}", new Spot(toggle, null, id, () => toggle.IsToggled = !toggle.IsToggled, null));
                 return;
+            case View { Handler.PlatformView: Android.Widget.Spinner spinner } list:
+                // A list the app draws as an Android spinner: its item, with the spinner's arrow; a tap opens it.
+                var item = Touch.Shown(spinner);
+                Line($"picker: {item} ▾{Off(list)}{IdOf(list)}", new Spot(list, $"{item} ▾", id, () => Touch.Open(spinner, dialogs), null));
+                return;
             case InputView input when input is Entry or Editor or SearchBar:
                 var value = input is Entry { IsPassword: true } ? new string('*', input.Text?.Length ?? 0) : input.Text;
                 var kind = input is Editor ? "editor" : "entry";
@@ -165,7 +170,7 @@ sealed class Screen
                 Line($"canvas: {named}{(string.IsNullOrEmpty(owner) ? "" : $" #{owner}")}", new Spot(canvas, named, owner, null, null, dy => Drag(canvas, dy)));
                 return;
             case WebView web:
-                Line($"web: {(web.Source as UrlWebViewSource)?.Url ?? (web.Source is HtmlWebViewSource ? "(html)" : "")}{IdOf(web)}", new Spot(web, null, id, null, null));
+                Line($"web: {Touch.Address(web) ?? (web.Source as UrlWebViewSource)?.Url ?? (web.Source is HtmlWebViewSource ? "(html)" : "")}{IdOf(web)}", new Spot(web, null, id, null, null));
                 return;
             case ListView list:
                 ListItems(list);
@@ -386,13 +391,11 @@ sealed class Screen
     static TapGestureRecognizer Tappable(Element element) =>
         (element as View)?.GestureRecognizers.OfType<TapGestureRecognizer>().FirstOrDefault(t => t.NumberOfTapsRequired <= 1);
 
-    /// <summary>A button's touch as Android's click listener reports it: pressed, released, clicked.</summary>
+    /// <summary>A button's touch: the finger down, then lifted.</summary>
     static void Click(VisualElement button)
     {
-        var b = (IButton)button;
-        b.Pressed();
-        b.Released();
-        b.Clicked();
+        Touch.Down(button);
+        Touch.Up(button);
     }
 
     /// <summary>

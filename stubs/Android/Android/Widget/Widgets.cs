@@ -90,12 +90,13 @@ public class Spinner : AdapterView
 	public SpinnerMode Mode { get; }
 	public int SelectedItemPosition { get; private set; } = -1;
 
+	/// <summary>A new adapter shows its first item (Android tells ItemSelected of it once the spinner is laid out, which this phone does not do).</summary>
 	public ISpinnerAdapter? Adapter
 	{
 		get => adapter;
 		set {
 			adapter = value;
-			SetSelection(value?.Count > 0 ? 0 : -1, false);
+			SelectedItemPosition = value?.Count > 0 ? 0 : -1;
 		}
 	}
 
