@@ -23,6 +23,19 @@ public class CardJobTests
     }
 
     [Fact]
+    public void A_card_awaiting_activation_is_checked_again_when_the_customer_comes_back_from_the_dialler()
+    {
+        using var phone = Phone.Registered();
+
+        var screen = phone.Run([.. Phone.LogIn("11116"), "tap Call us", "wait 1"]);
+
+        Assert.Contains("== opened: android.intent.action.DIAL", phone.Transcript);
+        Assert.Contains("CardNeedsActivatingPage", screen);
+        Assert.Contains("Your card needs activating", screen);
+        Assert.DoesNotContain("(busy)", screen);
+    }
+
+    [Fact]
     public void Reporting_a_stolen_card_checks_the_date_then_blocks_the_card()
     {
         using var phone = Phone.Registered();

@@ -16,17 +16,20 @@ public class PaymentJobTests
         Assert.Contains("Payment of £10.00 received", screen);
     }
 
-    [Fact]
-    public void Replacing_the_saved_card_asks_for_a_payment_then_opens_the_hosted_card_form()
+    [Theory]
+    [InlineData("SUCCESS", "Payment of £1.00 received")]
+    [InlineData("DECLINED", "Your payment of £1.00 was declined")]
+    public void A_card_saved_through_the_hosted_card_form_ends_on_the_payment_result(string result, string shown)
     {
         using var phone = Phone.Registered();
 
-        var screen = phone.Run([.. Account(6), "tap Payments", "tap Change card", "tap Continue", "tap PaymentMinimumButton", "tap Next", "tap Continue"]);
+        var screen = phone.Run([.. Account(6), "tap Payments", "tap Change card", "tap Continue", "tap PaymentMinimumButton", "tap Next", "tap Continue",
+            $"go lanmerixresponse://{result}"]);
 
         Assert.Contains("Replace your card", phone.Transcript);
-        Assert.Contains("Minimum payment | £1.00", phone.Transcript);
         Assert.Contains("Save this card?", phone.Transcript);
-        Assert.Contains("WebEditCardPage", screen);
+        Assert.Contains("== page: WebEditCardPage", phone.Transcript);
+        Assert.Contains(shown, screen);
     }
 
     [Fact]
@@ -83,14 +86,15 @@ public class PaymentJobTests
     }
 
     [Fact]
-    public void A_promise_to_pay_by_bank_transfer_tomorrow_is_set_up()
+    public void A_promise_to_pay_by_bank_transfer_on_a_date_chosen_from_the_list_is_set_up()
     {
         using var phone = Phone.Registered();
+        var date = DateTime.Today.AddDays(3);
 
-        var screen = phone.Run([.. Account(6), "tap Can't pay now?", "tap Choose date", "tap Continue", "tap Continue", "tap ContinueButton",
-            "tap Manually via a bank transfer.", "tap Continue", "tap Set up Promise to Pay"]);
+        var screen = phone.Run([.. Account(6), "tap Can't pay now?", "tap Choose date", "tap ▾", $"tap {date:dddd d MMMM}", "tap Continue", "tap Continue",
+            "tap ContinueButton", "tap Manually via a bank transfer.", "tap Continue", "tap Set up Promise to Pay"]);
 
-        Assert.Contains($"You are promising to pay\nlabel: £1.00 #PromiseToPayAmount\nlabel: on the {DateTime.Today.AddDays(1):d MMMM yyyy}", phone.Transcript);
+        Assert.Contains($"You are promising to pay\nlabel: £1.00 #PromiseToPayAmount\nlabel: on the {date:d MMMM yyyy}", phone.Transcript);
         Assert.Contains("Your Promise to Pay has been set up.", screen);
     }
 

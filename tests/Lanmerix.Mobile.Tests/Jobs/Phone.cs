@@ -67,7 +67,7 @@ public sealed class Phone : IDisposable
         Transcript = output.Result + errors.Result;
 
         // A command the screen could not take fails the run, with what the phone showed.
-        var refused = Transcript.Split('\n').FirstOrDefault(l => l.StartsWith("tap: no ") || l.StartsWith("type: no ") || l.StartsWith("drag: no ") || l.StartsWith("! error"));
+        var refused = Transcript.Split('\n').FirstOrDefault(l => l.StartsWith("tap: no ") || l.StartsWith("type: no ") || l.StartsWith("drag: no ") || l.StartsWith("hold: no ") || l.StartsWith("go: no ") || l.StartsWith("! error"));
         Assert.True(refused is null, $"{refused}\n{Transcript}");
         var screens = output.Result.Split("\n> ");
         return screens[^2];
