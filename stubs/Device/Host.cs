@@ -1,5 +1,5 @@
 // Stand-in for MAUI's Android platform layer as the phone runs it: the application and window contexts,
-// handlers with no platform view behind them (and the app's own handlers for its spinners),
+// handlers with no platform view behind them (and the app's own handlers for its text fields and spinners),
 // the animation ticker on the main thread, and the system dialogs behind DisplayAlert / DisplayActionSheet.
 // Part of the phone stand-in (stubs/Device), nothing more.
 using Microsoft.Extensions.DependencyInjection;
@@ -13,7 +13,8 @@ namespace DeviceStandIn;
 /// The handler every page, the window and the application get: no platform view, no drawing. It completes a
 /// NavigationPage's navigation request, as the platform does once its fragments have moved, and gives each
 /// page that comes into the window a handler in the window's context, as the platform does when it shows it;
-/// so too each view the app has its own handler for on an Android spinner (the phone opens that spinner).
+/// so too each view the app has its own handler for on an Android text field or spinner (the phone types into
+/// that field and opens that spinner).
 /// </summary>
 sealed class StandInHandler(IMauiContext context, UiThread ui) : IViewHandler
 {
@@ -45,17 +46,32 @@ sealed class StandInHandler(IMauiContext context, UiThread ui) : IViewHandler
             var handler = (IViewHandler)context.Handlers.GetHandler(view.GetType());
             handler.SetMauiContext(context);
             view.Handler = handler;
+            // MAUI's Android view handler keeps the view's focus as its platform view's.
+            ((Android.Views.View)handler.PlatformView).FocusChange += (_, e) => ((IView)view).IsFocused = e.HasFocus;
         }
         foreach (var child in ((IElementController)element).LogicalChildren)
             Attach(child);
     }
 
-    /// <summary>A handler (ViewHandler&lt;view, platform view&gt;) whose platform view is an Android spinner.</summary>
+    /// <summary>MAUI's Android view handlers focus and unfocus their platform view (net10.0's leave a focus request unanswered).</summary>
+    static StandInHandler()
+    {
+        ViewHandler.ViewCommandMapper.AppendToMapping(nameof(IView.Focus), (IViewHandler handler, IView _, object args) =>
+        {
+            if (handler.PlatformView is Android.Views.View view && args is FocusRequest request)
+                request.TrySetResult(view.RequestFocus());
+        });
+        ViewHandler.ViewCommandMapper.AppendToMapping(nameof(IView.Unfocus), (IViewHandler handler, IView _, object _) =>
+            (handler.PlatformView as Android.Views.View)?.ClearFocus());
+    }
+
+    /// <summary>A handler (ViewHandler&lt;view, platform view&gt;) whose platform view is an Android text field or spinner.</summary>
     static bool OnAndroidView(Type handler)
     {
         for (var t = handler; t != null; t = t.BaseType)
             if (t.IsGenericType && t.GetGenericTypeDefinition() == typeof(ViewHandler<,>))
-                return typeof(Android.Widget.Spinner).IsAssignableFrom(t.GetGenericArguments()[1]);
+                return typeof(Android.Widget.EditText).IsAssignableFrom(t.GetGenericArguments()[1])
+                    || typeof(Android.Widget.Spinner).IsAssignableFrom(t.GetGenericArguments()[1]);
         return false;
     }
 

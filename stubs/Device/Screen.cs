@@ -142,7 +142,9 @@ sealed class Screen
                 Line($"picker: {item} ▾{Off(list)}{IdOf(list)}", new Spot(list, $"{item} ▾", id, () => Touch.Open(spinner, dialogs), null));
                 return;
             case InputView input when input is Entry or Editor or SearchBar:
-                var value = input is Entry { IsPassword: true } ? new string('*', input.Text?.Length ?? 0) : input.Text;
+                // What the field shows: its EditText's text where the app draws one (formatted as typed).
+                var value = (input.Handler?.PlatformView as Android.Widget.TextView)?.Text ?? input.Text;
+                value = input is Entry { IsPassword: true } ? new string('*', value?.Length ?? 0) : value;
                 var kind = input is Editor ? "editor" : "entry";
                 Line($"{kind}: \"{input.Placeholder}\" {value}{Off(input)}{IdOf(input)}", new Spot(input, input.Placeholder, id, () => Focus(input), text => Type(input, text)));
                 return;
@@ -421,16 +423,24 @@ sealed class Screen
     static void Focus(VisualElement input)
     {
         if (focused.TryGetTarget(out var previous) && previous != input)
+        {
             ((IView)previous).IsFocused = false;
+            (previous.Handler?.PlatformView as Android.Views.View)?.ClearFocus();
+        }
         focused = new(input);
         ((IView)input).IsFocused = true;
     }
 
     /// <summary>Types text as the keyboard does: the field is cleared, then one key at a time (each its own
-    /// message on the main thread), within MaxLength.</summary>
+    /// message on the main thread), within MaxLength; through the field's EditText where the app draws one.</summary>
     static void Type(InputView input, string text)
     {
         Focus(input);
+        if (input.Handler?.PlatformView is Android.Widget.EditText field)
+        {
+            Touch.Type(field, text, input.Dispatcher);
+            return;
+        }
         input.Text = "";
         foreach (var key in text)
             input.Dispatcher.Dispatch(() =>

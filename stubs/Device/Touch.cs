@@ -1,8 +1,9 @@
 // Stand-in for Android's input as it reaches the app's views: a finger on a button (down, held, lifted),
-// a spinner's list of choices, and a web page going to another address. Part of the phone stand-in
-// (stubs/Device), nothing more.
+// the keyboard's keys in a text field the app draws with its own EditText, a spinner's list of choices, and
+// a web page going to another address. Part of the phone stand-in (stubs/Device), nothing more.
 using System.Runtime.CompilerServices;
 using Lanmerix.Mobile.UI.Core.Controls;
+using AEditText = Android.Widget.EditText;
 using ASpinner = Android.Widget.Spinner;
 using ATextView = Android.Widget.TextView;
 
@@ -28,6 +29,24 @@ static class Touch
         ((IButton)button).Released();
         (button as TapHoldButton)?.OnReleased();
         ((IButton)button).Clicked();
+    }
+
+    /// <summary>
+    /// The keyboard on a text field: the field is emptied, then each key (its own message on the main thread)
+    /// goes in at the cursor, in place of any selection, and the field's text handling takes it from there.
+    /// </summary>
+    public static void Type(AEditText field, string text, IDispatcher dispatcher)
+    {
+        field.RequestFocus();
+        if (field.Length() > 0)
+            field.EditableText.Delete(0, field.Length());
+        foreach (var key in text)
+            dispatcher.Dispatch(() =>
+            {
+                if (field.HasSelection)
+                    field.EditableText.Delete(field.SelectionStart, field.SelectionEnd);
+                field.EditableText.Insert(field.SelectionStart, new Java.Lang.String(key.ToString()));
+            });
     }
 
     /// <summary>What a spinner shows: its selected item, as its adapter draws it.</summary>

@@ -8,8 +8,11 @@ namespace Microsoft.Maui.Platform;
 
 public static class ColorExtensions
 {
+	/// <summary>No colour (null) is transparent.</summary>
 	public static Android.Graphics.Color ToPlatform(this Microsoft.Maui.Graphics.Color self)
 	{
+		if (self == null)
+			return Android.Graphics.Color.Transparent;
 		self.ToRgba(out var r, out var g, out var b, out var a);
 		return new Android.Graphics.Color(r, g, b, a);
 	}

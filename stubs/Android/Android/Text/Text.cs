@@ -77,9 +77,9 @@ namespace Android.Text
 	}
 
 	/// <summary>A text view's text: each change goes through the view's filters, then its watchers hear of it.</summary>
-	internal sealed class Editable(Func<IInputFilter[]> filters, Action<int, int, int, string> changing, Action<int, int, int> changed) : Java.Lang.Object, IEditable
+	internal sealed class Editable(Func<IInputFilter[]> filters, Action<int, int, int, string> changing, Action<int, int, int> changed, string initial = "") : Java.Lang.Object, IEditable
 	{
-		readonly StringBuilder text = new();
+		readonly StringBuilder text = new(initial);
 
 		public IEditable? Insert(int where, ICharSequence? s) => Replace(where, where, s?.ToString() ?? "");
 

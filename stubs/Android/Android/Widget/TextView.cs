@@ -1,5 +1,6 @@
 // Stand-in for Android.Widget.TextView and EditText (Mono.Android): text, selection, hint, input
-// type, filters, watchers and the look set on it, kept as set. Typing goes through EditableText.
+// type, filters, watchers and the look set on it, kept as set. Typing goes through EditableText;
+// setting the text puts it in a new Editable with the cursor at its start, as Android does.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -17,7 +18,8 @@ public class TextView : View
 {
 	readonly List<ITextWatcher> watchers = [];
 	IInputFilter[] filters = [];
-	readonly Editable editable;
+	Editable editable;
+	bool cursorToStart;
 
 	public TextView(Context context) : this(context, null)
 	{
@@ -25,14 +27,23 @@ public class TextView : View
 
 	public TextView(Context context, IAttributeSet? attrs) : base(context, attrs)
 	{
-		editable = new Editable(() => filters,
+		editable = NewEditable("");
+	}
+
+	/// <summary>Text whose changes move the cursor after them and are told to the watchers and TextChanged.</summary>
+	Editable NewEditable(string text)
+	{
+		Editable? e = null;
+		e = new Editable(() => filters,
 			(start, before, after, old) => { foreach (var w in watchers.ToArray()) w.BeforeTextChanged(new Java.Lang.String(old), start, before, after); },
 			(start, before, after) => {
-				SelectionStart = SelectionEnd = Math.Min(start + after, editable!.ToString().Length);
-				foreach (var w in watchers.ToArray()) w.OnTextChanged(editable, start, before, after);
-				TextChanged?.Invoke(this, new TextChangedEventArgs(editable, start, before, after));
-				foreach (var w in watchers.ToArray()) w.AfterTextChanged(editable);
-			});
+				SelectionStart = SelectionEnd = cursorToStart ? 0 : Math.Min(start + after, e!.ToString().Length);
+				cursorToStart = false;
+				foreach (var w in watchers.ToArray()) w.OnTextChanged(e, start, before, after);
+				TextChanged?.Invoke(this, new TextChangedEventArgs(e, start, before, after));
+				foreach (var w in watchers.ToArray()) w.AfterTextChanged(e);
+			}, text);
+		return e;
 	}
 
 	protected TextView(IntPtr javaReference, JniHandleOwnership transfer) : this(Android.App.Application.Context)
@@ -74,7 +85,14 @@ public class TextView : View
 
 	public int Length() => editable.ToString().Length;
 
-	public void SetText(string? text, BufferType type) => editable.Replace(0, editable.ToString().Length, text ?? "");
+	/// <summary>A new Editable takes the text (one a listener was handed keeps what it held), the cursor goes to its start.</summary>
+	public void SetText(string? text, BufferType type)
+	{
+		var old = editable.ToString();
+		editable = NewEditable(old);
+		cursorToStart = true;
+		editable.Replace(0, old.Length, text ?? "");
+	}
 
 	public void SetSelection(int index) => SetSelection(index, index);
 
