@@ -8,7 +8,7 @@ public class CardJobTests
     /// <summary>The passcode asked again before a card or contact screen opens.</summary>
     static readonly string[] Passcode = Phone.LogIn("11111");
 
-    static string Date(int days) => DateTime.Today.AddDays(days).ToString("dd/MM/yyyy");
+    static string Date(int days) => DateTime.Today.AddDays(days).ToString("ddMMyyyy");
 
     [Fact]
     public void A_card_awaiting_activation_asks_the_customer_to_call()
@@ -41,7 +41,7 @@ public class CardJobTests
         using var phone = Phone.Registered();
 
         var screen = phone.Run([.. More, "tap Manage your card", "tap Report lost or stolen", "tap Stolen", "tap Use this address",
-            $"type Enter Date {Date(3)}", "type DD/MM/YYYY 01/01/2020", $"type DD/MM/YYYY {Date(-3)}", "tap Next",
+            $"type DD/MM/YYYY {Date(3)}", "type DD/MM/YYYY 01012020", $"type DD/MM/YYYY {Date(-3)}", "tap Next",
             "tap I need a new PIN", "tap Block my card", .. Passcode]);
 
         Assert.Contains("The date cannot be in the future.", phone.Transcript);
@@ -91,10 +91,10 @@ public class CardJobTests
     {
         using var phone = Phone.Registered();
 
-        var screen = phone.Run([.. More, "tap Contact details", .. Passcode, "tap [addIcon.png]", "type EditValue 07700 900456", "tap Update"]);
+        var screen = phone.Run([.. More, "tap Contact details", .. Passcode, "tap [addIcon.png]", "type EditValue 07700900456", "tap Update"]);
 
         Assert.Contains("ContactDetailsSummaryPage", screen);
-        Assert.Contains("label: 07700 900456", screen);
+        Assert.Contains("label: 07700900456", screen);
     }
 
     [Fact]

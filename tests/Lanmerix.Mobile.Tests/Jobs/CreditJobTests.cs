@@ -63,7 +63,7 @@ public class CreditJobTests
         using var phone = Phone.Registered();
 
         var screen = phone.Run([.. Account1, "tap Transfers", "tap MoneyTransferCTA", "tap NextButton", "tap Get started",
-            "type Enter amount 5", "tap Confirm amount", "type Your name John Doe", "type Your sort code 11-06-93",
+            "type Enter amount 5", "tap Confirm amount", "type Your name John Doe", "type Your sort code 110693",
             "type Your account number 01031134", "tap Confirm account", "tap DoneButton", .. Phone.LogIn("11111")]);
 
         Assert.Contains("label: £3.00", After(phone, "tap Confirm account"));

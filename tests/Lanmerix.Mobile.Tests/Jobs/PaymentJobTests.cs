@@ -50,10 +50,11 @@ public class PaymentJobTests
         using var phone = Phone.Registered();
 
         var screen = phone.Run([.. Account(1), "tap Payments", "tap Set up Direct Debit", "tap Fixed amount", "type Enter amount 50", "tap Next",
-            "type Account holder name John Doe", "type Sort code 12-34-56", "type Account number 12345678",
+            "type Account holder name John Doe", "type Sort code 123456", "type Account number 12345678",
             "tap AcceptTermsAndConditionsSwitch [1]", "tap AcceptTermsAndConditionsSwitch [2]", "tap Set up Direct Debit", .. Phone.LogIn("11111")]);
 
         Assert.Contains("Monthly amount | £50.00", phone.Transcript);
+        Assert.Contains("\"Sort code\" 12-34-56", phone.Transcript);
         Assert.Contains("Your Direct Debit has been set up.", screen);
     }
 
