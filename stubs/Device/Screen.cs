@@ -34,7 +34,7 @@ sealed class Screen
         this.dialogs = dialogs;
         if (dialogs.Open is { } dialog)
         {
-            Line($"== dialog \"{dialog.Title}\" ==");
+            Line(string.IsNullOrEmpty(dialog.Title) ? "== dialog ==" : $"== dialog \"{dialog.Title}\" ==");
             if (!string.IsNullOrEmpty(dialog.Message))
                 Line($"label: {dialog.Message}", new Spot(null, dialog.Message, null, null, null));
             foreach (var choice in dialog.Choices)
@@ -136,8 +136,15 @@ sealed class Screen
             case Switch toggle:
                 Line($"switch: {(toggle.IsToggled ? "on" : "off")}{Off(toggle)}{IdOf(toggle)}", new Spot(toggle, null, id, () => toggle.IsToggled = !toggle.IsToggled, null));
                 return;
+            case View { Handler.PlatformView: Android.Widget.Spinner spinner } list:
+                // A list the app draws as an Android spinner: its item, with the spinner's arrow; a tap opens it.
+                var item = Touch.Shown(spinner);
+                Line($"picker: {item} ▾{Off(list)}{IdOf(list)}", new Spot(list, $"{item} ▾", id, () => Touch.Open(spinner, dialogs), null));
+                return;
             case InputView input when input is Entry or Editor or SearchBar:
-                var value = input is Entry { IsPassword: true } ? new string('*', input.Text?.Length ?? 0) : input.Text;
+                // What the field shows: its EditText's text where the app draws one (formatted as typed).
+                var value = (input.Handler?.PlatformView as Android.Widget.TextView)?.Text ?? input.Text;
+                value = input is Entry { IsPassword: true } ? new string('*', value?.Length ?? 0) : value;
                 var kind = input is Editor ? "editor" : "entry";
                 Line($"{kind}: \"{input.Placeholder}\" {value}{Off(input)}{IdOf(input)}", new Spot(input, input.Placeholder, id, () => Focus(input), text => Type(input, text)));
                 return;
@@ -165,7 +172,7 @@ sealed class Screen
                 Line($"canvas: {named}{(string.IsNullOrEmpty(owner) ? "" : $" #{owner}")}", new Spot(canvas, named, owner, null, null, dy => Drag(canvas, dy)));
                 return;
             case WebView web:
-                Line($"web: {(web.Source as UrlWebViewSource)?.Url ?? (web.Source is HtmlWebViewSource ? "(html)" : "")}{IdOf(web)}", new Spot(web, null, id, null, null));
+                Line($"web: {Touch.Address(web) ?? (web.Source as UrlWebViewSource)?.Url ?? (web.Source is HtmlWebViewSource ? "(html)" : "")}{IdOf(web)}", new Spot(web, null, id, null, null));
                 return;
             case ListView list:
                 ListItems(list);
@@ -386,13 +393,11 @@ sealed class Screen
     static TapGestureRecognizer Tappable(Element element) =>
         (element as View)?.GestureRecognizers.OfType<TapGestureRecognizer>().FirstOrDefault(t => t.NumberOfTapsRequired <= 1);
 
-    /// <summary>A button's touch as Android's click listener reports it: pressed, released, clicked.</summary>
+    /// <summary>A button's touch: the finger down, then lifted.</summary>
     static void Click(VisualElement button)
     {
-        var b = (IButton)button;
-        b.Pressed();
-        b.Released();
-        b.Clicked();
+        Touch.Down(button);
+        Touch.Up(button);
     }
 
     /// <summary>
@@ -418,16 +423,24 @@ sealed class Screen
     static void Focus(VisualElement input)
     {
         if (focused.TryGetTarget(out var previous) && previous != input)
+        {
             ((IView)previous).IsFocused = false;
+            (previous.Handler?.PlatformView as Android.Views.View)?.ClearFocus();
+        }
         focused = new(input);
         ((IView)input).IsFocused = true;
     }
 
     /// <summary>Types text as the keyboard does: the field is cleared, then one key at a time (each its own
-    /// message on the main thread), within MaxLength.</summary>
+    /// message on the main thread), within MaxLength; through the field's EditText where the app draws one.</summary>
     static void Type(InputView input, string text)
     {
         Focus(input);
+        if (input.Handler?.PlatformView is Android.Widget.EditText field)
+        {
+            Touch.Type(field, text, input.Dispatcher);
+            return;
+        }
         input.Text = "";
         foreach (var key in text)
             input.Dispatcher.Dispatch(() =>
