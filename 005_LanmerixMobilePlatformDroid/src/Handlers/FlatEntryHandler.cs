@@ -203,7 +203,7 @@ namespace Lanmerix.Mobile.Platform.Droid.Handlers
         /// </summary>
         static void SetText(Android.Widget.EditText editText, FlatEntry entry, bool disableTextUpdates = false)
         {
-            if (disableTextUpdates || (string.IsNullOrEmpty(entry.Text) && editText.Length() == 0))
+            if (disableTextUpdates || (string.IsNullOrEmpty(entry.Text) && editText.Length() == 0) || editText.Text == entry.Text)
                 return;
 
             var oldCursorText = editText.Text;
