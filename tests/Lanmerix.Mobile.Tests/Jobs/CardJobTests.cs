@@ -73,17 +73,17 @@ public class CardJobTests
         Assert.DoesNotContain("Your card is frozen", screen);
     }
 
-    [Theory]
-    [InlineData("View PIN", "ViewPinPage", "Keep your PIN safe.")]
-    [InlineData("View card details", "CardDetailsPage", "Copy card number")]
-    public void The_card_PIN_and_details_open_after_the_passcode(string action, string page, string shown)
+    [Fact]
+    public void The_PIN_shows_after_the_passcode_while_its_button_is_held()
     {
         using var phone = Phone.Registered();
 
-        var screen = phone.Run([.. More, "tap Manage your card", $"tap {action}", .. Passcode]);
+        var screen = phone.Run([.. More, "tap Manage your card", "tap View PIN", .. Passcode, "hold Tap and hold to view PIN 2"]);
 
-        Assert.Contains(page, screen);
-        Assert.Contains(shown, screen);
+        var lifted = screen.IndexOf("(lifted)");
+        Assert.Contains("ViewPinPage", screen);
+        Assert.Contains("label: 1\nlabel: 2\nlabel: 3\nlabel: 4\n", screen[..lifted]);
+        Assert.DoesNotContain("label: 4", screen[lifted..]);
     }
 
     [Fact]
