@@ -11,13 +11,15 @@ namespace Lanmerix.Mobile.Platform.Droid;
 /// <summary>
 /// The app's activity. It sets up the in-app keyboard and the tab badges, sends touches to the
 /// keyboard first, and hands activity results to the wallet or to whoever started a card scan.
-/// A link another app opens (the paths of the [UniversalLink] pages, on the host of the app's web
-/// links in Constants.json) starts it or reaches it while it runs, and UniversalLinkService holds it
-/// for its page.
+/// A link another app opens (the paths of the [UniversalLink] pages: the consent on the host of the
+/// app's web links in Constants.json, the pay-by-bank return on the host PayItExtensions takes as
+/// Payit's) starts it or reaches it while it runs, and UniversalLinkService holds it for its page.
 /// </summary>
 [Activity(Theme = "@style/Maui.SplashTheme", MainLauncher = true, LaunchMode = LaunchMode.SingleTop)]
 [IntentFilter(new[] { Intent.ActionView }, Categories = new[] { Intent.CategoryDefault, Intent.CategoryBrowsable }, AutoVerify = true,
-    DataScheme = "https", DataHost = "www.lender.example", DataPaths = new[] { "/connect/authorize", "/production/natwestpayit/api/confirmation" })]
+    DataScheme = "https", DataHost = "www.lender.example", DataPaths = new[] { "/connect/authorize" })]
+[IntentFilter(new[] { Intent.ActionView }, Categories = new[] { Intent.CategoryDefault, Intent.CategoryBrowsable }, AutoVerify = true,
+    DataScheme = "https", DataHost = "bankapi.example", DataPaths = new[] { "/production/natwestpayit/api/confirmation" })]
 public partial class MainActivity : MauiAppCompatActivity, ICardIOResultActivity
 {
     public static WeakReference<MainActivity> Current { get; private set; }
