@@ -15,7 +15,7 @@ public class AccountJobTests
     {
         using var phone = new Phone();
 
-        var screen = phone.Run($"tap {link}");
+        var screen = phone.Run([.. Phone.Permissions, $"tap {link}"]);
 
         Assert.Contains(page, screen);
         Assert.Contains("web: (html)", screen);
@@ -106,6 +106,18 @@ public class AccountJobTests
 
         Assert.Contains("switch: on", screen);
         Assert.Contains("To stop receiving paper statements", screen);
+    }
+
+    [Fact]
+    public void An_account_asked_for_its_statement_preferences_is_offered_paperless_statements_at_login()
+    {
+        using var phone = Phone.Registered();
+
+        var screen = phone.Run([.. Phone.LogIn("11119"), "tap Continue"]);
+
+        Assert.Contains("DigitalStatementConsentPage", phone.Transcript);
+        Assert.Contains("Go paperless", phone.Transcript);
+        Assert.Contains("AccountsPageOld", screen);
     }
 
     [Theory]

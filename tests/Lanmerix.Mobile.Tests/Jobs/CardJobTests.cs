@@ -8,7 +8,7 @@ public class CardJobTests
     /// <summary>The passcode asked again before a card or contact screen opens.</summary>
     static readonly string[] Passcode = Phone.LogIn("11111");
 
-    static string Date(int days) => DateTime.Today.AddDays(days).ToString("dd/MM/yyyy");
+    static string Date(int days) => DateTime.Today.AddDays(days).ToString("ddMMyyyy");
 
     [Fact]
     public void A_card_awaiting_activation_asks_the_customer_to_call()
@@ -23,12 +23,25 @@ public class CardJobTests
     }
 
     [Fact]
+    public void A_card_awaiting_activation_is_checked_again_when_the_customer_comes_back_from_the_dialler()
+    {
+        using var phone = Phone.Registered();
+
+        var screen = phone.Run([.. Phone.LogIn("11116"), "tap Call us", "wait 1"]);
+
+        Assert.Contains("== opened: android.intent.action.DIAL", phone.Transcript);
+        Assert.Contains("CardNeedsActivatingPage", screen);
+        Assert.Contains("Your card needs activating", screen);
+        Assert.DoesNotContain("(busy)", screen);
+    }
+
+    [Fact]
     public void Reporting_a_stolen_card_checks_the_date_then_blocks_the_card()
     {
         using var phone = Phone.Registered();
 
         var screen = phone.Run([.. More, "tap Manage your card", "tap Report lost or stolen", "tap Stolen", "tap Use this address",
-            $"type Enter Date {Date(3)}", "type DD/MM/YYYY 01/01/2020", $"type DD/MM/YYYY {Date(-3)}", "tap Next",
+            $"type DD/MM/YYYY {Date(3)}", "type DD/MM/YYYY 01012020", $"type DD/MM/YYYY {Date(-3)}", "tap Next",
             "tap I need a new PIN", "tap Block my card", .. Passcode]);
 
         Assert.Contains("The date cannot be in the future.", phone.Transcript);
@@ -60,17 +73,29 @@ public class CardJobTests
         Assert.DoesNotContain("Your card is frozen", screen);
     }
 
-    [Theory]
-    [InlineData("View PIN", "ViewPinPage", "Keep your PIN safe.")]
-    [InlineData("View card details", "CardDetailsPage", "Copy card number")]
-    public void The_card_PIN_and_details_open_after_the_passcode(string action, string page, string shown)
+    [Fact]
+    public void The_PIN_shows_after_the_passcode_while_its_button_is_held()
     {
         using var phone = Phone.Registered();
 
-        var screen = phone.Run([.. More, "tap Manage your card", $"tap {action}", .. Passcode]);
+        var screen = phone.Run([.. More, "tap Manage your card", "tap View PIN", .. Passcode, "hold Tap and hold to view PIN 2"]);
 
-        Assert.Contains(page, screen);
-        Assert.Contains(shown, screen);
+        var lifted = screen.IndexOf("(lifted)");
+        Assert.Contains("ViewPinPage", screen);
+        Assert.Contains("label: 1\nlabel: 2\nlabel: 3\nlabel: 4\n", screen[..lifted]);
+        Assert.DoesNotContain("label: 4", screen[lifted..]);
+    }
+
+    [Fact]
+    public void The_card_details_show_the_number_expiry_and_security_code()
+    {
+        using var phone = Phone.Registered();
+
+        var screen = phone.Run([.. More, "tap Manage your card", "tap View card details", .. Passcode]);
+
+        Assert.Contains("label: 4111 1111 1111 1234", screen);
+        Assert.Contains($"label: {DateTime.Today.AddYears(3):MM/yy}", screen);
+        Assert.Contains("label: 123", screen);
     }
 
     [Fact]
@@ -78,10 +103,10 @@ public class CardJobTests
     {
         using var phone = Phone.Registered();
 
-        var screen = phone.Run([.. More, "tap Contact details", .. Passcode, "tap [addIcon.png]", "type EditValue 07700 900456", "tap Update"]);
+        var screen = phone.Run([.. More, "tap Contact details", .. Passcode, "tap [addIcon.png]", "type EditValue 07700900456", "tap Update"]);
 
         Assert.Contains("ContactDetailsSummaryPage", screen);
-        Assert.Contains("label: 07700 900456", screen);
+        Assert.Contains("label: 07700900456", screen);
     }
 
     [Fact]

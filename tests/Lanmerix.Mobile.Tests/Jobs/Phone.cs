@@ -12,11 +12,14 @@ public sealed class Phone : IDisposable
 
     public string Transcript { get; private set; }
 
-    /// <summary>What a person does to register a fresh device (terms, phone, activation code, passcode 11111, card check).</summary>
+    /// <summary>What a person answers on a fresh device before the terms: the app's location notice and Android's dialog, the app's phone-state page and Android's dialog.</summary>
+    public static readonly string[] Permissions = ["tap Continue", "tap Allow", "tap Continue", "tap Allow"];
+
+    /// <summary>What a person does to register a fresh device (permissions, terms, phone, activation code, passcode 11111, fingerprint login left off, card check).</summary>
     public static readonly string[] Registration =
     [
-        "tap Accept", "tap Register", "type Mobile number 07700900123", "tap Next", "type Activation code 12345678", "tap Next",
-        "tap Continue", .. Enumerable.Repeat("tap 1", 10),
+        .. Permissions, "tap Accept", "tap Register", "type Mobile number 07700900123", "tap Next", "type Activation code 12345678", "tap Next",
+        "tap Continue", .. Enumerable.Repeat("tap 1", 10), "tap Next",
         "type Card number 4111111111111111", "type Security code 123", "tap Next", "type DD/MM/YYYY 01/01/1980", "tap Next",
         "tap *********567", "type Activation code 123456", "tap Next", "tap Apply my increase.", "tap Next", "tap Continue", "tap Close",
     ];
@@ -67,7 +70,7 @@ public sealed class Phone : IDisposable
         Transcript = output.Result + errors.Result;
 
         // A command the screen could not take fails the run, with what the phone showed.
-        var refused = Transcript.Split('\n').FirstOrDefault(l => l.StartsWith("tap: no ") || l.StartsWith("type: no ") || l.StartsWith("drag: no ") || l.StartsWith("! error"));
+        var refused = Transcript.Split('\n').FirstOrDefault(l => l.StartsWith("tap: no ") || l.StartsWith("type: no ") || l.StartsWith("drag: no ") || l.StartsWith("hold: no ") || l.StartsWith("go: no ") || l.StartsWith("! error"));
         Assert.True(refused is null, $"{refused}\n{Transcript}");
         var screens = output.Result.Split("\n> ");
         return screens[^2];

@@ -7,7 +7,7 @@ public class StartJobTests
     {
         using var phone = new Phone();
 
-        Assert.Contains("RegisterTermsPage", phone.Run());
+        Assert.Contains("RegisterTermsPage", phone.Run(Phone.Permissions));
         Assert.Contains("WelcomePage", phone.Run("tap Accept"));
         Assert.Contains("WelcomePage", phone.Run());
     }
@@ -41,11 +41,22 @@ public class StartJobTests
     }
 
     [Fact]
+    public void Five_wrong_passcodes_lock_the_device_out_until_it_registers_again()
+    {
+        using var phone = Phone.Registered();
+
+        var screen = phone.Run([.. Enumerable.Repeat(Phone.LogIn("22222"), 5).SelectMany(x => x)]);
+
+        Assert.Contains("RegistrationMaxAttemptsPage", screen);
+        Assert.Contains("You need to register this device again.", screen);
+    }
+
+    [Fact]
     public void Registration_refuses_the_weak_passcode_99999()
     {
         using var phone = new Phone();
 
-        var screen = phone.Run([.. Phone.Registration[..7], .. Enumerable.Repeat("tap 9", 10)]);
+        var screen = phone.Run([.. Phone.Registration[..11], .. Enumerable.Repeat("tap 9", 10)]);
 
         Assert.Contains("This passcode is too easy to guess.", screen);
     }
