@@ -1,5 +1,5 @@
 // Stand-in for the phone: `dotnet run --project stubs/Device` starts the app on it; commands come from
-// standard input (tap, type, drag, open, back, wait, quit), one a line. Part of the phone stand-in, nothing more.
+// standard input (tap, type, hold, drag, go, open, push, touch, back, wait, quit), one a line. Part of the phone stand-in, nothing more.
 using System.Reflection;
 using Android.App;
 using Android.Content;
