@@ -37,6 +37,7 @@ public static class MockApiServiceCollectionExtensions
             return ActivatorUtilities.CreateInstance<MockLanmerixApi>(c);
         });
         services.AddSingleton<ISecurityProvider, MockSecurityProvider>();
+        services.AddSingleton<PaymentApi, MockPaymentApi>();
         return services;
     }
 }
