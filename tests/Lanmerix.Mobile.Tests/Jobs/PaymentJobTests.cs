@@ -29,6 +29,7 @@ public class PaymentJobTests
         Assert.Contains("Replace your card", phone.Transcript);
         Assert.Contains("Save this card?", phone.Transcript);
         Assert.Contains("== page: WebEditCardPage", phone.Transcript);
+        Assert.Contains("web: lanmerix://mock-form-request/ #WebView\n> go", phone.Transcript);
         Assert.Contains(shown, screen);
     }
 
