@@ -99,9 +99,12 @@ public class ApiState
     public IApiResult<bool> PostNotificationPreference { get; set; } = Success(true);
     public IApiResult<StatusReply> PutPushNotificationToken { get; set; } = Success(new StatusReply { Status = "OK" });
 
-    public IApiResult<ConsentResponse> OpenBankingAuthorizeAccounts { get; set; } = Consent("accounts");
-    public IApiResult<ConsentResponse> OpenBankingAuthorizeFundsConfirmations { get; set; } = Consent("fundsconfirmations");
-    public IApiResult<ConsentResponse> OpenBankingAuthorizePayments { get; set; } = Consent("payments");
+    public IApiResult<ConsentResponse> OpenBankingAuthorizeAccounts { get; set; } = Consent("accounts", "see your account information",
+        new[] { "Your account details", "Your balances", "Your transactions" }, new[] { Item("Access for", "90 days") }, true);
+    public IApiResult<ConsentResponse> OpenBankingAuthorizeFundsConfirmations { get; set; } = Consent("fundsconfirmations", "check you have funds available",
+        new[] { "Confirmation of funds available on your account" }, new[] { Item("Access for", "90 days") });
+    public IApiResult<ConsentResponse> OpenBankingAuthorizePayments { get; set; } = Consent("payments", "make a payment from your account",
+        new[] { "A single payment from your account" }, new[] { Item("Amount", "£25.00"), Item("Pay to", ThirdParty) });
     // A 200 reply carrying an OAuth error, which the consent screen reports.
     public IApiResult<ConsentResponse> OpenBankingErrorStatus { get; set; } = Success(new ConsentResponse { StatusCode = 200, ErrorCode = "access_denied" });
 
@@ -110,10 +113,28 @@ public class ApiState
     /// </summary>
     public virtual IApiResult<bool> PostContactDetails(ContactDetailsUpdate details) => Success(true);
 
-    private static IApiResult<ConsentResponse> Consent(string scope) => Success(new ConsentResponse
+    private const string ThirdParty = "Example Lender";
+    private const string ThirdPartyUrl = "https://www.lender.example/";
+
+    private static NameValueItem Item(string name, string value) => new NameValueItem { Name = name, Value = value };
+
+    // What the server sends for one scope: the third party, what it asks and the permissions that scope gives.
+    private static IApiResult<ConsentResponse> Consent(string scope, string asks, string[] permissions, NameValueItem[] items, bool showTransactionMessage = false) => Success(new ConsentResponse
     {
         StatusCode = 200,
+        ClientName = ThirdParty,
+        ClientUrl = ThirdPartyUrl,
+        ReturnUrl = ThirdPartyUrl + "connect/authorize/callback",
         ResourceScopes = new[] { new Scope { Name = scope } },
-        IdentityScopes = new Scope[0]
+        IdentityScopes = new Scope[0],
+        OpenBanking = new OpenBankingConsents
+        {
+            Heading = ThirdParty + " would like to " + asks,
+            GroupedConsentsIntro = ThirdParty + " asks for:",
+            GroupedConsents = permissions,
+            NameValueItems = items,
+            FooterText = "You can withdraw your consent at any time.",
+            ShowTransactionMessage = showTransactionMessage
+        }
     });
 }
