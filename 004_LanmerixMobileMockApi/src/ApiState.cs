@@ -106,7 +106,7 @@ public class ApiState
     public IApiResult<ConsentResponse> OpenBankingAuthorizePayments { get; set; } = Consent("payments", "make a payment from your account",
         new[] { "A single payment from your account" }, new[] { Item("Amount", "£25.00"), Item("Pay to", ThirdParty) });
     // A 200 reply carrying an OAuth error, which the consent screen reports.
-    public IApiResult<ConsentResponse> OpenBankingErrorStatus { get; set; } = Success(new ConsentResponse { StatusCode = 200, ErrorCode = "access_denied" });
+    public IApiResult<ConsentResponse> OpenBankingErrorStatus { get; set; } = Success(new ConsentResponse { StatusCode = 200, ErrorCode = "access_denied", ClientUrl = ThirdPartyUrl });
 
     /// <summary>
     /// Only the submitted details reach the state here; every account accepts them.
