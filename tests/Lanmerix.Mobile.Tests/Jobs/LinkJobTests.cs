@@ -11,9 +11,21 @@ public class LinkJobTests
 
         var screen = phone.Run([Consent, .. Phone.LogIn("11111"), "tap Allow"]);
 
-        Assert.Contains("OpenBankingConsentPage", phone.Transcript);
+        Assert.Contains("label: Example Lender would like to see your account information", phone.Transcript);
+        Assert.Contains("   •   Your balances", phone.Transcript);
         Assert.Contains("== opened: android.intent.action.VIEW https://www.lender.example/ ==", screen);
         Assert.Contains("AccountsPageOld", screen);
+    }
+
+    [Fact]
+    public void A_consent_the_server_answers_with_an_error_goes_back_to_the_client_on_Done()
+    {
+        using var phone = Phone.Registered();
+
+        var screen = phone.Run([Consent.Replace("scopes=accounts", "makeme=fail"), .. Phone.LogIn("11111"), "tap Done"]);
+
+        Assert.Contains("An error occured (access_denied)", phone.Transcript);
+        Assert.Contains("== opened: android.intent.action.VIEW https://www.lender.example/ ==", screen);
     }
 
     [Fact]
