@@ -112,13 +112,18 @@ public sealed class Phone : IDisposable
         return text;
     }
 
-    /// <summary>The person back in the app from another one: the activity restarted, then resumed.</summary>
-    void ComeBack()
+    /// <summary>
+    /// The person back in the app from another one: the activity restarted, then resumed. An app started for a result
+    /// takes the command first as its answer (back: cancelled), which the activity gets; whether it took it.
+    /// </summary>
+    bool ComeBack(bool back)
     {
         if (!away)
-            return;
+            return false;
         away = false;
-        ui.Invoke(() => Run(() => { ((IWindow)Window).Resumed(); ((IWindow)Window).Activated(); }));
+        var answered = false;
+        ui.Invoke(() => Run(() => { answered = Android.App.SystemUI.Answer(!back); ((IWindow)Window).Resumed(); ((IWindow)Window).Activated(); }));
+        return answered;
     }
 
     /// <summary>A finger held on a button for a while, then lifted: the screen while it is held, then after.</summary>
@@ -171,8 +176,8 @@ public sealed class Phone : IDisposable
         var parts = line.Trim().Split(' ', 2, StringSplitOptions.RemoveEmptyEntries);
         var verb = parts.Length > 0 ? parts[0] : "";
         var rest = parts.Length > 1 ? parts[1] : "";
-        if (verb != "quit")
-            ComeBack();
+        if (verb != "quit" && ComeBack(verb == "back"))
+            return Screen();
         switch (verb)
         {
             case "quit":
