@@ -3,9 +3,11 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Text;
 using System.Threading;
 using System.Threading.Tasks;
 using Microsoft.Maui.Storage;
+using Newtonsoft.Json;
 using Lanmerix.Mobile.Common;
 using Lanmerix.Mobile.Common.Domain;
 using Lanmerix.Mobile.Common.Domain.BankWizard;
@@ -539,15 +541,65 @@ public class MockLanmerixApi : MockApi, ILanmerixApi
         });
     }
 
-    Task<IApiResult<CardDetailsResult>> ILanmerixApi.GetCurrentCardForWallet()
+    /// <summary>
+    /// The account's card: the digits and issue date of its card details (no issue date once lost
+    /// or stolen, as the app reads it) and the embossed name and expiry of its in-collection details.
+    /// </summary>
+    async Task<IApiResult<CardDetailsResult>> ILanmerixApi.GetCurrentCardForWallet()
     {
-        return Success(new CardDetailsResult());
+        var card = State.LostAndStolen.Response;
+        var collection = (await ((ILanmerixApi)this).GetIncollectionDetailsV2()).Response;
+        return await Success(new CardDetailsResult
+        {
+            CardLast4Digits = CardDigits,
+            EmbossedName = collection.EmbossedName,
+            CardType = CardNetwork,
+            DateOfIssue = card?.IsLostOrStolen == false ? card.DateOfIssue.ToString("yyyy-MM-dd") : null,
+            ExpiryDate = collection.ExpiryDate
+        });
     }
 
-    Task<IApiResult<WalletProvisioningResult>> ILanmerixApi.WalletProvision(WallerPassthruData data)
+    /// <summary>
+    /// Both ways nested Base64 JSON: the app's pass-through names the card and its holder; the answer
+    /// is the app's WalletResponse, whose forWalletSdk is the card for Google Pay, with the account's digits,
+    /// mobile number and card address.
+    /// </summary>
+    async Task<IApiResult<WalletProvisioningResult>> ILanmerixApi.WalletProvision(WallerPassthruData data)
     {
-        return Success(new WalletProvisioningResult());
+        static string Decode(string base64) => Encoding.UTF8.GetString(Convert.FromBase64String(base64));
+        static string Encode(object value) => Convert.ToBase64String(Encoding.UTF8.GetBytes(JsonConvert.SerializeObject(value)));
+        var fromApp = JsonConvert.DeserializeObject<PassThruFromApp>(Decode(data.PassthruData));
+        var cardData = JsonConvert.DeserializeObject<PassThruCardDataFromApp>(Decode(fromApp.PassThruCardDataFromApp));
+        var card = State.LostAndStolen.Response;
+        var payment = new OpcResponse
+        {
+            // Opaque to the app: the card number for the wallet it was asked for.
+            Opc = Encode(new { pan = CardNumber, wallet = fromApp.WalletData }),
+            CardNetwork = CardNetwork,
+            DisplayName = cardData.CardNickname,
+            LastDigits = CardDigits,
+            CardholderName = cardData.CardholderName,
+            PhoneNumber = State.GetContactDetails.Response?.MobileNumber,
+            BillingAddress = new BillingAddress
+            {
+                Line1 = $"{card?.HouseNumber} {card?.Address1}".Trim(),
+                Line2 = card?.Address2,
+                City = card?.City,
+                State = card?.County,
+                PostalCode = card?.PostCode,
+                Country = "GB"
+            }
+        };
+        return await Success(new WalletProvisioningResult { StatusCode = "SUCCESS", PassthruIdiSdk = Encode(new { forWalletSdk = Encode(payment) }) });
     }
+
+    /// <summary>The last four digits of the account's card, as its card details give them.</summary>
+    private string CardDigits => State.LostAndStolen.Response?.CardDigits ?? "1111";
+
+    private string CardNumber => "411111111111" + CardDigits;
+
+    /// <summary>The network of the card, a Visa number.</summary>
+    private const string CardNetwork = "VISA";
 
     Task<IApiResult<EncryptedPinResponse>> ILanmerixApi.GetEncryptedPin(GetEncryptedRequest data)
     {
@@ -621,7 +673,7 @@ public class MockLanmerixApi : MockApi, ILanmerixApi
         {
             // The app drops the first three characters. The number ends in the account's card digits
             // where it has them, else in the in-collection details' last four.
-            EncryptedPan = Encrypt(data.AppPublicKey, "PAN411111111111" + (State.LostAndStolen.Response?.CardDigits ?? "1111"))
+            EncryptedPan = Encrypt(data.AppPublicKey, "PAN" + CardNumber)
         });
     }
 
