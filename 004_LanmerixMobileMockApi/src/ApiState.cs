@@ -27,6 +27,8 @@ public class ApiState
     public IApiResult<bool> CanCreateMoneyTransfer { get; set; } = Success(true);
     public IApiResult<bool> CanPostFeedback { get; set; } = Success(true);
     public IApiResult<bool> CanSetupPromiseToPay { get; set; } = Success(true);
+    // The card starts frozen; PutCardRestriction keeps what the app sets.
+    public IApiResult<CardControl> CardRestriction { get; set; } = Success(new CardControl { CardRestricted = true });
     public IApiResult<CheckVersionResponse> CheckVersionResponse { get; set; } = Success(new CheckVersionResponse());
     public IApiResult<CliPreferences> Cli { get; set; } = Success(new CliPreferences());
     public IApiResult<bool> CliPostOrPut { get; set; } = Success(true);

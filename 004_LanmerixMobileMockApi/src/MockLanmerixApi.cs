@@ -705,14 +705,12 @@ public class MockLanmerixApi : MockApi, ILanmerixApi
 
     public Task<IApiResult<CardControl>> GetCardRestriction()
     {
-        return Success(new CardControl()
-        {
-            CardRestricted = true
-        });
+        return Result(State.CardRestriction);
     }
 
     public Task<IApiResult<bool>> PutCardRestriction(CardControl cardControl)
     {
+        State.CardRestriction = ApiState.Success(new CardControl { CardRestricted = cardControl.CardRestricted });
         return Success(true);
     }
 
