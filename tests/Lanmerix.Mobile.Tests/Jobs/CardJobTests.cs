@@ -73,6 +73,20 @@ public class CardJobTests
         Assert.DoesNotContain("Your card is frozen", screen);
     }
 
+    [Theory]
+    [InlineData("tap Accept", "label: Your card has been added to your wallet")]
+    [InlineData("back", "button: Add to wallet #AddToWalletButton")]
+    public void The_unfrozen_card_is_added_to_Google_Pay_when_its_sheet_is_accepted_and_not_when_cancelled(string answer, string shown)
+    {
+        using var phone = Phone.Registered();
+
+        var screen = phone.Run([.. More, "tap Manage your card", "tap Unfreeze Card", "tap FreezeToggleButton", "back", "back",
+            "tap Add to wallet", "tap AddToGooglePay", answer]);
+
+        Assert.Contains("== opened: com.google.android.gms.tapandpay.PUSH_TOKENIZE display_name=Credit card last_digits=1234 ==", phone.Transcript);
+        Assert.Contains(shown, screen);
+    }
+
     [Fact]
     public void The_PIN_shows_after_the_passcode_while_its_button_is_held()
     {
