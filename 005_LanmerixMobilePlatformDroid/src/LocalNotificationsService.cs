@@ -22,7 +22,9 @@ public class LocalNotificationsService : ILocalNotificationsService
         foreach (var pair in data)
             extras.PutString(pair.Key, pair.Value);
 
+        // The app's manifest names no icon of its own, so its icon is Android's default app icon.
         var notification = new NotificationCompat.Builder(context, ChannelId)
+            .SetSmallIcon(Android.Resource.Mipmap.SymDefAppIcon)
             .SetContentTitle(title)
             .SetContentText(message)
             .SetExtras(extras)

@@ -23,6 +23,12 @@ public sealed partial class Resource
 	{
 		public const int SimpleDropDownItem1Line = 0x0109000a;
 	}
+
+	/// <summary>The launcher icons: sym_def_app_icon is the icon of an app whose manifest names none.</summary>
+	public sealed class Mipmap
+	{
+		public const int SymDefAppIcon = 0x010d0000;
+	}
 }
 
 public sealed partial class Manifest

@@ -1,6 +1,7 @@
 // Stand-in for Android.App.NotificationManager, NotificationChannel and Notification (Mono.Android):
 // the notifications the phone shows, by id, and whether the user lets the app post them (they do).
-// As on Android 8 and later, a notification posted to a channel the app never created is not shown.
+// As on Android 8 and later, a notification posted to a channel the app never created is not shown;
+// one without a small icon is refused.
 using System.Collections.Generic;
 using Android.OS;
 
@@ -40,6 +41,8 @@ public class NotificationManager : Java.Lang.Object
 
 	public void Notify(int id, Notification notification)
 	{
+		if (notification.SmallIcon == 0)
+			throw new Java.Lang.IllegalArgumentException("Invalid notification (no valid small icon)");
 		lock (channels)
 			if (notification.ChannelId == null || !channels.ContainsKey(notification.ChannelId))
 				return;
@@ -51,9 +54,10 @@ public class NotificationManager : Java.Lang.Object
 	}
 }
 
-public class Notification(string? channelId, string? title, string? text, Bundle? extras) : Java.Lang.Object
+public class Notification(string? channelId, int smallIcon, string? title, string? text, Bundle? extras) : Java.Lang.Object
 {
 	public string? ChannelId { get; } = channelId;
+	public int SmallIcon { get; } = smallIcon;
 	public string? Title { get; } = title;
 	public string? Text { get; } = text;
 	public Bundle? Extras { get; } = extras;

@@ -41,6 +41,13 @@ namespace AndroidX.Core.App
 			public Context Context { get; } = context;
 			string? title, text;
 			Bundle? extras;
+			int smallIcon;
+
+			public Builder SetSmallIcon(int icon)
+			{
+				smallIcon = icon;
+				return this;
+			}
 
 			public Builder SetContentTitle(string? title)
 			{
@@ -62,7 +69,7 @@ namespace AndroidX.Core.App
 
 			public Builder SetAutoCancel(bool autoCancel) => this;
 
-			public Notification Build() => new(channelId, title, text, extras);
+			public Notification Build() => new(channelId, smallIcon, title, text, extras);
 		}
 	}
 }

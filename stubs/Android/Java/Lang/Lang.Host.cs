@@ -1,6 +1,6 @@
 // Stand-in for the Java.Lang members the app uses beyond the bindings' (Mono.Android): a Throwable
-// from a .NET exception, SecurityException, java.lang.String from chars and its upper case, and
-// CharSequence.length().
+// from a .NET exception, SecurityException, IllegalArgumentException, java.lang.String from chars and
+// its upper case, and CharSequence.length().
 using System;
 using System.Globalization;
 using System.Linq;
@@ -16,6 +16,9 @@ public partial class Throwable
 
 [Register("java/lang/SecurityException", DoNotGenerateAcw = true)]
 public class SecurityException(string? message) : Exception(message);
+
+[Register("java/lang/IllegalArgumentException", DoNotGenerateAcw = true)]
+public class IllegalArgumentException(string? message) : Exception(message);
 
 public sealed partial class String
 {
