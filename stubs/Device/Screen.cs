@@ -119,9 +119,12 @@ sealed class Screen
             case Button button:
                 Line($"button: {button.Text}{Off(button)}{IdOf(button)}", new Spot(button, button.Text, id, () => Click(button), null));
                 return;
-            case View tappable when !string.IsNullOrEmpty(id) && tappable.GestureRecognizers.OfType<TapGestureRecognizer>().Any() && Texts(tappable) is { Length: > 0 } text:
-                // A view the app makes a button of (a tap gesture over its content), as Android shows it.
+            case View tappable when (tappable is Lanmerix.Mobile.UI.Core.Controls.ContentButton || !string.IsNullOrEmpty(id) && tappable.GestureRecognizers.OfType<TapGestureRecognizer>().Any()) && Texts(tappable) is { Length: > 0 } text:
+                // A view the app makes a button of (its ContentButton, or a tap gesture over content with an AutomationId), as Android
+                // shows it; a finger on one of its texts taps it too.
                 Line($"button: {text}{Off(tappable)}{IdOf(tappable)}", new Spot(tappable, text, id, () => TapAt(tappable), null));
+                foreach (var part in text.Split(" | ").Where(p => p != text))
+                    Line(null, new Spot(tappable, part, null, () => TapAt(tappable), null), print: false);
                 return;
             case ImageButton image:
                 Line($"button: [{Source(image.Source)}]{Off(image)}{IdOf(image)}", new Spot(image, null, id, () => Click(image), null));
