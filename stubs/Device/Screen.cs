@@ -196,7 +196,7 @@ sealed class Screen
         if (id != null || Tappable(element) != null)
         {
             bool image = element is Image && inItem == 0;
-            Line(image ? $"image: [{Source(((Image)element).Source)}]{IdOf(element)}" : null, new Spot(element, null, id, () => TapAt(element), null), print: image);
+            Line(image ? $"image: [{Source(((Image)element).Source)}]{IdOf(element)}" : null, new Spot(element, image ? $"[{Source(((Image)element).Source)}]" : null, id, () => TapAt(element), null), print: image);
         }
         Children(element);
     }
