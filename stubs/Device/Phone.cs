@@ -186,6 +186,8 @@ public sealed class Phone : IDisposable
                 return Back();
             case "touch":
                 return (SystemUI.Touch(ui, rest.Trim()) is { } untouched ? untouched + "\n" : "") + Screen();
+            case "add":
+                return (SystemUI.Add(rest.Trim()) is { } notAdded ? notAdded + "\n" : "") + Screen();
             case "wait":
                 return double.TryParse(rest, System.Globalization.CultureInfo.InvariantCulture, out var s) ? Wait(s) : "wait: give seconds\n";
             case "drag":
@@ -206,7 +208,7 @@ public sealed class Phone : IDisposable
                 var said = Do(verb, rest);
                 return (said == null ? "" : said + "\n") + Screen();
             default:
-                return $"unknown command '{verb}' (tap, type, hold, drag, go, open, push, touch, back, wait, quit)\n";
+                return $"unknown command '{verb}' (tap, type, hold, drag, go, open, push, touch, add finger, back, wait, quit)\n";
         }
     }
 

@@ -1,5 +1,6 @@
 // Stand-in for the phone's side of Android's own parts: what Android shows over the app (a permission
-// dialog) is drawn as the phone's system dialogs, and `touch` puts a finger on the fingerprint sensor.
+// dialog) is drawn as the phone's system dialogs, `touch` puts a finger on the fingerprint sensor, and
+// `add finger` enrols another finger, as a person does in Android's settings.
 // Part of the phone stand-in (stubs/Device), nothing more.
 namespace DeviceStandIn;
 
@@ -20,6 +21,15 @@ static class SystemUI
         for (var end = DateTime.UtcNow + UiThread.LongWait; !ui.Invoke(() => Android.App.SystemUI.Touch(finger == "")); Thread.Sleep(50))
             if (DateTime.UtcNow > end)
                 return "touch: nothing is listening for a finger";
+        return null;
+    }
+
+    /// <summary>`add finger`: a person enrols another finger in Android's settings, which invalidates the keys bound to the fingers.</summary>
+    public static string Add(string what)
+    {
+        if (what != "finger")
+            return "add: a finger (add finger)";
+        Android.App.SystemUI.AddFinger();
         return null;
     }
 }

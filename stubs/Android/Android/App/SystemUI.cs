@@ -1,7 +1,8 @@
 // Stand-in for the parts of Android a person meets on the phone besides the app: what Android itself puts
 // on the screen over the app (the permission dialog), which the phone (stubs/Device) draws and whose
-// choice it hands back, the fingerprint sensor the phone puts a finger on, and another app's activity started
-// for a result (Google Pay's sheet), which the person's next command answers.
+// choice it hands back, the fingerprint sensor the phone puts a finger on, a finger enrolled in Android's
+// settings, and another app's activity started for a result (Google Pay's sheet), which the person's next
+// command answers.
 using System;
 using System.Collections.Generic;
 
@@ -14,6 +15,9 @@ public static class SystemUI
 
 	/// <summary>A finger on the fingerprint sensor, the enrolled one or another; false when nothing listens for one.</summary>
 	public static bool Touch(bool enrolled) => Hardware.Fingerprint.FingerprintSensor.Touch(enrolled);
+
+	/// <summary>A person enrols another finger in Android's settings.</summary>
+	public static void AddFinger() => Hardware.Fingerprint.FingerprintSensor.AddFinger();
 
 	static Action<bool>? inFront;
 

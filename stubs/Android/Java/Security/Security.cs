@@ -1,9 +1,11 @@
 // Stand-in for Java.Security (Mono.Android) and the Android key store behind it: RSA key pairs made
 // and used with .NET's RSA, kept by alias in "AndroidKeyStore", which lives in the phone's data folder
 // ($ANDROID_STUB_DATA/system/keystore.json) as Android's lives in its own, so a key lasts across starts.
+// A key that needs the user's authentication is permanently invalidated when a finger is enrolled.
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Security.Cryptography;
 using System.Text.Json;
 using Java.Security.Cert;
@@ -25,12 +27,13 @@ namespace Java.Security
 	{
 	}
 
-	/// <summary>One half of an RSA key pair; a key store private key may be usable only once the user authenticates.</summary>
-	internal sealed class RsaKey(RSAParameters parameters, bool isPrivate, bool userAuthenticationRequired = false) : Java.Lang.Object, IPublicKey, IPrivateKey
+	/// <summary>One half of an RSA key pair; a key store private key may be usable only once the user authenticates, or no more.</summary>
+	internal sealed class RsaKey(RSAParameters parameters, bool isPrivate, bool userAuthenticationRequired = false, bool invalidated = false) : Java.Lang.Object, IPublicKey, IPrivateKey
 	{
 		public RSAParameters Parameters { get; } = parameters;
 		public bool IsPrivate { get; } = isPrivate;
 		public bool UserAuthenticationRequired { get; } = userAuthenticationRequired;
+		public bool Invalidated { get; } = invalidated;
 		public string Algorithm => "RSA";
 
 		/// <summary>X.509 SubjectPublicKeyInfo for a public key; Android key store private keys give none.</summary>
@@ -51,8 +54,8 @@ namespace Java.Security
 
 	public class KeyStore : Java.Lang.Object
 	{
-		/// <summary>A key store entry as kept: the private key (PKCS#8) and whether using it needs the user's authentication.</summary>
-		sealed record Entry(byte[] Key, bool UserAuthenticationRequired);
+		/// <summary>A key store entry as kept: the private key (PKCS#8), whether using it needs the user's authentication, and whether it is invalidated.</summary>
+		sealed record Entry(byte[] Key, bool UserAuthenticationRequired, bool Invalidated = false);
 
 		static readonly object Lock = new();
 
@@ -72,6 +75,13 @@ namespace Java.Security
 			}
 		}
 
+		/// <summary>A finger was enrolled: every key that needs the user's authentication can no longer be used.</summary>
+		internal static void InvalidateUserAuthenticationKeys()
+		{
+			lock (Lock)
+				Save(Entries().ToDictionary(e => e.Key, e => e.Value.UserAuthenticationRequired ? e.Value with { Invalidated = true } : e.Value));
+		}
+
 		static KeyPair? Get(string alias)
 		{
 			lock (Lock) {
@@ -79,7 +89,7 @@ namespace Java.Security
 					return null;
 				using var rsa = RSA.Create();
 				rsa.ImportPkcs8PrivateKey(entry.Key, out _);
-				return new(new RsaKey(rsa.ExportParameters(false), false), new RsaKey(rsa.ExportParameters(true), true, entry.UserAuthenticationRequired));
+				return new(new RsaKey(rsa.ExportParameters(false), false), new RsaKey(rsa.ExportParameters(true), true, entry.UserAuthenticationRequired, entry.Invalidated));
 			}
 		}
 

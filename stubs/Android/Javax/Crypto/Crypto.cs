@@ -1,6 +1,7 @@
 // Stand-in for Javax.Crypto (Mono.Android): RSA/ECB/OAEPWithSHA-256AndMGF1Padding, done with .NET's RSA.
 // A key store key that needs the user's authentication works once per fingerprint the cipher was authorised by
-// (Android.Hardware.Fingerprint.FingerprintSensor); before that, Android's key store refuses the operation.
+// (Android.Hardware.Fingerprint.FingerprintSensor); before that, Android's key store refuses the operation. A key
+// invalidated by a finger's enrolment can't be used at all (Init throws KeyPermanentlyInvalidatedException).
 using System.Security.Cryptography;
 using Java.Security;
 using Java.Security.Spec;
@@ -33,6 +34,8 @@ namespace Javax.Crypto
 		{
 			mode = opmode;
 			this.key = key as RsaKey ?? throw new InvalidKeyException("No RSA key");
+			if (this.key.Invalidated)
+				throw new Android.Security.Keystore.KeyPermanentlyInvalidatedException("Key permanently invalidated");
 			authorised = false;
 		}
 
