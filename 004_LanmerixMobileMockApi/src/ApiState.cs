@@ -62,7 +62,8 @@ public class ApiState
     public IApiResult<ProductCreditCardAssociations> PostCreditCardAssociation { get; set; } = Success<ProductCreditCardAssociations>(new DefaultProductCreditCardAssociations());
     public IApiResult<PostDatedPayment> PostDatedPayment { get; set; } = Success(new PostDatedPayment());
     public IApiResult<bool> PostIncomeAndExpenditure { get; set; } = Success(true);
-    public IApiResult<LostAndStolenResult> PostLostAndStolen { get; set; } = Success(new LostAndStolenResult { Success = true });
+    // The block answer carries the account's recent transactions, for the customer to check.
+    public IApiResult<LostAndStolenResult> PostLostAndStolen => Success(new LostAndStolenResult { Success = true, Transactions = Transactions.Response, TransactionsRetrieved = true });
     public IApiResult<bool> PostStatementPreferences { get; set; } = Success(true);
     public IApiResult<PostStepUpRequestOutcomeResult> PostStepUpRequestOutcome { get; set; } = Success(PostStepUpRequestOutcomeResult.Success);
     public IApiResult<bool> PostUserCode { get; set; } = Success(true);

@@ -42,11 +42,12 @@ public class CardJobTests
 
         var screen = phone.Run([.. More, "tap Manage your card", "tap Report lost or stolen", "tap Stolen", "tap Use this address",
             $"type DD/MM/YYYY {Date(3)}", "type DD/MM/YYYY 01012020", $"type DD/MM/YYYY {Date(-3)}", "tap Next",
-            "tap I need a new PIN", "tap Block my card", .. Passcode]);
+            "tap I need a new PIN", "tap Block my card", .. Passcode, "tap I recognise these"]);
 
         Assert.Contains("The date cannot be in the future.", phone.Transcript);
         Assert.Contains("Your card was issued after this date.", phone.Transcript);
         Assert.Contains("report your card, ending 1234, as stolen", phone.Transcript);
+        Assert.Contains("Here are your 16 recent transactions", phone.Transcript);
         Assert.Contains("YourCardIsBlockedPage", screen);
         Assert.Contains("Your card is blocked", screen);
     }
