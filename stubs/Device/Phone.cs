@@ -273,13 +273,13 @@ public sealed class Phone : IDisposable
 
     Screen Read() => new(Window, popups?.Invoke(), dialogs);
 
-    /// <summary>By AutomationId, then by the exact text, then ignoring case, then (loose) the one text that contains it; "[n]" after it picks the n-th that share it.</summary>
+    /// <summary>By AutomationId, then by the exact text, then ignoring case, then (loose) the one text that contains it; "[n]" after it picks the n-th that share it, "button [n]" the n-th button shown.</summary>
     static Spot Find(IEnumerable<Spot> spots, string target, bool loose = true)
     {
         var list = spots.ToList();
         // "<target> [n]": the n-th of the things on screen that share that AutomationId or text.
         if (System.Text.RegularExpressions.Regex.Match(target, @"^(.+) \[(\d+)\]$") is { Success: true } nth)
-            return list.Where(s => s.Id == nth.Groups[1].Value || s.Text?.Trim() == nth.Groups[1].Value).ElementAtOrDefault(int.Parse(nth.Groups[2].Value) - 1);
+            return list.Where(s => s.Id == nth.Groups[1].Value || s.Text?.Trim() == nth.Groups[1].Value || nth.Groups[1].Value == "button" && s.Button).ElementAtOrDefault(int.Parse(nth.Groups[2].Value) - 1);
         var found = list.FirstOrDefault(s => s.Id == target)
             ?? list.FirstOrDefault(s => s.Text?.Trim() == target)
             ?? list.FirstOrDefault(s => string.Equals(s.Text?.Trim(), target, StringComparison.OrdinalIgnoreCase));

@@ -11,8 +11,8 @@ using SkiaSharp.Views.Maui.Controls;
 
 namespace DeviceStandIn;
 
-/// <summary>One thing on screen a person can aim at: by its AutomationId or by its text.</summary>
-sealed record Spot(Element Element, string Text, string Id, Action Tap, Action<string> Type, Action<double> Drag = null);
+/// <summary>One thing on screen a person can aim at: by its AutomationId or by its text (a button shown also by its place).</summary>
+sealed record Spot(Element Element, string Text, string Id, Action Tap, Action<string> Type, Action<double> Drag = null, bool Button = false);
 
 /// <summary>One reading of the screen: its text, and the spots of the top layer (the only one a tap reaches).</summary>
 sealed class Screen
@@ -63,7 +63,7 @@ sealed class Screen
         if (print)
             text.Append(' ', indent * 2).AppendLine(line.TrimEnd());
         if (spot != null)
-            spots.Add(spot);
+            spots.Add(print && line.StartsWith("button:") ? spot with { Button = true } : spot);
     }
 
     void PageLayer(string kind, Page page)
