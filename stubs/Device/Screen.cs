@@ -365,16 +365,17 @@ sealed class Screen
 
     // ----- touch -----
 
-    /// <summary>A tap reaches the innermost view under the finger that takes taps, as Android's touch dispatch does.</summary>
+    /// <summary>A tap reaches the innermost view under the finger that takes taps, as Android's touch dispatch does, and runs each of its tap gestures for one tap.</summary>
     void TapAt(Element element)
     {
         for (var e = element; e != null && e is not Page; e = e.Parent)
         {
             if (e is VisualElement { IsEnabled: false })
                 return;
-            if (Tappable(e) is { } tap)
+            if (Tappable(e) != null)
             {
-                sendTapped.Invoke(tap, [e, null]);
+                foreach (var tap in ((View)e).GestureRecognizers.OfType<TapGestureRecognizer>().Where(t => t.NumberOfTapsRequired <= 1).ToList())
+                    sendTapped.Invoke(tap, [e, null]);
                 return;
             }
             if (items.TryGetValue(e, out var item))
