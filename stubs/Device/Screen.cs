@@ -127,7 +127,7 @@ sealed class Screen
                     Line(null, new Spot(tappable, part, null, () => TapAt(tappable), null), print: false);
                 return;
             case ImageButton image:
-                Line($"button: [{Source(image.Source)}]{Off(image)}{IdOf(image)}", new Spot(image, null, id, () => Click(image), null));
+                Line($"button: [{Source(image.Source)}]{Off(image)}{IdOf(image)}", new Spot(image, $"[{Source(image.Source)}]", id, () => Click(image), null));
                 return;
             case RadioButton radio:
                 var content = radio.Content is View v ? Texts(v) : radio.Content?.ToString();
