@@ -285,7 +285,8 @@ public sealed class Phone : IDisposable
             ?? list.FirstOrDefault(s => string.Equals(s.Text?.Trim(), target, StringComparison.OrdinalIgnoreCase));
         if (found != null || target.Length == 0 || !loose)
             return found;
-        var containing = list.Where(s => s.Text?.Contains(target, StringComparison.OrdinalIgnoreCase) == true).ToList();
+        // An image's file name ([file]) is not text a person sees: it is aimed at whole.
+        var containing = list.Where(s => s.Element is not (Image or ImageButton) && s.Text?.Contains(target, StringComparison.OrdinalIgnoreCase) == true).ToList();
         // A list item and the one label it shows carry the same text: one text on screen.
         return containing.Select(s => s.Text).Distinct().Count() == 1 ? containing[0] : null;
     }
