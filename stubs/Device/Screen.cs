@@ -11,8 +11,8 @@ using SkiaSharp.Views.Maui.Controls;
 
 namespace DeviceStandIn;
 
-/// <summary>One thing on screen a person can aim at: by its AutomationId or by its text.</summary>
-sealed record Spot(Element Element, string Text, string Id, Action Tap, Action<string> Type, Action<double> Drag = null);
+/// <summary>One thing on screen a person can aim at: by its AutomationId or by its text (a button shown also by its place).</summary>
+sealed record Spot(Element Element, string Text, string Id, Action Tap, Action<string> Type, Action<double> Drag = null, bool Button = false);
 
 /// <summary>One reading of the screen: its text, and the spots of the top layer (the only one a tap reaches).</summary>
 sealed class Screen
@@ -63,7 +63,7 @@ sealed class Screen
         if (print)
             text.Append(' ', indent * 2).AppendLine(line.TrimEnd());
         if (spot != null)
-            spots.Add(spot);
+            spots.Add(print && line.StartsWith("button:") ? spot with { Button = true } : spot);
     }
 
     void PageLayer(string kind, Page page)
@@ -127,7 +127,7 @@ sealed class Screen
                     Line(null, new Spot(tappable, part, null, () => TapAt(tappable), null), print: false);
                 return;
             case ImageButton image:
-                Line($"button: [{Source(image.Source)}]{Off(image)}{IdOf(image)}", new Spot(image, null, id, () => Click(image), null));
+                Line($"button: [{Source(image.Source)}]{Off(image)}{IdOf(image)}", new Spot(image, $"[{Source(image.Source)}]", id, () => Click(image), null));
                 return;
             case RadioButton radio:
                 var content = radio.Content is View v ? Texts(v) : radio.Content?.ToString();
@@ -365,16 +365,17 @@ sealed class Screen
 
     // ----- touch -----
 
-    /// <summary>A tap reaches the innermost view under the finger that takes taps, as Android's touch dispatch does.</summary>
+    /// <summary>A tap reaches the innermost view under the finger that takes taps, as Android's touch dispatch does, and runs each of its tap gestures for one tap.</summary>
     void TapAt(Element element)
     {
         for (var e = element; e != null && e is not Page; e = e.Parent)
         {
             if (e is VisualElement { IsEnabled: false })
                 return;
-            if (Tappable(e) is { } tap)
+            if (Tappable(e) != null)
             {
-                sendTapped.Invoke(tap, [e, null]);
+                foreach (var tap in ((View)e).GestureRecognizers.OfType<TapGestureRecognizer>().Where(t => t.NumberOfTapsRequired <= 1).ToList())
+                    sendTapped.Invoke(tap, [e, null]);
                 return;
             }
             if (items.TryGetValue(e, out var item))
