@@ -4,8 +4,8 @@ using Lanmerix.Mobile.UI.Model;
 namespace Lanmerix.Mobile.UI.Core.Controls;
 
 /// <summary>
-/// The tab host shown after login, its tabs along the bottom. The router leaves a tab page's
-/// appearing to its host: the tab on show appears with the host and on each change of tab.
+/// The tab host shown after login, its tabs along the bottom. The router leaves the appearing of the
+/// tabs marked IsTabPage to their host: such a tab on show appears with the host and on each change of tab.
 /// </summary>
 public class BottomBarPage : TabbedPage
 {
@@ -31,5 +31,5 @@ public class BottomBarPage : TabbedPage
             CurrentTabAppearing();
     }
 
-    private void CurrentTabAppearing() => (CurrentPage?.BindingContext as IPageViewModel)?.OnAppearingAsync().LogIfFaulted();
+    private void CurrentTabAppearing() => (CurrentPage is LanmerixContentPageBase { IsTabPage: true } tab ? tab.BindingContext as IPageViewModel : null)?.OnAppearingAsync().LogIfFaulted();
 }
