@@ -29,6 +29,8 @@ public class ApiState
     public IApiResult<bool> CanSetupPromiseToPay { get; set; } = Success(true);
     // The card starts frozen; PutCardRestriction keeps what the app sets.
     public IApiResult<CardControl> CardRestriction { get; set; } = Success(new CardControl { CardRestricted = true });
+    // A card its issuer checks (3-D Secure) with no device-data page: the answer to a card payment of £3.33.
+    public IApiResult<CheckVersionResponse> CheckVersionEnrolled { get; set; } = Success(new CheckVersionResponse { Enrolled = true });
     public IApiResult<CheckVersionResponse> CheckVersionResponse { get; set; } = Success(new CheckVersionResponse());
     public IApiResult<CliPreferences> Cli { get; set; } = Success(new CliPreferences());
     public IApiResult<bool> CliPostOrPut { get; set; } = Success(true);

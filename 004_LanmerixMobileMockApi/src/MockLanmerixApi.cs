@@ -457,7 +457,8 @@ public class MockLanmerixApi : MockApi, ILanmerixApi
 
     public Task<IApiResult<CheckVersionResponse>> Check3dsVersion(string productId, PaymentParams input)
     {
-        return Result(State.CheckVersionResponse);
+        // A payment of £3.33 asks for the issuer's check, as makeme=fail asks for a consent's error.
+        return Result(input.PaymentAmount == 333 ? State.CheckVersionEnrolled : State.CheckVersionResponse);
     }
 
     public Task<IApiResult<CheckVersionResponse>> Check3dsVersion(PaymentParams input)

@@ -46,7 +46,8 @@ public class InitiatePaymentViewModel : PaymentWizardViewModel
             var response = await Api.InitiatePayment3ds2(ProductId, InitiatePayment).TryGetResult();
             if (string.IsNullOrEmpty(response.AcsUrl))
             {
-                await ShowOutcome(response.Outcome);
+                // Not awaited: the router, still opening this page, opens the queued outcome next.
+                ShowOutcome(response.Outcome).LogIfFaulted();
                 return;
             }
 
@@ -108,16 +109,16 @@ public class InitiatePaymentViewModel : PaymentWizardViewModel
             case "Success":
             case "Authorised":
                 return IsNewPaymentJourney && FeatureExtension.IsEnabled(Feature.PaymentJourneyNew)
-                    ? ShowPage<PaymentSuccessViewModel>(vm =>
+                    ? ShowPage(OpenViewMessage.ForQueue<PaymentSuccessViewModel>(vm =>
                     {
                         vm.PaymentAmount = PaymentAmount;
                         vm.IsPayByBankPayment = IsPaybyBankPayment;
-                    })
-                    : ShowPage<PaymentReceivedViewModel>(vm => vm.PaymentAmount = PaymentAmount);
+                    }))
+                    : ShowPage(OpenViewMessage.ForQueue<PaymentReceivedViewModel>(vm => vm.PaymentAmount = PaymentAmount));
             case "Declined":
-                return ShowPage<PaymentDeclinedViewModel>(vm => vm.PaymentAmount = PaymentAmount);
+                return ShowPage(OpenViewMessage.ForQueue<PaymentDeclinedViewModel>(vm => vm.PaymentAmount = PaymentAmount));
             default:
-                return RaiseError();
+                return ShowPage(OpenViewMessage.ForQueue<PaymentErrorViewModel>());
         }
     }
 }

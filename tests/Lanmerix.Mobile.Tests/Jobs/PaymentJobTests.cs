@@ -16,6 +16,18 @@ public class PaymentJobTests
         Assert.Contains("Payment of £10.00 received", screen);
     }
 
+    [Fact]
+    public void A_card_payment_the_issuer_checks_ends_on_the_payment_made()
+    {
+        using var phone = Phone.Registered();
+
+        // The mock's issuer checks a payment of £3.33 (3-D Secure, no device-data page).
+        var screen = phone.Run([.. Account(6), "tap More", "tap Statements", "tap Make a payment", "tap Pay by debit card [2]", "tap Custom amount",
+            "type £0.00 3.33", "tap PaymentOtherContinue", "tap Continue", "tap Card ending 5321"]);
+
+        Assert.Contains("== page: PaymentSuccessPage ==\nlabel: Payment made:\nlabel: £3.33", screen);
+    }
+
     [Theory]
     [InlineData("SUCCESS", "Payment of £1.00 received")]
     [InlineData("DECLINED", "Your payment of £1.00 was declined")]
