@@ -71,11 +71,20 @@ namespace Lanmerix.Mobile.UI.Model.ContactDetails
         public ICommand AddOrEditEmailAddressCommand => EditCommand<ContactDetailsEditEmailViewModel>("EditEmailAddressButton");
 
         /// <summary>
-        /// Starts the change of address, which needs to know whether a card was issued recently.
+        /// Starts the change of address, which needs the current address and whether a card was issued recently.
         /// </summary>
         public ICommand EditAddressCommand => new LockingAsyncCommand(_ => Task.WhenAll(
             ShowPage<TemporaryAddressViewModel>(x =>
             {
+                x.HouseName = ContactDetails.HouseName;
+                x.HouseNumber = ContactDetails.HouseNumber;
+                x.AddressLine1 = ContactDetails.AddressLine1;
+                x.AddressLine2 = ContactDetails.AddressLine2;
+                x.AddressLine3 = ContactDetails.AddressLine3;
+                x.AddressLine4 = ContactDetails.AddressLine4;
+                x.City = ContactDetails.City;
+                x.County = ContactDetails.County;
+                x.Postcode = ContactDetails.Postcode;
                 x.CardIssuedRecently = ContactDetails.CardIssuedRecently;
                 x.DateCardIssued = ContactDetails.CardIssuedDate;
             }),
