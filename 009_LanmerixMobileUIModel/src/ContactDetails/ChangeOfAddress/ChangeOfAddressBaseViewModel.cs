@@ -33,6 +33,8 @@ public abstract class ChangeOfAddressBaseViewModel : PageViewModelBase, IHasAddr
     public bool CardIssuedRecently { get; set; }
     public DateTime? DateCardIssued { get; set; }
 
+    public string PageTitle => Strings.COAPageTitle;
+
     public string MICategory => "ChangeOfAddress";
 
     /// <summary>
