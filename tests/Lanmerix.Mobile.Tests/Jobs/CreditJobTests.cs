@@ -15,7 +15,7 @@ public class CreditJobTests
         // The wheels are dragged one row (54) per choice: Full-time; Neither, then the parents pay; one dependent.
         var screen = phone.Run([.. Phone.LogIn("11118"), "tap CreditLimitIncreaseButton", "tap Continue", "tap I understand",
             "drag EmploymentStatus -54", "tap Next", "type Enter amount 2000", "tap Next", "drag RentMortgage -162", "tap Next",
-            "drag ZeroRentReason -54", "tap Next", "type Enter amount 400", "tap NextButton", "drag NoOfDependents -108", "tap Next",
+            "drag ZeroRentReason -54", "tap Next", "tap Enter a total", "type Enter amount 400", "tap NextButton", "drag NoOfDependents -108", "tap Next",
             "tap TotalMonthlyIncomeRow", "type Enter amount 2500", "tap Next", "tap Submit"]);
 
         Assert.Contains("Total monthly income: | £2,500.00", After(phone, "tap Next"));

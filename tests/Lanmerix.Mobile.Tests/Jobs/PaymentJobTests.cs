@@ -22,8 +22,8 @@ public class PaymentJobTests
         using var phone = Phone.Registered();
 
         // The mock's issuer checks a payment of £3.33 (3-D Secure, no device-data page).
-        var screen = phone.Run([.. Account(6), "tap More", "tap Statements", "tap Make a payment", "tap Pay by debit card [2]", "tap Custom amount",
-            "type £0.00 3.33", "tap PaymentOtherContinue", "tap Continue", "tap Card ending 5321"]);
+        var screen = phone.Run([.. Account(6), "tap More", "tap Statements", "tap Make a payment", "tap Pay by debit card [2]",
+            "tap Continue with debit card", "tap Custom amount", "type £0.00 3.33", "tap PaymentOtherContinue", "tap Continue", "tap Card ending 5321"]);
 
         Assert.Contains("== page: PaymentSuccessPage ==\nlabel: Payment made:\nlabel: £3.33", screen);
     }
