@@ -58,7 +58,7 @@ public class ApiState
     public IApiResult<PaymentFormRequest> PaymentFormDetails { get; set; } = Success<PaymentFormRequest>(new DefaultPaymentFormRequest());
     public IApiResult<IEnumerable<Transaction>> PendingTransactions { get; set; } = Success(new List<Transaction>());
     // Popups still to show; DidShowPopup removes a name, so later calls no longer list it.
-    public List<string> PopupNames { get; set; } = new List<string>();
+    public List<string> PopupNames { get; set; } = new List<string> { "SnoopPopup" };
     public IApiResult<PopupsToBeShownResponse> PopupsToBeShown => Success(new PopupsToBeShownResponse { PopupNames = PopupNames.ToArray() });
     public IApiResult<bool> PostChangeOfAddress { get; set; } = Success(true);
     public IApiResult<ProductCreditCardAssociations> PostCreditCardAssociation { get; set; } = Success<ProductCreditCardAssociations>(new DefaultProductCreditCardAssociations());

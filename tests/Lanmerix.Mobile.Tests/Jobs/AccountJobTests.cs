@@ -64,7 +64,7 @@ public class AccountJobTests
     {
         using var phone = Phone.Registered();
 
-        var screen = phone.Run([.. Overview(account), "tap Transactions", $"tap {row}"]);
+        var screen = phone.Run([.. Overview(account), "tap Transactions", "tap Remind me later", $"tap {row}"]);
 
         Assert.Contains(group, phone.Transcript);
         Assert.Contains("TransactionDetailPage", screen);
