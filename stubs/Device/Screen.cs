@@ -372,9 +372,9 @@ sealed class Screen
         {
             if (e is VisualElement { IsEnabled: false })
                 return;
-            if (Tappable(e) != null)
+            if (Tappable(e) is { } taps)
             {
-                foreach (var tap in ((View)e).GestureRecognizers.OfType<TapGestureRecognizer>().Where(t => t.NumberOfTapsRequired <= 1).ToList())
+                foreach (var tap in taps)
                     sendTapped.Invoke(tap, [e, null]);
                 return;
             }
@@ -394,8 +394,9 @@ sealed class Screen
         return false;
     }
 
-    static TapGestureRecognizer Tappable(Element element) =>
-        (element as View)?.GestureRecognizers.OfType<TapGestureRecognizer>().FirstOrDefault(t => t.NumberOfTapsRequired <= 1);
+    /// <summary>The view's gestures that one tap runs; null when it takes no taps.</summary>
+    static TapGestureRecognizer[] Tappable(Element element) =>
+        (element as View)?.GestureRecognizers.OfType<TapGestureRecognizer>().Where(t => t.NumberOfTapsRequired <= 1).ToArray() is { Length: > 0 } taps ? taps : null;
 
     /// <summary>A button's touch: the finger down, then lifted.</summary>
     static void Click(VisualElement button)
