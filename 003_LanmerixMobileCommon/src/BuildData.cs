@@ -53,6 +53,7 @@ namespace Lanmerix.Mobile.Common
             where TBuildDataJson : BuildDataJson<TBuildDataConstants>
             where TBuildDataConstants : BuildConstantsData
         {
+            SetDebugResourceName();
             // Any failure is logged and swallowed, leaving the instance unset so a later Instance
             // read throws.
             try
