@@ -52,6 +52,9 @@ namespace Lanmerix.Mobile.Common
                 await Task.Delay(this.DELAY_STEP);
             }
 
+            if (token.IsCancellationRequested)
+                return;
+
             RaiseBecameInactive();
         }
 
