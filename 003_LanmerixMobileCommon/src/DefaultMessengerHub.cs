@@ -34,9 +34,9 @@ namespace Lanmerix.Mobile.Common
             var type = typeof(T);
             if (_subscriptions.ContainsKey(type))
             {
-                // The handler list is walked directly, so a handler that subscribes or
-                // unsubscribes the same type while a broadcast runs will throw.
-                var handlers = (List<Func<T, Task>>) _subscriptions[type];
+                // A copy of the handler list is walked, so a handler that subscribes or
+                // unsubscribes the same type while a broadcast runs does not change this broadcast.
+                var handlers = ((List<Func<T, Task>>) _subscriptions[type]).ToArray();
 
                 foreach (var handler in handlers)
                 {
@@ -51,7 +51,7 @@ namespace Lanmerix.Mobile.Common
             var type = typeof(T);
             if (_subscriptions.ContainsKey(type))
             {
-                var handlers = (IEnumerable<Func<T, Task>>)_subscriptions[type];
+                var handlers = ((List<Func<T, Task>>)_subscriptions[type]).ToArray();
 
                 // All handlers start in order and then run concurrently. The call completes when
                 // every handler has finished.
