@@ -25,8 +25,8 @@ public static class TimeFormatter
         else
         {
             // The suffix is inserted after the day digits, e.g. "5 March @ " becomes "5th March @
-            // ". It is chosen from the unconverted day.
-            builder.Append(local.ToString("d MMMM @ ").Insert(dateTime.Day < 10 ? 1 : 2, GetDaySuffix(dateTime.Day)));
+            // ". It is chosen from the local day.
+            builder.Append(local.ToString("d MMMM @ ").Insert(local.Day < 10 ? 1 : 2, GetDaySuffix(local.Day)));
         }
 
         // Gives e.g. "3:07pm". The AM/PM text comes from the current culture.
