@@ -13,7 +13,8 @@ namespace Lanmerix.Mobile.Common.Domain
         {
             Month = month;
             // Years up to 99 are two-digit and get 2000 added, so (3, 27) becomes March 2027.
-            Year = year > TwoDigitMaximum ? year : BaseYear + year;
+            // The empty date (0, 0) keeps year 0.
+            Year = (year > TwoDigitMaximum || (month == 0 && year == 0)) ? year : BaseYear + year;
         }
 
         public int Month { get; }
