@@ -32,6 +32,8 @@ namespace Lanmerix.Mobile.Common.Domain
                 return false;
 
             var digits = StringToInts(number);
+            if (digits.Any(d => d > 9))
+                return false;
 
             var digitsMinusCheck = digits.Take(digits.Count - 1).ToList();
             var check = GetCheckDigit(digitsMinusCheck);
