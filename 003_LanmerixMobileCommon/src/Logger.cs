@@ -53,9 +53,9 @@ namespace Lanmerix.Mobile.Common
             {
                 if (t.Exception != null)
                 {
-                    // A failing Crit logs through this same path, so a logger that always throws
-                    // can loop.
-                    Logger.Crit($"Background task failed at {callerName} in {sourceFilePath}:{sourceLineNumber}:\n\n\t{task.Exception}");
+                    // A failing Crit here is not passed back through this path, so a logger that
+                    // always throws cannot loop.
+                    currentManager.Crit($"Background task failed at {callerName} in {sourceFilePath}:{sourceLineNumber}:\n\n\t{task.Exception}");
                 }
             }, TaskContinuationOptions.OnlyOnFaulted);
         }
