@@ -47,9 +47,8 @@ internal struct ApiResult<T> : IApiResult<T>
 		this.Status = failureReason;
 		this.OriginalResponse = response;
 		this.result = default(T);
-		// HasResponse is true only when the token was already cancelled; the default token gives
-		// false, so Failure results never count as having a response.
-		this.HasResponse = cancellationToken.IsCancellationRequested;
+		// Failure and cancelled results never count as having a response.
+		this.HasResponse = false;
 		this.Error = null;
 		this.TimeStamp = DateTime.UtcNow;
 	}
@@ -74,7 +73,7 @@ internal struct ApiResult<T> : IApiResult<T>
 		new ApiResult<T>(error, response);
 
 	/// <summary>
-	/// Passing a cancelled token makes HasResponse true even though Response is default.
+	/// HasResponse stays false whether or not the passed token is cancelled.
 	/// </summary>
 	public static ApiResult<T> OperationCancel(HttpResponseMessage response = null,
 		CancellationToken cancellationToken = default) =>
