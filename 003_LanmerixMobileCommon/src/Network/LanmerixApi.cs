@@ -536,7 +536,7 @@ namespace Lanmerix.Mobile.Common.Network
             return await GetResultAsync<MoneyTransferEligibility>(endpoint, null, null, text);
         }
 
-        [APIEndpoint(APIDefinitionIdentifier.ExternalLanmerix | APIDefinitionIdentifier.UAT, "/my/productscreditcards/{productId}/bank_account_validation", true, true, true, true, 0, false)]
+        [APIEndpoint(APIDefinitionIdentifier.ExternalLanmerix | APIDefinitionIdentifier.UAT, "/my/products/creditcards/{productId}/bank_account_validation", true, true, true, true, 0, false)]
         public async Task<IApiResult<bool>> GetBankAccountValidation(string productId, AccountDetails accountDetails)
         {
             APIEndpointAttribute endpoint = GetAPIEndpointForMethod("GetBankAccountValidation", productId, accountDetails);
