@@ -417,6 +417,11 @@ namespace Lanmerix.Mobile.Common.Network
                     return ApiResult<T>.Failure(ResultStatus.NoConnection);
                 }
             }
+            catch (HttpRequestException)
+            {
+                OnRequestFailed(new RequestFailedEventArgs(ResultStatus.NoConnection));
+                return ApiResult<T>.Failure(ResultStatus.NoConnection);
+            }
             catch (OperationCanceledException)
             {
                 return ApiResult<T>.OperationCancel(new HttpResponseMessage((HttpStatusCode)418), cancellationToken);
@@ -424,14 +429,15 @@ namespace Lanmerix.Mobile.Common.Network
         }
 
         /// <summary>
-        /// A null body counts as success only when allowNullResponseIfSuccess is set; otherwise the
-        /// same body is read again as an ApiError and reported as a failure.
+        /// A null body, or any body under an error status (400 and up), counts as success only when
+        /// allowNullResponseIfSuccess is set; otherwise the same body is read again as an ApiError
+        /// and reported as a failure.
         /// </summary>
         internal async Task<ApiResult<T>> DeserialiseResponseAsync<T>(APIEndpointAttribute ep, DecodedResponse response, bool allowNullResponseIfSuccess) where T : class
         {
             T contents = await this.DeserialiseContentAsync<T>(response).ConfigureAwait(false);
 
-            if (contents is not null || allowNullResponseIfSuccess)
+            if ((contents is not null && (int)response.StatusCode < 400) || allowNullResponseIfSuccess)
             {
                 return new ApiResult<T>(response.OriginalResponse, contents);
             }
