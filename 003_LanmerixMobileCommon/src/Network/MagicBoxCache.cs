@@ -17,8 +17,8 @@ namespace Lanmerix.Mobile.Common.Network
         #region caching code
 
         /// <summary>
-        /// Keyed by the formatted endpoint path without the query string, so requests that differ
-        /// only in querystring share one cache entry.
+        /// Keyed by the formatted endpoint path without the query string; each entry holds the
+        /// response for one querystring at a time.
         /// </summary>
         Dictionary<string, EndpointCache> caches = new Dictionary<string, EndpointCache>();
 
@@ -45,7 +45,7 @@ namespace Lanmerix.Mobile.Common.Network
             {
                 // The cached HttpResponseMessage object itself is returned, so every caller
                 // receives the same instance.
-                var cachedResponse = cache.GetCachedResponse();
+                var cachedResponse = cache.GetCachedResponse(querystring);
                 if (cachedResponse is not null)
                 {
                     return cachedResponse;
@@ -55,7 +55,7 @@ namespace Lanmerix.Mobile.Common.Network
                 // Don't cache anything marked as DoNotCache
                 if (!ep.DoNotCache)
                 {
-                    cache.SetResponse(response);
+                    cache.SetResponse(response, querystring);
                 }
                 return response;
             }
@@ -96,15 +96,16 @@ namespace Lanmerix.Mobile.Common.Network
         {
             public AsyncLock Lock = new AsyncLock();
             HttpResponseMessage? response;
+            string? querystring;
             DateTimeOffset cachedTime;
 
-            public HttpResponseMessage? GetCachedResponse()
+            public HttpResponseMessage? GetCachedResponse(string? querystring)
             {
                 if (HasExpired())
                 {
                     response = null;
                 }
-                return response;
+                return querystring == this.querystring ? response : null;
             }
 
             private bool HasExpired()
@@ -114,20 +115,24 @@ namespace Lanmerix.Mobile.Common.Network
                 return (DateTimeOffset.UtcNow - cachedTime) > TimeSpan.FromMinutes(15);
             }
 
-            public void SetResponse(HttpResponseMessage? response)
+            public void SetResponse(HttpResponseMessage? response, string? querystring)
             {
                 if (ShouldCache(response))
                 {
                     this.response = response;
+                    this.querystring = querystring;
                     cachedTime = DateTimeOffset.UtcNow;
                 }
             }
 
             private static bool ShouldCache(HttpResponseMessage? message)
             {
-                // A null response dereferences here, so a failed submit must not reach
-                // SetResponse.
-                var headers = message!.Headers;
+                // A null response is never stored.
+                if (message is null)
+                {
+                    return false;
+                }
+                var headers = message.Headers;
                 if (headers is null)
                 {
                     return true;
