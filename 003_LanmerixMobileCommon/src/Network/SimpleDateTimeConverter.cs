@@ -1,6 +1,7 @@
 namespace Lanmerix.Mobile.Common.Network;
 
 using System;
+using System.Globalization;
 
 using Newtonsoft.Json;
 using Newtonsoft.Json.Converters;
@@ -16,10 +17,10 @@ public class SimpleDateTimeConverter : DateTimeConverterBase
 	/// </summary>
 	/// <param name="dt">DateTime instance.</param>
 	/// <returns>yyyy-MM-dd string.</returns>
-	private static string FormatDateTime(DateTime dt) => dt.ToString("yyyy-MM-dd");
+	private static string FormatDateTime(DateTime dt) => dt.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture);
 
 	/// <summary>
-	/// Returns a DateTimeOffset, not a DateTime, parsed with the current culture; a null token
+	/// Returns a DateTime or a DateTimeOffset to match objectType, parsed with the current culture; a null token
 	/// throws NullReferenceException.
 	/// </summary>
 	public override object ReadJson(JsonReader reader, Type objectType, object existingValue, JsonSerializer serializer)
@@ -28,6 +29,10 @@ public class SimpleDateTimeConverter : DateTimeConverterBase
 		string valueStr = reader.Value.ToString();
 		if (DateTimeOffset.TryParse(valueStr, out offset))
 		{
+			if (objectType == typeof(DateTime) || objectType == typeof(DateTime?))
+			{
+				return offset.DateTime;
+			}
 			return offset;
 		}
 		throw new ArgumentException("Value is not parsable date");
