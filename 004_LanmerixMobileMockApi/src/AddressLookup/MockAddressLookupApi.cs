@@ -37,7 +37,7 @@ namespace Lanmerix.Mobile.MockApi.AddressLookup
         public async Task<IApiResult<AddressReferenceResult>> GetAddressFromReference(string reference)
         {
             await Task.Delay(1);
-            if (!State.AddressLookupResult.IsApiResult)
+            if (!State.AddressReferenceResult.IsApiResult)
                 return MockApiResult.Error<AddressReferenceResult>();
 
             return MockApiResult.Success(State.AddressReferenceResult.Response);
