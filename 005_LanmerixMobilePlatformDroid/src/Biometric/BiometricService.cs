@@ -213,6 +213,7 @@ public class BiometricService : Common.IBiometricService
                 cts.Cancel();
 
                 cts = new CancellationTokenSource();
+                dialog.Cancelled += (_, __) => cts.Cancel();
                 await Task.Delay(500);
                 return await ScanFingerprintsImplAsync(dialog, cipher, cts);
 
@@ -226,6 +227,7 @@ public class BiometricService : Common.IBiometricService
                 cts.Cancel();
 
                 cts = new CancellationTokenSource();
+                dialog.Cancelled += (_, __) => cts.Cancel();
                 await Task.Delay(500);
                 return await ScanFingerprintsImplAsync(dialog, cipher, cts);
         }
