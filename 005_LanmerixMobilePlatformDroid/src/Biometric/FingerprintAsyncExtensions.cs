@@ -34,7 +34,7 @@ static class FingerprintAsyncExtensions
     class FingerprintCallback : AuthenticationCallback
     {
         /// <summary>
-        /// Help code 5 is reported as a cancellation instead of as help text.
+        /// Error code 5 is reported as a cancellation instead of as an error.
         /// </summary>
         const int RESULT_CANCELLED = 5;
         readonly TaskCompletionSource<DroidFingerprintResult> tcs = new TaskCompletionSource<DroidFingerprintResult>();
@@ -53,14 +53,7 @@ static class FingerprintAsyncExtensions
 
         public override void OnAuthenticationHelp(int helpMsgId, Java.Lang.ICharSequence helpString)
         {
-            if (helpMsgId == RESULT_CANCELLED)
-            {
-                tcs.TrySetResult(new FingerprintResultCancelled());
-            }
-            else
-            {
-                tcs.TrySetResult(new FingerprintResultHelp(helpMsgId, helpString));
-            }
+            tcs.TrySetResult(new FingerprintResultHelp(helpMsgId, helpString));
         }
 
         public override void OnAuthenticationFailed()
@@ -70,7 +63,14 @@ static class FingerprintAsyncExtensions
 
         public override void OnAuthenticationError(int errMsgId, Java.Lang.ICharSequence errString)
         {
-            tcs.TrySetResult(new FingerprintResultError(errMsgId, errString));
+            if (errMsgId == RESULT_CANCELLED)
+            {
+                tcs.TrySetResult(new FingerprintResultCancelled());
+            }
+            else
+            {
+                tcs.TrySetResult(new FingerprintResultError(errMsgId, errString));
+            }
         }
     }
 }
