@@ -55,7 +55,11 @@ namespace Lanmerix.Mobile.Platform.Droid.Effects
                     // A grouped container must be focusable so the screen reader stops on it as
                     // one item.
 #if ANDROID
-                    Container.Focusable = true;
+                    AView groupView = Container ?? Control;
+                    if (groupView != null)
+                    {
+                        groupView.Focusable = true;
+                    }
 #endif
                 }
 #if ANDROID
