@@ -116,9 +116,9 @@ namespace Lanmerix.Mobile.Platform.Droid.Handlers
 
         protected override void DisconnectHandler(Android.Widget.EditText platformView)
         {
-            platformView.Dispose();
-            base.DisconnectHandler(platformView);
             platformView.FocusChange -= PlatformView_FocusChange;
+            base.DisconnectHandler(platformView);
+            platformView.Dispose();
         }
 
         static void MapKeyboard(FlatEntryHandler handler, FlatEntry entry)
@@ -158,7 +158,7 @@ namespace Lanmerix.Mobile.Platform.Droid.Handlers
             {
                 editText.InputType = entry.Keyboard == Keyboard.Numeric
                     ? InputTypes.ClassNumber | InputTypes.NumberVariationPassword
-                    : InputTypes.TextVariationPassword;
+                    : InputTypes.ClassText | InputTypes.TextVariationPassword;
             }
             else if (entry.Keyboard == Keyboard.Text)
                 editText.InputType = InputTypes.ClassText | InputTypes.TextVariationNormal;
@@ -239,6 +239,9 @@ namespace Lanmerix.Mobile.Platform.Droid.Handlers
 
         static void SetPlaceholderColor(Android.Widget.EditText editText, FlatEntry entry)
         {
+            if (entry.PlaceholderColor == null)
+                return;
+
             editText.SetHintTextColor(entry.PlaceholderColor.ToPlatform());
         }
 
@@ -251,7 +254,8 @@ namespace Lanmerix.Mobile.Platform.Droid.Handlers
 
         static void SetSelectionLength(Android.Widget.EditText editText, FlatEntry entry)
         {
-            editText.SetSelection(entry.SelectionLength);
+            var selectionStart = ClampPosition(editText, editText.SelectionStart);
+            editText.SetSelection(selectionStart, ClampPosition(editText, selectionStart + entry.SelectionLength));
         }
 
         /// <summary>
