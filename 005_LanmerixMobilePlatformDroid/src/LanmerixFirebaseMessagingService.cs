@@ -30,15 +30,15 @@ public class LanmerixFirebaseMessagingService : FirebaseMessagingService
         base.OnNewToken(token);
         Log.Debug("FCM message", "Update Token received");
     }
-    // Data-only messages have no notification payload, so GetNotification returns null and
-    // notification.Title throws.
+    // Data-only messages have no notification payload, so GetNotification returns null for
+    // them.
     public override void OnMessageReceived(RemoteMessage message)
     {
         RemoteMessage.Notification notification = message.GetNotification();
-        localNotificationsService.ShowNotification(notification.Title, notification.Body, message.Data);
+        localNotificationsService.ShowNotification(notification?.Title, notification?.Body, message.Data);
         // Matching is on the English title text, so a title worded differently is shown but not
         // recorded as an activity.
-        if (notification.Title != null && notification.Title.Contains("Approve your payment request"))
+        if (notification?.Title != null && notification.Title.Contains("Approve your payment request"))
         {
             App.Services.GetService<ILanmerixApi>().PostMiActivity(new Lanmerix.Mobile.Common.Domain.Activity()
             {
