@@ -263,14 +263,16 @@ public static class MauiProgram
 
 				void TouchFunc(object sender, Android.Views.View.TouchEventArgs args)
 				{
-					// HoverExit also counts as a release, so OnReleased still runs when the
-					// pointer leaves without an Up event. This keeps the button from staying
+					// HoverExit and Cancel also count as a release, so OnReleased still runs when
+					// the gesture ends without an Up event. This keeps the button from staying
 					// pressed.
 					if (args.Event?.Action == MotionEventActions.Down)
 						button.OnPressed();
 					else if (args.Event?.Action == MotionEventActions.Up)
 						button.OnReleased();
 					else if (args.Event?.Action == MotionEventActions.HoverExit)
+						button.OnReleased();
+					else if (args.Event?.Action == MotionEventActions.Cancel)
 						button.OnReleased();
 				}
 
