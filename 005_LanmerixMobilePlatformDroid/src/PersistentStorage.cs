@@ -75,9 +75,10 @@ namespace Lanmerix.Mobile.Platform.Droid
                             string.IsNullOrEmpty(_platformService?.DeviceIdentifier) ? "NoDeviceIdentifier" : _platformService?.DeviceIdentifier);
                     }
 
-                    // An init failure reported through the callback is logged, but the method
-                    // still returns true.
+                    // An init failure reported through the callback is logged, and the method
+                    // returns false.
                     LogException(SecureStorageCallback.SecureStorageSDKExceptionVal, storageFileName, callerName: "OpenImpl");
+                    return false;
             }
                     
             }
