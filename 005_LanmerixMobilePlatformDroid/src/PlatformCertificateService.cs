@@ -44,11 +44,15 @@ namespace Lanmerix.Mobile.Platform.Droid
                 return true;
             }
 
-            if (uri.Scheme == "https" && certificates.ContainsKey(uri.Host))
+            if (uri.Scheme == "https" && certificates != null && certificates.ContainsKey(uri.Host))
             {
                 try
                 {
-                    var httpClient = new HttpClient(new System.Net.Http.HttpClientHandler());
+                    var pinnedCertificate = certificates[uri.Host];
+                    var handler = new System.Net.Http.HttpClientHandler();
+                    handler.ServerCertificateCustomValidationCallback = (request, certificate, chain, errors) =>
+                        certificate != null && certificate.GetCertHashString() == pinnedCertificate.GetCertHashString();
+                    var httpClient = new HttpClient(handler);
                     await httpClient.GetAsync(url);
                 }
                 catch (Exception)
