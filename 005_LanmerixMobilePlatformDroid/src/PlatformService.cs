@@ -82,11 +82,21 @@ namespace Lanmerix.Mobile.Platform.Droid
                     serial = "CanYouIdentifyYourself?Certainly,IdKnowMeAnywhere";
                 }
 
-                // string.GetHashCode is randomised per process in .NET, so the UUID can differ
-                // between app runs.
+                // A deterministic string hash keeps the UUID the same between app runs.
                 var uuid = new Java.Util.UUID(
-                        (long)m_szDevIDShort.GetHashCode(), ((long)serial.GetHashCode()));
+                        (long)StableHashCode(m_szDevIDShort), ((long)StableHashCode(serial)));
                 return uuid.ToString();
+            }
+        }
+
+        private static int StableHashCode(string value)
+        {
+            unchecked
+            {
+                int hash = 0;
+                foreach (var c in value)
+                    hash = hash * 31 + c;
+                return hash;
             }
         }
 
