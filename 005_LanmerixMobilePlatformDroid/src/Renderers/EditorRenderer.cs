@@ -176,8 +176,8 @@ namespace Lanmerix.Mobile.Platform.Droid.Renderers
             if (Element.MaxCharacters > -1)
             {
                 var currentFilters = Control.GetFilters();
-                var newFilters = currentFilters == null ? new System.Collections.Generic.List<IInputFilter>() : new System.Collections.Generic.List<IInputFilter>(currentFilters);
-                // Each call appends a new length filter to those already present.
+                var newFilters = currentFilters == null ? new System.Collections.Generic.List<IInputFilter>() : new System.Collections.Generic.List<IInputFilter>(currentFilters.Where(x => !(x is InputFilterLengthFilter)));
+                // Each call replaces any existing length filter with one for the current limit.
                 newFilters.Add(new InputFilterLengthFilter(Element.MaxCharacters));
                 Control.SetFilters(newFilters.ToArray());
             }
