@@ -80,7 +80,7 @@ namespace Lanmerix.Mobile.Platform.Droid.Renderers
             }
             else
             {
-                var task = new Task(async () =>
+                var task = Task.Run(async () =>
                 {
                     // On Android the URL is handed to the launcher even when CanOpenAsync reports
                     // false.
@@ -96,7 +96,6 @@ namespace Lanmerix.Mobile.Platform.Droid.Renderers
                 });
                 try
                 {
-                    task.RunSynchronously();
                     task.Wait();
                 }
                 catch (AggregateException ae)
