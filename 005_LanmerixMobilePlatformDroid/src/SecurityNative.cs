@@ -124,9 +124,9 @@ namespace Lanmerix.Mobile.Platform.Droid
 
             Array.Clear(passwordBytes, 0, passwordBytes.Length);
 
-            // A response with a null HostCode or Response returns null even when its ReturnCode is
-            // nonzero, so LastErrorCode stays 0 in that case.
-            if (responseSignature != null && responseSignature.HostCode != null && responseSignature.Response != null)
+            // A nonzero ReturnCode is reported even when HostCode or Response is null; a successful
+            // response without both values returns null.
+            if (responseSignature != null && (responseSignature.ReturnCode != 0 || (responseSignature.HostCode != null && responseSignature.Response != null)))
             {
                 if(responseSignature.ReturnCode != 0)
                 {
