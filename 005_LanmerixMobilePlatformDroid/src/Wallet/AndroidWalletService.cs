@@ -59,7 +59,7 @@ namespace Lanmerix.Mobile.Platform.Droid.Wallet
         public bool IsInitialized { get; private set; }
 
         /// <summary>
-        /// Runs once per process after success. When there is no active wallet it returns without
+        /// Runs once per process after success. When the wallet query does not succeed it returns without
         /// setting IsInitialized, so a later call tries again. Exceptions are logged and swallowed,
         /// so callers must check IsInitialized.
         /// </summary>
@@ -80,7 +80,7 @@ namespace Lanmerix.Mobile.Platform.Droid.Wallet
 
                 // No StatusChanged event is raised in this case, so subscribers keep treating the
                 // wallet as unavailable.
-                if (result == WalletInitResult.NoActiveWallet)
+                if (result != WalletInitResult.Success)
                     return;
 
                 IsInitialized = true;
