@@ -20,8 +20,10 @@ namespace Lanmerix.Mobile.UI.Core.Behaviors
         }
         private void TextChanged(object sender, TextChangedEventArgs args)
         {
-            // Every character that is not a digit is removed. The new text is assumed to be
-            // non-null.
+            // Every character that is not a digit is removed. A null new text is left as it
+            // is.
+            if (args.NewTextValue == null)
+                return;
             var cleaned = noDigitsRegex.Replace(args.NewTextValue, string.Empty);
 
             if (cleaned != args.NewTextValue)
