@@ -176,7 +176,7 @@ internal class Circle : VectorView
             // Border Colour
             var paint2 = new SKPaint
             {
-                Color = BorderColor.ToSKColor(),
+                Color = (BorderColor ?? Colors.Transparent).ToSKColor(),
                 IsAntialias = true,
                 IsStroke = true,
                 StrokeWidth = BorderThickness
