@@ -23,7 +23,7 @@ namespace Lanmerix.Mobile.UI.Core.Controls
             Padding = new Thickness(16, 0);
             Spacing = 0;
 
-            if (BackgroundColor == new Color())
+            if (BackgroundColor is null)
             {
                 BackgroundColor = Colors.White;
             }
