@@ -35,7 +35,9 @@ namespace Lanmerix.Mobile.UI.Core.Controls
 
         public static readonly BindableProperty DefaultItemProperty = BindableProperty.Create(nameof(DefaultItem), typeof(Object), typeof(InlinePicker), null, BindingMode.OneWay);
 
-        public static readonly BindableProperty SelectedItemProperty = BindableProperty.Create(nameof(SelectedItem), typeof(object), typeof(InlinePicker), null, BindingMode.TwoWay);
+        public static readonly BindableProperty SelectedItemProperty = BindableProperty.Create(nameof(SelectedItem), typeof(object), typeof(InlinePicker), null, BindingMode.TwoWay, null, (bindable, oldValue, newValue) => {
+            ((InlinePicker)bindable).OnPropertyChanged(nameof(SelectedItemTitle));
+        });
 
         public static readonly BindableProperty ConverterProperty = BindableProperty.Create(nameof(Converter), typeof(IValueConverter), typeof(InlinePicker), null, BindingMode.OneWay);
 
@@ -58,7 +60,7 @@ namespace Lanmerix.Mobile.UI.Core.Controls
             {
                 SetValue(SelectedItemProperty, value);
                 // SelectedItemTitle is computed, so its change is raised here. Values set through
-                // SetValue or a binding skip this setter.
+                // SetValue or a binding skip this setter and are raised by the property-changed callback.
                 OnPropertyChanged(nameof(SelectedItemTitle));
             }
         }
