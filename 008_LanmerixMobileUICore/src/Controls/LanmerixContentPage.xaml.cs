@@ -30,7 +30,7 @@ public partial class LanmerixContentPage : LanmerixContentPageBase
 
     public static readonly BindableProperty HasPageHeaderProperty =
         BindableProperty.Create(nameof(HasPageHeader), typeof(bool), typeof(LanmerixContentPage), true,
-            BindingMode.OneWayToSource, null, ((bindable, oldValue, newValue) =>
+            BindingMode.OneWay, null, ((bindable, oldValue, newValue) =>
             {
                 if (bindable is not LanmerixContentPage lanmerixContentPage)
                     return;
@@ -44,7 +44,7 @@ public partial class LanmerixContentPage : LanmerixContentPageBase
 
     public static readonly BindableProperty StatusBarBackgroundColorProperty =
         BindableProperty.Create(nameof(StatusBarBackgroundColor), typeof(Color), typeof(LanmerixContentPage),
-            Colors.Transparent, BindingMode.OneWayToSource, null, (bindable, oldValue, newValue) =>
+            Colors.Transparent, BindingMode.OneWay, null, (bindable, oldValue, newValue) =>
             {
                 if (bindable is not LanmerixContentPage lanmerixContentPage)
                     return;
@@ -54,7 +54,7 @@ public partial class LanmerixContentPage : LanmerixContentPageBase
 
     public static readonly BindableProperty HasBackButtonProperty =
         BindableProperty.Create(nameof(HasBackButton), typeof(bool), typeof(LanmerixContentPage), true,
-            BindingMode.OneWayToSource, null, (bindable, oldValue, newValue) =>
+            BindingMode.OneWay, null, (bindable, oldValue, newValue) =>
             {
                 if (bindable is not LanmerixContentPage lanmerixContentPage)
                     return;
@@ -137,7 +137,7 @@ public partial class LanmerixContentPage : LanmerixContentPageBase
 
     public static readonly BindableProperty PageBackgroundProperty = BindableProperty
         .Create(nameof(PageBackground), typeof(PageBackground), typeof(LanmerixContentPage), PageBackground.Default,
-            BindingMode.OneWayToSource);
+            BindingMode.OneWay);
 
     public PageBackground PageBackground
     {
