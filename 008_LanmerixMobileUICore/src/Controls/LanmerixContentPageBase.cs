@@ -22,6 +22,8 @@ namespace Lanmerix.Mobile.UI.Core.Controls
 
         public bool IsTabPage { get; set; }
 
+        private TapGestureRecognizer? tapGestureRecognizer;
+
         protected override void OnAppearing()
         {
             IsPageVisible = true;
@@ -29,9 +31,13 @@ namespace Lanmerix.Mobile.UI.Core.Controls
             // Only iOS gets the tap handler; other platforms never raise UnFocusEntry from here.
             if (Microsoft.Maui.Devices.DeviceInfo.Platform == Microsoft.Maui.Devices.DevicePlatform.iOS)
             {
-                TapGestureRecognizer tapGestureRecognizer = new();
-                tapGestureRecognizer.Tapped += (s, e) => { UnFocusEntry?.Invoke(this, EventArgs.Empty); };
-                Content.GestureRecognizers.Add(tapGestureRecognizer);
+                if (tapGestureRecognizer == null)
+                {
+                    tapGestureRecognizer = new();
+                    tapGestureRecognizer.Tapped += (s, e) => { UnFocusEntry?.Invoke(this, EventArgs.Empty); };
+                }
+                if (!Content.GestureRecognizers.Contains(tapGestureRecognizer))
+                    Content.GestureRecognizers.Add(tapGestureRecognizer);
             }
 
             // Focus is set before base.OnAppearing, so Appearing handlers run after the default
