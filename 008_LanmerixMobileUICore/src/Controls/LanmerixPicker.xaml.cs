@@ -266,10 +266,10 @@ public partial class LanmerixPicker
             case SKTouchAction.Released:
                 if (history.Count > 1)
                 {
-                    // Flick strength is the vertical gap between the two history entries, scaled
-                    // by the time between them. Only a result above 150 in magnitude counts as a
-                    // fling.
-                    var latestTouchDistance = (history[0].Point.Y - history[1].Point.Y) / 10000f *
+                    // Flick strength is the vertical gap between the two latest history entries
+                    // over the time between them, in pixels a second. Only a result above 150 in
+                    // magnitude counts as a fling.
+                    var latestTouchDistance = (history[0].Point.Y - history[1].Point.Y) * TimeSpan.TicksPerSecond /
                                               (history[0].TimeStamp - history[1].TimeStamp);
 
                     history.Clear();
