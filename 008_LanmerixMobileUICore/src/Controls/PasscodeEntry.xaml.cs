@@ -65,7 +65,12 @@ public partial class PasscodeEntry
     base.OnBindingContextChanged();
     // These handlers are added again on every binding context change, and the old view model's
     // handlers are never removed.
-    ViewModel!.OnPinError += (_, _) => ShowPinError().LogIfFaulted();
+    if (ViewModel == null)
+    {
+      keypad.BindingContext = null;
+      return;
+    }
+    ViewModel.OnPinError += (_, _) => ShowPinError().LogIfFaulted();
     ViewModel.PropertyChanged += (_, e) => HandlePropertyChangedAsync(e).LogIfFaulted();
     // The keypad binds ShowBiometricsButton and BiometricsIcon by bare property names, so it needs
     // the inner view model as its context, not the page's.
