@@ -31,11 +31,11 @@ public partial class PaymentCard : global::Lanmerix.Mobile.UI.Core.Controls.Form
 			paymentCard.VerticalOptions = LayoutOptions.Center;
 			paymentCard.Padding = new Thickness(10d);
 			paymentCard.RowSpacing = 6d;
-			// The three fixed widths are 15, 70 and 15, so 100 units in all; the icon, text and
-			// arrow columns do not grow with the card.
-			paymentCard.ColumnDefinitions.Add(new ColumnDefinition { Width = new GridLength(15d, GridUnitType.Absolute) });
-			paymentCard.ColumnDefinitions.Add(new ColumnDefinition { Width = new GridLength(70d, GridUnitType.Absolute) });
-			paymentCard.ColumnDefinitions.Add(new ColumnDefinition { Width = new GridLength(15d, GridUnitType.Absolute) });
+			// The three proportional widths are 15, 70 and 15 parts of the card's width; the icon,
+			// text and arrow columns grow with the card.
+			paymentCard.ColumnDefinitions.Add(new ColumnDefinition { Width = new GridLength(15d, GridUnitType.Star) });
+			paymentCard.ColumnDefinitions.Add(new ColumnDefinition { Width = new GridLength(70d, GridUnitType.Star) });
+			paymentCard.ColumnDefinitions.Add(new ColumnDefinition { Width = new GridLength(15d, GridUnitType.Star) });
 			paymentCard.RowDefinitions.Add(new RowDefinition { Height = GridLength.Auto });
 			paymentCard.RowDefinitions.Add(new RowDefinition { Height = GridLength.Auto });
 
