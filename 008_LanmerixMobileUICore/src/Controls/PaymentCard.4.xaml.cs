@@ -16,8 +16,8 @@ namespace Lanmerix.Mobile.UI.Core.Controls
         /// <param name="container"> Card container. </param>
         private static object LoadCardInfoContent(object item, BindableObject container)
         {
-            // Fixed column widths 15 + 80 + 5 = 100, plus two 10-unit gaps and 10 padding on each
-            // side, make the content 140 units wide; long titles must fit the 80-unit column.
+            // Proportional column widths 15 + 80 + 5 = 100 share the width left after two 10-unit
+            // gaps and 10 padding on each side; the text column takes 80 of those 100 shares.
             var grid = new Grid
             {
                 ClassId = "CardWithActionIconGrid",
@@ -28,9 +28,9 @@ namespace Lanmerix.Mobile.UI.Core.Controls
 
                 ColumnDefinitions =
                 {
-                    new ColumnDefinition { Width = new GridLength(15, GridUnitType.Absolute) },
-                    new ColumnDefinition { Width = new GridLength(80, GridUnitType.Absolute) },
-                    new ColumnDefinition { Width = new GridLength(5, GridUnitType.Absolute) }
+                    new ColumnDefinition { Width = new GridLength(15, GridUnitType.Star) },
+                    new ColumnDefinition { Width = new GridLength(80, GridUnitType.Star) },
+                    new ColumnDefinition { Width = new GridLength(5, GridUnitType.Star) }
                 },
 
                 RowDefinitions =
