@@ -77,6 +77,6 @@ public partial class PickerCell : AbstractPickerCell
         base.ShowPicker();
 
         // When the current selection equals the default, the picker is moved to its first entry.
-        if (SelectedItem.Equals(DefaultItem)) ((InlinePicker)Picker).SetSelectedIndex(0);
+        if (object.Equals(SelectedItem, DefaultItem)) ((InlinePicker)Picker).SetSelectedIndex(0);
     }
 }
