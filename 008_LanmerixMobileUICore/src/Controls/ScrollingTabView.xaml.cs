@@ -29,7 +29,7 @@ public partial class ScrollingTabView : Grid
             var view = (ScrollingTabView)bindable;
             // A change away from a null selection always rebuilds every tab. ChangeItem replaces
             // only the two affected tabs itself.
-            if (oldValue != null && view.SelectedItem == newValue)
+            if (oldValue != null && view.isChangingItem)
                 return;
 
             UpdateView(view);
@@ -97,6 +97,8 @@ public partial class ScrollingTabView : Grid
     }
 
     public EventHandler<SelectedItemChangedEventArgs> SelectedItemChanged;
+
+    private bool isChangingItem;
 
     public ScrollingTabView()
     {
@@ -188,7 +190,15 @@ public partial class ScrollingTabView : Grid
 
         // Must be set before the tabs are recreated, so ViewForItem picks the selected template
         // for newItem.
-        SelectedItem = newItem;
+        isChangingItem = true;
+        try
+        {
+            SelectedItem = newItem;
+        }
+        finally
+        {
+            isChangingItem = false;
+        }
 
         // Re-create the tabs for the old and new selections
         if (oldItem != null)
