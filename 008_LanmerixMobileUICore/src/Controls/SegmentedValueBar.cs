@@ -148,6 +148,7 @@ public class SegmentedValueBar : ContentView
         }
         Segments.Clear();
 
+        if (SegmentsSource == null) return;
         foreach (var item in SegmentsSource)
         {
             Segment segment = new()
@@ -251,8 +252,9 @@ public class SegmentedValueBar : ContentView
             Grid grid = new() { ColumnSpacing = Spacing, VerticalOptions = LayoutOptions.Fill };
             Content = grid;
 
-            // Column index follows the list index, so a skipped zero or negative segment leaves no
-            // column and later indices shift past the defined columns.
+            // Column index counts only drawn segments, so a skipped zero or negative segment leaves
+            // no column and later segments fill the defined columns in order.
+            int column = 0;
             for (int i = 0; i < Segments.Count; i++)
             {
                 var segment = Segments[i];
@@ -261,9 +263,10 @@ public class SegmentedValueBar : ContentView
                 if (segment.Value > 0)
                 {
                     grid.ColumnDefinitions.Add(new ColumnDefinition() { Width = new GridLength(segment.Value, GridUnitType.Star) });
-                    grid.RowDefinitions.Add(new RowDefinition() { Height = new GridLength(SegmentHeightRequest) });
+                    if (grid.RowDefinitions.Count == 0)
+                        grid.RowDefinitions.Add(new RowDefinition() { Height = new GridLength(SegmentHeightRequest) });
                     BoxView boxView = new() { Color = segment.Color, HeightRequest = SegmentHeightRequest, VerticalOptions = LayoutOptions.Fill };
-                    grid.Children.Add(boxView, i, 0);
+                    grid.Children.Add(boxView, column, 0);
 
                     Thickness margin = new();
                     // EndsOnly rounds only the left edge of the first segment and the right edge
@@ -277,7 +280,7 @@ public class SegmentedValueBar : ContentView
                             HeightRequest = SegmentHeightRequest,
                             WidthRequest = SegmentHeightRequest,
                             HorizontalOptions = LayoutOptions.Start
-                        }, i, 0);
+                        }, column, 0);
                         // The margin pulls the square box in by the cap's radius so its corner
                         // stays hidden under the round cap, which spans the full height.
                         margin.Left = cornerRadius;
@@ -294,11 +297,12 @@ public class SegmentedValueBar : ContentView
                             HeightRequest = SegmentHeightRequest,
                             WidthRequest = SegmentHeightRequest,
                             HorizontalOptions = LayoutOptions.End
-                        }, i, 0);
+                        }, column, 0);
                         margin.Right = cornerRadius;
                     }
 
                     boxView.Margin = margin;
+                    column++;
 
                 }
             }
@@ -309,8 +313,8 @@ public class SegmentedValueBar : ContentView
             // e.g. 30 gives columns 30* and 70*.
             Grid grid = new();
             grid.ColumnDefinitions.Add(new ColumnDefinition() { Width = new GridLength(Segments[0].Value, GridUnitType.Star) });
-            // Values above 100 give a negative star width here.
-            grid.ColumnDefinitions.Add(new ColumnDefinition() { Width = new GridLength(100 - Segments[0].Value, GridUnitType.Star) });
+            // Values above 100 leave this second column at zero width.
+            grid.ColumnDefinitions.Add(new ColumnDefinition() { Width = new GridLength(Math.Max(0, 100 - Segments[0].Value), GridUnitType.Star) });
             grid.Children.Add(new RoundedContentView() { BackgroundColor = Segments[0].Color, BorderRadius = new(cornerRadius), HeightRequest = SegmentHeightRequest, WidthRequest = 10, HorizontalOptions = LayoutOptions.Fill }, 0, 0);
             Content = grid;
         }
