@@ -43,6 +43,7 @@ namespace Lanmerix.Mobile.UI.Core.Controls
         }
 
         private async Task HandleNavigatedAsync(string url) {
+            bool ignoreForm = IgnoreForm;
             int found = 0;
             foreach (string ff in formFields)
             {
@@ -75,7 +76,7 @@ namespace Lanmerix.Mobile.UI.Core.Controls
             // it also blocks further navigation.
             if (found == formFields.Length)
             {
-                if (!IgnoreForm) {
+                if (!ignoreForm) {
                     this.DenyAllNavigation = true;
                     FormFieldsFound?.Invoke(this, EventArgs.Empty);
                 }
