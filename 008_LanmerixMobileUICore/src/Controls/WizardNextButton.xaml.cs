@@ -8,6 +8,7 @@ public partial class WizardNextButton : LanmerixButton
     public WizardNextButton()
     {
         InitializeComponent();
+        UpdateText();
     }
 
     #region BindableProperties
