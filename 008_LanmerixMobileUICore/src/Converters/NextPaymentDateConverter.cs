@@ -17,10 +17,10 @@ namespace Lanmerix.Mobile.UI.Core.Converters
 				return " ";
 			}
 
-			// Both dates are compared in UTC, so near midnight "due today" can differ from the
-			// device's local calendar day.
-			var offsetMonth = value.ToUniversalTime().Date;
-			var systemMonth = DateTimeOffset.UtcNow.Date;
+			// The due date keeps its own calendar day and is compared with the device's local
+			// calendar day.
+			var offsetMonth = value.Date;
+			var systemMonth = DateTimeOffset.Now.Date;
 
 			if (offsetMonth == systemMonth)
 			{
