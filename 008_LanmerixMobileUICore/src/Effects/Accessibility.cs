@@ -49,7 +49,7 @@ namespace Lanmerix.Mobile.UI.Core.Effects
         {
             // Both properties are read here, so changing either one re-checks the effect. Non-View
             // objects are ignored.
-            CheckAddEffect<View, Accessibility>(bindable as View, accessibility, () => (AccessibilityGroup)bindable.GetValue(GroupProperty) != AccessibilityGroup.None || (int)bindable.GetValue(IndexProperty) != int.MaxValue);
+            CheckAddEffect<View, Accessibility>(bindable as View, new Accessibility(), () => (AccessibilityGroup)bindable.GetValue(GroupProperty) != AccessibilityGroup.None || (int)bindable.GetValue(IndexProperty) != int.MaxValue);
         }
     }
 }
