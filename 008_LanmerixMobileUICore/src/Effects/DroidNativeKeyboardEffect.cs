@@ -30,7 +30,7 @@ namespace Lanmerix.Mobile.UI.Core.Effects
         private static void OnMatchHeightChanged(BindableObject bindable, object oldValue, object newValue)
         {
             // Objects that are not VisualElement instances are ignored.
-            CheckAddEffect<VisualElement, DroidNativeKeyboardEffect>(bindable as VisualElement, droidNativeKeyboardEffect, () => (bool)newValue);
+            CheckAddEffect<VisualElement, DroidNativeKeyboardEffect>(bindable as VisualElement, new DroidNativeKeyboardEffect(), () => (bool)newValue);
         }
     }
 }
