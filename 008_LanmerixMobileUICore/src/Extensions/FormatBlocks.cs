@@ -8,7 +8,7 @@ namespace Lanmerix.Mobile.UI.Core.Extensions
 {
     /// <summary>
     /// Applying this block twice restores a color-less span. When the span already has this color,
-    /// it gets a default-constructed Color.
+    /// its color is cleared.
     /// </summary>
     public class ForegroundColorBlock : IFormatBlock
     {
@@ -20,7 +20,7 @@ namespace Lanmerix.Mobile.UI.Core.Extensions
         {
             if(Equals(span.TextColor, _blockColor))
             {
-                span.TextColor = new Color();
+                span.TextColor = null!;
             }
             else
             {
