@@ -33,7 +33,7 @@ namespace Lanmerix.Mobile.UI.Core.Extensions
                     throw new FileNotFoundException("Resource not found: " + resource);
 
                 using (var reader = new StreamReader(stream))
-                    return reader.ReadToEndAsync();
+                    return Task.FromResult(reader.ReadToEnd());
             }
         }
     }
