@@ -42,8 +42,8 @@ public partial class InteractiveFaqWebPage : LanmerixContentPage
             // cancelled.
             if (e.Url.StartsWith("tel") || e.Url.StartsWith("mailto"))
             {
-                await Launcher.OpenAsync(e.Url);
                 e.Cancel = true;
+                await Launcher.OpenAsync(e.Url);
             }
         };
     }
@@ -54,6 +54,7 @@ public partial class InteractiveFaqWebPage : LanmerixContentPage
 
         // Each change of binding context adds another handler, and nothing removes the earlier
         // ones.
+        if (ViewModel != null)
         ViewModel.PropertyChanged += async (sender, e) =>
         {
             if (e.PropertyName == nameof(ViewModel.RedirectURI))
