@@ -99,6 +99,8 @@ namespace Lanmerix.Mobile.UI.Core
 			Logger.LogIfFaulted(LoadContentAsync(), nameof(OnBindingContextChanged));
 			// Lets Section and SectionsToHide change after loading; each change re-applies hiding
 			// and scrolling to the current content.
+			if (ViewModel == null)
+				return;
 			ViewModel.PropertyChanged += (sender, e) =>
 			{
 				if (e.PropertyName == nameof(LocalWebViewModel.Section) || e.PropertyName == nameof(LocalWebViewModel.SectionsToHide))
