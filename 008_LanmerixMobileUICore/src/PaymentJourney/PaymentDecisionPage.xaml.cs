@@ -22,7 +22,7 @@ public partial class PaymentDecisionPage : LanmerixContentPage
         
         // If Custom is still chosen but no amount was entered, drop the choice so Continue stays
         // locked.
-        if (ViewModel.CustomAmountText == "Enter amount")
+        if (ViewModel?.CustomAmountText == "Enter amount")
         {
             if(ViewModel?.ChosenPaymentType == ChosenPaymentType.CustomAmount.ToString())
             {
@@ -30,7 +30,7 @@ public partial class PaymentDecisionPage : LanmerixContentPage
             }
         }
         
-        if(string.IsNullOrEmpty(ViewModel?.CustomAmountText))
+        if(ViewModel != null && string.IsNullOrEmpty(ViewModel.CustomAmountText))
             ViewModel.CustomAmountText = "Enter amount";
 
         // UnSelectAll clears the highlight, CanContinue and the custom text. Re-raising
@@ -40,6 +40,8 @@ public partial class PaymentDecisionPage : LanmerixContentPage
         if (!string.IsNullOrEmpty(ViewModel?.ChosenPaymentType))
         {
             ViewModel.TgiggerPropChanged(nameof(ViewModel.ChosenPaymentType));
+            if (ViewModel.ChosenPaymentType == ChosenPaymentType.CustomAmount.ToString())
+                ViewModel.TgiggerPropChanged(nameof(ViewModel.CustomAmount));
             ViewModel.TgiggerPropChanged(nameof(ViewModel.MinAdditionalPlusAmount));
         }
     }
@@ -47,6 +49,7 @@ public partial class PaymentDecisionPage : LanmerixContentPage
     protected override void OnBindingContextChanged()
     {
         base.OnBindingContextChanged();
+        if (ViewModel == null) return;
         ViewModel.PropertyChanged += (sender, e) =>
         {
             if (e.PropertyName == nameof(ViewModel.StatementBalanceEnabled))
