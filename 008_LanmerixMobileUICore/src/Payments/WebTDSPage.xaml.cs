@@ -12,6 +12,8 @@ public partial class WebTDSPage : LanmerixContentPage
     /// </summary>
     private PaymentTDSViewModel ViewModel => (PaymentTDSViewModel)BindingContext;
 
+    private bool webViewHandlersAdded;
+
     public WebTDSPage()
     {
         InitializeComponent();
@@ -20,6 +22,11 @@ public partial class WebTDSPage : LanmerixContentPage
     protected override void OnBindingContextChanged()
     {
         base.OnBindingContextChanged();
+
+        if (BindingContext == null)
+        {
+            return;
+        }
 
         ViewModel.PropertyChanged += (sender, e) =>
         {
@@ -33,9 +40,13 @@ public partial class WebTDSPage : LanmerixContentPage
             }
         };
 
-        webView.FormFieldDiscovered += (sender, e) => ViewModel.StoreFormValue(e.FormName, e.FormValue);
-        webView.FormFieldsFound += WebView_FormFieldsFound;
-        webView.UnableToCompleteTDS += WebView_TDS_UnableToComplete;
+        if (!webViewHandlersAdded)
+        {
+            webViewHandlersAdded = true;
+            webView.FormFieldDiscovered += (sender, e) => ViewModel.StoreFormValue(e.FormName, e.FormValue);
+            webView.FormFieldsFound += WebView_FormFieldsFound;
+            webView.UnableToCompleteTDS += WebView_TDS_UnableToComplete;
+        }
         // Values set before these subscriptions raise no PropertyChanged, so the view is loaded
         // once here.
         UpdateWebView();
