@@ -416,7 +416,7 @@ public class DefaultRouter : Router
     private async Task OpenPage(NavigationPage containerPage, Page nextPage, HistoryAction historyAction)
     {
         nextPage.SetValue(NavigationPage.HasBackButtonProperty, false);
-        var currentPage = this.FindCurrentPage();
+        var currentPage = this.VisiblePage;
         // Opening a page of the same type as the visible one pushes nothing; the visible page only
         // takes the new view model, and the history action is not applied.
         if (currentPage?.GetType() != nextPage?.GetType())
