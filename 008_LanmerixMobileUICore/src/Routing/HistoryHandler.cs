@@ -60,8 +60,8 @@ namespace Lanmerix.Mobile.UI.Core.Routing
         }
 
         /// <summary>
-        /// The first listed type found anywhere in the stack wins, even if a later listed type sits
-        /// nearer the top.
+        /// The first listed type found anywhere below the top page wins, even if a later listed type
+        /// sits nearer the top.
         /// </summary>
         private static void ClearToPage(INavigation navigation,
                                         IReadOnlyList<Page> stack,
@@ -70,14 +70,14 @@ namespace Lanmerix.Mobile.UI.Core.Routing
             Type typeToFind = null;
             foreach (Type type in pageTypes)
             {
-                if (stack.Any(p => p.GetType() == type))
+                if (stack.Reverse().Skip(1).Any(p => p.GetType() == type))
                 {
                     typeToFind = type;
                     break;
                 }
             }
 
-            // If no listed type is in the stack, the history is left untouched rather than
+            // If no listed type is below the top page, the history is left untouched rather than
             // cleared.
             if (typeToFind == null)
             {
