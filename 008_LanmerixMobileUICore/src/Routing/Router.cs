@@ -123,19 +123,18 @@ namespace Lanmerix.Mobile.UI.Core.Routing
 
                     Type viewType = message?.ViewType;
 
-                    // The method returns here without dequeuing, so the message stays at the head
-                    // of the queue.
+                    // The message is dequeued here, so it does not stay at the head of the queue.
                     if (viewType is null)
                     {
                         await _messenger.BroadcastAsync(
                             FirebaseAnalyticsRouterFailureMessage.Create(message, RootPage));
-                        return;
+                        _viewQueue.TryDequeue(out OpenViewMessage _);
+                        continue;
                     }
-
-                    RouteHandler handler = GetRouteHandler(viewType);
 
                     try
                     {
+                        RouteHandler handler = GetRouteHandler(viewType);
                         await handler(viewType, message);
                         continue;
                     }
