@@ -28,7 +28,6 @@ public class AffordabilitySummaryTotalViewModel : AffordabilityViewModelBase {
     
     public ICommand SubmitCommand => new LockingAsyncCommand(
         _ => Task.WhenAll(SubmitData(),
-            Messenger.BroadcastAsync(OpenViewMessage.For<AffordabilityOutcomeViewModel>()),
             Messenger.BroadcastAsync(new TrackEventMessage("UIAction", "AffordabilitySummaryTotalSubmitButton")),
             PostMiActivity(AutoTrackedScreenName, "SubmitButton", "Click")
         )
@@ -109,7 +108,13 @@ public class AffordabilitySummaryTotalViewModel : AffordabilityViewModelBase {
             Dependents = CalculateDependents()
         };
         
-        await TryRequestWithLoadingProgress(Api, async () => await Api.PostIncomeAndExpenditure(details));
+        // The outcome screen opens only once the answers are saved. A failed post stops before it,
+        // and the error screen's retry posts again.
+        await TryRequestWithLoadingProgress(Api, async () =>
+        {
+            await Api.PostIncomeAndExpenditure(details).TryGetResult();
+            await Messenger.BroadcastAsync(OpenViewMessage.For<AffordabilityOutcomeViewModel>());
+        });
     }
 
     /// <summary>
