@@ -270,10 +270,10 @@ public abstract class AffordabilityViewModelBase : PageViewModelBase
     /// </summary>
     public void CopyProperties(AffordabilityViewModelBase source, ReturnPage returnPage = ReturnPage.None)
     {
-        // The Stack(IEnumerable) constructor enumerates from the top down, and each item is pushed
-        // in turn. This leaves the copy in reverse order compared with the source. The order only
+        // The Stack(IEnumerable) constructor pushes each item in turn, so the source is enumerated
+        // bottom up to keep the copy in the same order as the source. The order only
         // matters once the stack holds more than one entry.
-        NavigationStack = new Stack<ReturnPage>(source.NavigationStack);
+        NavigationStack = new Stack<ReturnPage>(source.NavigationStack.Reverse());
 
         if (returnPage != ReturnPage.None) 
             NavigationStack.Push(returnPage);
