@@ -42,14 +42,17 @@ namespace Lanmerix.Mobile.UI.Model
             _lanmerixApi = api;
             // The subscription is made in the constructor, so updates broadcast by any screen
             // refresh both the bound properties and the cached details. That includes the
-            // broadcast sent from InitAsync. The handler writes into _contactDetails, so InitAsync
-            // must have set it first.
+            // broadcast sent from InitAsync. The handler writes into _contactDetails only once
+            // InitAsync has set it.
             Messenger.Subscribe<NmaPopUpData>(x =>
             {
                 MobileNumber = x.MobileNumber;
                 EmailAddress = x.Email;
-                _contactDetails.MobileNumber = x.MobileNumber;
-                _contactDetails.EmailAddress = x.Email;
+                if (_contactDetails != null)
+                {
+                    _contactDetails.MobileNumber = x.MobileNumber;
+                    _contactDetails.EmailAddress = x.Email;
+                }
             });
         }
 
