@@ -131,14 +131,20 @@ namespace Lanmerix.Mobile.UI.Model
             await TryRequestWithLoadingProgress(Api, async () =>
             {
                 PaymentProcessing = true;
-                string productId = await LanmerixApiSingleProduct.GetSingleProductId(Api);
-                //Delete payment first in case a previous one exists, otherwise post new PDP
-                await Api.DeletePaymentPostDated(productId);
-                var postPdpResult = await Api.PostPaymentPostDated(productId, new PaymentPostDated
-                    { Amount = PaymentAmount, Date = PaymentDate });
+                try
+                {
+                    string productId = await LanmerixApiSingleProduct.GetSingleProductId(Api);
+                    //Delete payment first in case a previous one exists, otherwise post new PDP
+                    await Api.DeletePaymentPostDated(productId);
+                    var postPdpResult = await Api.PostPaymentPostDated(productId, new PaymentPostDated
+                        { Amount = PaymentAmount, Date = PaymentDate });
 
-                await ShowPage(GetPdpOpenViewMessage(postPdpResult));
-                PaymentProcessing = false;
+                    await ShowPage(GetPdpOpenViewMessage(postPdpResult));
+                }
+                finally
+                {
+                    PaymentProcessing = false;
+                }
             });
         }
 
