@@ -25,33 +25,40 @@ namespace Lanmerix.Mobile.UI.Model
                 // The fixed name means each download overwrites the previous file in the cache.
                 var filename = "LanmerixStatement.pdf";
 
-                var response = await httpClient.GetAsync("https://www.nhc.noaa.gov/tafb_latest/USA_latest.pdf", HttpCompletionOption.ResponseHeadersRead);
-                // On a non-success status nothing is shown and IsLoading stays true.
-                if (response.IsSuccessStatusCode)
+                try
                 {
-                    var localpath = System.IO.Path.Combine(FileSystem.CacheDirectory, filename);
-
-                    using (var contentStream = await response.Content.ReadAsStreamAsync())
-                    using (var fileStream = File.Create(localpath))
+                    var response = await httpClient.GetAsync("https://www.nhc.noaa.gov/tafb_latest/USA_latest.pdf", HttpCompletionOption.ResponseHeadersRead);
+                    // On a non-success status nothing is shown; IsLoading is cleared in the finally block.
+                    if (response.IsSuccessStatusCode)
                     {
-                        var buffer = new byte[4096];
-                        int count;
-                        while ((count = contentStream.Read(buffer, 0, buffer.Length)) != 0)
-                            await fileStream.WriteAsync(buffer, 0, count);
+                        var localpath = System.IO.Path.Combine(FileSystem.CacheDirectory, filename);
+
+                        using (var contentStream = await response.Content.ReadAsStreamAsync())
+                        using (var fileStream = File.Create(localpath))
+                        {
+                            var buffer = new byte[4096];
+                            int count;
+                            while ((count = contentStream.Read(buffer, 0, buffer.Length)) != 0)
+                                await fileStream.WriteAsync(buffer, 0, count);
+                        }
+                        // Loading is cleared before the share sheet opens, because RequestAsync waits
+                        // until the user dismisses the sheet.
+                        IsLoading = false;
+
+                        var request = new ShareFileRequest
+                        {
+                            Title = "Your Lanmerix Statement",
+                            File = new ShareFile(localpath)
+
+                        };
+
+                        await Share.RequestAsync(request);
+
                     }
-                    // Loading is cleared before the share sheet opens, because RequestAsync waits
-                    // until the user dismisses the sheet.
+                }
+                finally
+                {
                     IsLoading = false;
-
-                    var request = new ShareFileRequest
-                    {
-                        Title = "Your Lanmerix Statement",
-                        File = new ShareFile(localpath)
-
-                    };
-
-                    await Share.RequestAsync(request);
-
                 }
 
             });
