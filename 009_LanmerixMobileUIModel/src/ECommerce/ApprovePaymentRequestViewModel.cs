@@ -83,7 +83,7 @@ public class ApprovePaymentRequestViewModel : PageViewModelBase
 
             case PostStepUpRequestOutcomeResult.Expired:
                 await Messenger.BroadcastAsync(
-                    OpenViewMessage.ForQueue<PaymentRequestTimedOutViewModel>(x => SetRequest(stepUpRequest))
+                    OpenViewMessage.ForQueue<PaymentRequestTimedOutViewModel>(x => x.SetRequest(stepUpRequest))
                 );
                 break;
         }
