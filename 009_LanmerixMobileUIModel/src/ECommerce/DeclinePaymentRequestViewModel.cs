@@ -70,9 +70,9 @@ public class DeclinePaymentRequestViewModel : PageViewModelBase
                 break;
 
             case PostStepUpRequestOutcomeResult.Expired:
-                // The timed-out page gets a callback that sets the current request again.
+                // The timed-out page gets a callback that hands it the current request.
                 await Messenger.BroadcastAsync(
-                    OpenViewMessage.ForQueue<PaymentRequestTimedOutViewModel>(x => SetRequest(stepUpRequest))
+                    OpenViewMessage.ForQueue<PaymentRequestTimedOutViewModel>(x => x.SetRequest(stepUpRequest))
                 );
                 break;
         }
