@@ -35,8 +35,8 @@ public class RateUsViewModel : ViewModelBase
 
         Q2Positive = new DelegateCommand(async _ =>
         {
-            // When platformService has not been set, a null task goes into Task.WhenAll.
-            await Task.WhenAll(PostMiAsync("RateUsYesButton"), platformService?.OpenStoreForReview());
+            // When platformService has not been set, a completed task stands in for the store review.
+            await Task.WhenAll(PostMiAsync("RateUsYesButton"), platformService?.OpenStoreForReview() ?? Task.CompletedTask);
             Reset();
         });
         Q2Negative = new DelegateCommand(async _ =>
