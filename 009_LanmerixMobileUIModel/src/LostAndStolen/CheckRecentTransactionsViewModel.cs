@@ -80,6 +80,11 @@ public class CheckRecentTransactionsViewModel : LostAndStolenBaseViewModel
         var postMITask = PostMIActivityAsync("RecogniseTheseButton", "click");
         await Task.WhenAll(tasks, postMITask);
 
+        if (!await tasks)
+        {
+            return;
+        }
+
         await Messenger.BroadcastAsync(OpenViewMessage.For<YourCardIsBlockedViewModel>(x => x.SetModel(this)));
     });
 
