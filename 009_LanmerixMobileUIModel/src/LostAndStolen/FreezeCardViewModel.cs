@@ -177,8 +177,9 @@ public class FreezeCardViewModel : PageViewModelBase
             {
                
                 // If the server rejects the change, flip the toggle back. This raises Istoggled
-                // again, and with _existingValue now null the handler runs a second update for the
-                // reverted value.
+                // again, so _existingValue is set to the reverted value first and the handler does
+                // not send it.
+                _existingValue = !Istoggled;
                 Istoggled = !Istoggled;
             }
             SetTitle();
