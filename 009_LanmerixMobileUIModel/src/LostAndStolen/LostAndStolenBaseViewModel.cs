@@ -103,7 +103,7 @@ public class LostAndStolenBaseViewModel : PageViewModelBase
         }
         // MinValue maps back to an empty input, so a failed parse round-trips as blank rather than
         // as "01/01/0001".
-        set => DateOfLossInput = value == DateTimeOffset.MinValue ? string.Empty : value.ToString(DateFormat);
+        set => DateOfLossInput = value == DateTimeOffset.MinValue ? string.Empty : value.ToString(DateFormat, CultureInfo.InvariantCulture);
     }
 
     private string _dateOfLossInput;
