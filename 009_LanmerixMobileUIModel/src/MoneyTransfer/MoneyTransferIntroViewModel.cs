@@ -115,10 +115,15 @@ public class MoneyTransferIntroViewModel : MoneyTransferViewModel
 
     /// <summary>
     /// async void lambda: an exception thrown after the first await is not returned to the caller.
-    /// If InitAsync failed, state is null and the first line throws.
+    /// If InitAsync failed, state is null and the command does nothing.
     /// </summary>
     public ICommand NextCommand => new DelegateCommand(async _ =>
     {
+        if(this.state == null)
+        {
+            return;
+        }
+
         if(this.state.ShouldPostMi)
         {
             await this.PostMIActivityAsync(this.state.MiComponentName, "Click");
