@@ -95,8 +95,8 @@ namespace Lanmerix.Mobile.UI.Model
         private bool _isCardInTheWallet;
 
         /// <summary>
-        /// This constructor leaves walletService unset. With the wallet toggle on, InitAsync and
-        /// Dispose then dereference null.
+        /// This constructor leaves walletService unset. With the wallet toggle on, InitAsync then
+        /// dereferences null.
         /// </summary>
         public MorePageViewModel(IMessengerHub messenger,
                                 IPlatformService platform,
@@ -363,7 +363,7 @@ namespace Lanmerix.Mobile.UI.Model
                 return;
             }
 
-            if (disposing)
+            if (disposing && this.walletService != null)
             {
                 this.walletService.StatusChanged -= OnWalletServiceStatusChanged;
             }
