@@ -32,6 +32,8 @@ namespace Lanmerix.Mobile.UI.Model
             // Details are fetched once, then broadcast so that this and other subscribers fill
             // their bound values.
             _contactDetails = await _lanmerixApi.GetContactDetails().TryGetResult();
+            if (_contactDetails == null)
+                return;
             await Messenger.BroadcastAsync(new NmaPopUpData()
             {
                 MobileNumber = _contactDetails.MobileNumber,
