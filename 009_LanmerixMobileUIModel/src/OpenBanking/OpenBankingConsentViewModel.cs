@@ -292,9 +292,9 @@ public class OpenBankingConsentViewModel : PageViewModelBase
             // If this response is a redirect then:
             // (1) The consent was successfully registered by the banking server and can continue the banking journey (App flip)
 
-            var redirectResponse = (await api.ProcessFragmentConsentResponse(consentResponse.RedirectUrl).TryGetResult());
+            var redirectResponse = consentResponse == null ? null : (await api.ProcessFragmentConsentResponse(consentResponse.RedirectUrl).TryGetResult());
             // Only a 302 counts as success; any other status shows the failed dialog.
-            if (redirectResponse.StatusCode == 302)
+            if (redirectResponse?.StatusCode == 302)
             {
                 // The third party's redirect URL opens outside the app before the app goes back to
                 // accounts.
