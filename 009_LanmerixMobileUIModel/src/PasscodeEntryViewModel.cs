@@ -317,7 +317,14 @@ namespace Lanmerix.Mobile.UI.Model
             // server before the local data is cleared.
             var userId = await security.Resolve().GetUserId();
 
-            await api.RevokeUser(new RevokeCredentials(userId));
+            try
+            {
+                await api.RevokeUser(new RevokeCredentials(userId));
+            }
+            catch (Exception)
+            {
+                // Local data is still cleared when the server cannot be reached.
+            }
             await security.Resolve().NukeRegistration();
             await walletExtensionsService.NukeSettingsAsync();
             // A null toggle list leads to the max-attempts page. The new-app prompt appears only
