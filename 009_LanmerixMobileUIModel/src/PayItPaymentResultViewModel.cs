@@ -15,7 +15,11 @@ namespace Lanmerix.Mobile.UI.Model
         public ObservableCollection<PayitResultViewmodel> ResultViewModel
         {
             get => resultviewmodel;
-            set => SetProperty(ref resultviewmodel, value);
+            set
+            {
+                SetProperty(ref resultviewmodel, value);
+                OnPropertyChanged(nameof(ImageSrc));
+            }
         }
 
         /// <summary>
