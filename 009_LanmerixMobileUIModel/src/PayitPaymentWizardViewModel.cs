@@ -573,7 +573,7 @@ public abstract class PayitPaymentWizardViewModel : PaymentWizardViewModel, IWiz
         {
             // The registered-card button activity is skipped only when registration is forced, the
             // card number is blank and the expiry has passed.
-            if (!(ForceRegisterCard && string.IsNullOrWhiteSpace(PaymentCard?.Number) && PaymentCard.Expiry.HasExpired))
+            if (!(ForceRegisterCard && string.IsNullOrWhiteSpace(PaymentCard?.Number) && PaymentCard?.Expiry.HasExpired == true))
             {
                 AddtoMIList(new Activity
                 {
