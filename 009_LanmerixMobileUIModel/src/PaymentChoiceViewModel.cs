@@ -35,11 +35,10 @@ namespace Lanmerix.Mobile.UI.Model
         public PaymentChoiceViewModel(IMessengerHub messenger, ILanmerixApi api, IPreferencesDataService preferencesDataService) : base(messenger, api)
         {
             IsLoading = true;
-            // Every refresh message reruns InitAsync and blocks the calling thread until it
-            // finishes.
-            messenger.Subscribe<RefreshApiMessage>(_ =>
+            // Every refresh message reruns InitAsync without blocking the calling thread.
+            messenger.Subscribe<RefreshApiMessage>(async _ =>
             {
-                InitAsync().Wait();
+                await InitAsync();
             });
 
             elementShownMIActivities = new();
