@@ -68,8 +68,8 @@ namespace Lanmerix.Mobile.UI.Model.PaymentJourneyModels
             details = await api.GetProductDetails(productId).TryGetResult();
 
             // The suggestion shows only after a pay-by-bank payment on a product without a direct
-            // debit; details is dereferenced unchecked, so a failed lookup throws here.
-            ShowDDRecomandation = IsPayByBankPayment && !details!.HasDirectDebit;
+            // debit; a lookup that returns no details leaves the suggestion hidden.
+            ShowDDRecomandation = IsPayByBankPayment && details != null && !details.HasDirectDebit;
 
             await PostMiAsync(IsPayByBankPayment? "PayItPaymentSuccess" : "CardPaymentSuccess","Show");
         }
