@@ -425,8 +425,14 @@ public abstract class PaymentWizardViewModel : PageViewModelBase, IWizard<Paymen
         // When the ThreeDSv2 feature is off, the version check is skipped and the flow falls
         // through to the plain PostPayment path.
         CheckVersionResponse version = Feature.ThreeDsecureTwo.IsEnabled()
-            ? await Api.Check3dsVersion(productId, paymentParams).TryGetResult()
+            ? (await Api.Check3dsVersion(productId, paymentParams)).Response
             : new CheckVersionResponse { Enrolled = false };
+
+        if (version == null)
+        {
+            await ShowPage<PaymentErrorViewModel>();
+            return;
+        }
 
         if (version.Enrolled)
         {
