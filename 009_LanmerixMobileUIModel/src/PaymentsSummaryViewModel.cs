@@ -87,8 +87,12 @@ namespace Lanmerix.Mobile.UI.Model
                     directDebit = directDebits.FirstOrDefault();
                 }
 
-                // Only one of the two message kinds is filled on each load. The flags set on
-                // earlier loads are never cleared here.
+                // Only one of the two message kinds is filled on each load. The flags and texts
+                // set on earlier loads are cleared first.
+                ShowNextPaymentCoveredByDirectDebitMessage = false;
+                ShownotyetandnoDirectDebitMessage = false;
+                DirectDebitText = null;
+                NotyetandnoDDText = null;
                 if (NextPaymentCoveredByDirectDebit)
                 {
                     var dd = DirectDebitState();
