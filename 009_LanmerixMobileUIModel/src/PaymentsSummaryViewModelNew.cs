@@ -50,6 +50,7 @@ public class PaymentsSummaryViewModelNew : PageViewModelBase
         {
             ShowLoader = true;
             await FetchDetails();
+            ShowLoader = false;
         }
 
         await api.PostMiActivity(new Activity
@@ -106,6 +107,8 @@ public class PaymentsSummaryViewModelNew : PageViewModelBase
             // DirectDebitState overwrites directDebitDateDue with the day-and-month format, so the
             // later write is the one that is kept.
             SetDirectDebitValues();
+            ShowNextPaymentCoveredByDirectDebitMessage = false;
+            ShownotyetandnoDirectDebitMessage = false;
             // Exactly one of the two message branches is evaluated. Each branch sets its
             // visibility flag only when a state is returned.
             if (NextPaymentCoveredByDirectDebit)
@@ -420,6 +423,7 @@ public class PaymentsSummaryViewModelNew : PageViewModelBase
                 });
                 await this.Messenger.BroadcastAsync(OpenViewMessage.For<PaymentDecisionViewModel>(x => x.IsPayByBankPayment = true));
             }
+            ShowLoader = false;
             return;
         }
         else
