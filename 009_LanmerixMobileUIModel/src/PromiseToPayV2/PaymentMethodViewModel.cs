@@ -83,10 +83,10 @@ public class PaymentMethodViewModel : PromiseToPayViewModel
 
         if (this.RegisteredCardOptionIsVisible && this.PromiseOptions.CanOfferPdp)
         {
-            // Ticking the option here does not set PromiseMethod; it keeps its current value until
-            // an option is tapped.
+            // Ticking the option here also sets PromiseMethod to match the ticked card option.
             this.RegisteredCardOptionIsTicked = true;
             this.ContinueButtonEnabled = true;
+            this.PromiseMethod = PtpPaymentMethod.RegisteredDebitCard;
 
             await this.PostMIActivityAsync(ChoosePaymentMethodString, "AutomaticPayment", "Click", "Automatically selected");
         }
