@@ -70,8 +70,9 @@ namespace Lanmerix.Mobile.UI.Model.PromiseToPayV2
         private async Task SubmitPromiseToPay()
         {
             // Back is disabled before the request so the customer cannot leave the page while the
-            // promise is being sent; it stays disabled afterwards.
+            // promise is being sent; it is enabled again only if the promise was not sent.
             this.BackButtonEnabled = false;
+            var promiseSent = false;
 
             await this.TryRequestWithLoadingProgress(this.Api, async () =>
             {
@@ -88,6 +89,7 @@ namespace Lanmerix.Mobile.UI.Model.PromiseToPayV2
                 this.productId = await LanmerixApiSingleProduct.GetSingleProductId(Api);
 
                 await Api.PostPromiseToPay(this.productId, promiseToPay);
+                promiseSent = true;
 
                 await this.ShowPage<PromiseOutcomeSuccessViewModel>(x =>
                 {
@@ -97,6 +99,11 @@ namespace Lanmerix.Mobile.UI.Model.PromiseToPayV2
                     x.CurrentPaymentDueDate = this.CurrentPaymentDueDate;
                 });
             });
+
+            if (!promiseSent)
+            {
+                this.BackButtonEnabled = true;
+            }
         }
 
         public ICommand BackCommand => new AsyncCommand(async _ =>
