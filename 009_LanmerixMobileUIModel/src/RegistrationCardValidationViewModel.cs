@@ -713,6 +713,7 @@ namespace Lanmerix.Mobile.UI.Model
                 catch (Exception exception)
                 {
                     Messenger.Broadcast(new TrackEventMessage("UIAction", "ShowStatementsPreferencesPrompt", $"Error: '{exception.Message}'"));
+                    Messenger.Broadcast(OpenViewMessage.For<PreAccountLoadingViewModel>());
                 }
             }
         }
@@ -804,6 +805,7 @@ namespace Lanmerix.Mobile.UI.Model
             // The flag is set again before NextView so the polling loop in
             // SendVerificationMessages runs when SMSVerification is reached.
             canContinue = true;
+            cancellationTokenSource = new CancellationTokenSource();
             return Task.WhenAll(
                 this.Messenger.BroadcastAsync(new TrackEventMessage("UIAction", "NewDeviceRegistrationPageContinueButton")),
                 this.api.PostMiActivity(new Activity
