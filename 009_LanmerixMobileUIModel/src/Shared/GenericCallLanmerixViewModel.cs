@@ -59,8 +59,17 @@ namespace Lanmerix.Mobile.UI.Model.Shared
         private async Task CallLanmerix(Func<Task> callback, string description)
         {
             // The callback and the MI post run together, and the dialler opens only once both have
-            // finished; if either throws, no call is placed.
-            await Task.WhenAll(callback(), PostMIActivityAsync(description, "Click"));
+            // finished; if the callback throws, no call is placed.
+            var miPost = PostMIActivityAsync(description, "Click");
+            await callback();
+            try
+            {
+                await miPost;
+            }
+            catch (Exception)
+            {
+                // MI logging is best effort and must not stop the call.
+            }
             // CallCentreNumber has to be a valid absolute URI string, or the Uri constructor
             // throws.
             await platformService.OpenUri(new Uri(BuildData.Instance.Constants.CallCentreNumber));
