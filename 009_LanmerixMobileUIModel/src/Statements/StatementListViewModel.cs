@@ -167,7 +167,7 @@ namespace Lanmerix.Mobile.UI.Model.Statements
         /// <summary>
         /// Command to navigate back
         /// </summary>
-        public ICommand BackCommand => new LockingAsyncCommand(_ => Task.WhenAll(Task.Run(cancellationToken.Cancel), Task.Run(cancellationToken.Dispose), Messenger.BroadcastAsync(new PopViewMessage())));
+        public ICommand BackCommand => new LockingAsyncCommand(_ => Task.WhenAll(Task.Run(cancellationToken.Cancel), Messenger.BroadcastAsync(new PopViewMessage())));
 
         public override string AutoTrackedScreenName => "Statements";
     }
