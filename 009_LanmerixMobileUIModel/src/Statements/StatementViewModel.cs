@@ -235,23 +235,28 @@ namespace Lanmerix.Mobile.UI.Model.Statements
 
                 IsLoading = true;
 
-                // The product id is needed before either statement request can be built, so it is
-                // awaited first; the two requests then run in parallel.
-                var productId = await LanmerixApiSingleProduct.GetSingleProductId(api);
+                try
+                {
+                    // The product id is needed before either statement request can be built, so it is
+                    // awaited first; the two requests then run in parallel.
+                    var productId = await LanmerixApiSingleProduct.GetSingleProductId(api);
 
-                var summaryTask = api.GetStatementSummary(productId, Id);
-                var transactionsTask = api.GetStatementTransactions(productId, this.Id);
+                    var summaryTask = api.GetStatementSummary(productId, Id);
+                    var transactionsTask = api.GetStatementTransactions(productId, this.Id);
 
-                await Task.WhenAll(summaryTask, transactionsTask);
+                    await Task.WhenAll(summaryTask, transactionsTask);
 
-                // Both tasks are complete after WhenAll, so Result does not block here.
-                SetSummary(summaryTask.Result.TryGetResult());
-                SetTransactions(transactionsTask.Result.TryGetResult());
+                    // Both tasks are complete after WhenAll, so Result does not block here.
+                    SetSummary(summaryTask.Result.TryGetResult());
+                    SetTransactions(transactionsTask.Result.TryGetResult());
 
-                populated = true;
-
-                // IsLoading is only reset on this success path.
-                IsLoading = false;
+                    populated = true;
+                }
+                finally
+                {
+                    // IsLoading is reset whether the load succeeds or fails.
+                    IsLoading = false;
+                }
             });
         }
 
