@@ -156,6 +156,10 @@ namespace Lanmerix.Mobile.UI.Model.Transactions.Improved
             if (nonPendingTransactions == null)
             {
                 var transactions = await api.GetTransactions(productId).TryGetResult();
+                if (transactions == null)
+                {
+                    return new List<TransactionListItemViewModel>();
+                }
                 nonPendingTransactions = await Task.Run(() => ProcessNonPendingTransactions(transactions));
             }
 
@@ -244,8 +248,8 @@ namespace Lanmerix.Mobile.UI.Model.Transactions.Improved
 
         private IEnumerable<TransactionListItemViewModel> ProcessPendingTransactions(IEnumerable<Transaction> pendingTransactions)
         {
-            // Throws if the fetch returned null; only an empty sequence returns early.
-            if (!pendingTransactions.Any())
+            // A failed fetch (null) or an empty sequence returns early.
+            if (pendingTransactions == null || !pendingTransactions.Any())
             {
                 return Enumerable.Empty<TransactionListItemViewModel>();
             }
