@@ -78,6 +78,7 @@ public class TransfersViewModel : PageViewModelBase
             // all three.
             SetProperty(ref aprPercentage, value);
             OnPropertyChanged(nameof(MoneyTransferRateText));
+            OnPropertyChanged(nameof(IsOfferVariableVisible));
             OnPropertyChanged(nameof(MoneyTransferDescription), nameof(MoneyTransferVariable));
         }
     }
