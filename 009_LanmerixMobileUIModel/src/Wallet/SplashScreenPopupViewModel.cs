@@ -42,20 +42,14 @@ namespace Lanmerix.Mobile.UI.Model.Wallet
             this.preferencesDataService = preferencesDataService;
             this.platform = platform;
             this.walletService = walletService;
-            // On close, the title is set only after the activity post returns. The post is not
-            // wrapped in TryRequest, so a failed post leaves the title unchanged.
+            // On close, the title is set only after the activity post returns. The post is
+            // wrapped in TryRequest, so a failed post does not leave the title unchanged.
             CloseCommand = new DelegateCommand(async _ =>
             {
                 var uiAction = platform.CurrentPlatformType == PlatformType.Android ? "AddToGooglePay" : "AddToApplePay";
                 var splashTitleText = platform.CurrentPlatformType == PlatformType.Android ? Strings.GoogleSplashTitleText : Strings.AppleSplashTitleText;
 
-                await Api.PostMiActivity(new Lanmerix.Mobile.Common.Domain.Activity
-                {
-                    Category = uiAction,
-                    Screen = AutoTrackedScreenName,
-                    Component = "Close",
-                    Action = "Click",
-                });
+                await PostMiActivity(uiAction, "Close", "Click");
 
                 SplashTitleText = splashTitleText;
             });
@@ -78,18 +72,12 @@ namespace Lanmerix.Mobile.UI.Model.Wallet
 
         public override async Task InitAsync()
         {
-            // The show event is posted before base initialisation. Because it is not wrapped, a
-            // failure stops InitAsync before the title is set.
+            // The show event is posted before base initialisation. Because it is wrapped, a
+            // failure does not stop InitAsync before the title is set.
             var uiAction = platform.CurrentPlatformType == PlatformType.Android ? "AddToGooglePay" : "AddToApplePay";
             var splashTitleText = platform.CurrentPlatformType == PlatformType.Android ? Strings.GoogleSplashTitleText : Strings.AppleSplashTitleText;
 
-            await Api.PostMiActivity(new Lanmerix.Mobile.Common.Domain.Activity
-            {
-                Category = uiAction,
-                Screen = AutoTrackedScreenName,
-                Component = "Screen",
-                Action = "Show",
-            });
+            await PostMiActivity(uiAction, "Screen", "Show");
 
             SplashTitleText = splashTitleText;
             
