@@ -21,7 +21,7 @@ public class PostcodeEntryBehavior : Behavior<LanmerixEntry>
 
     public void TextChanged(object sender, TextChangedEventArgs args)
     {
-        if (!(sender is Entry entry))
+        if (!(sender is Entry entry) || args.NewTextValue == null)
             return;
         
         var cleaned = _allowedCharRegex.Replace(args.NewTextValue, string.Empty);
