@@ -26,7 +26,7 @@ namespace Lanmerix.Mobile.UI.Core.Behaviors
 
         private void TextChanged(object sender, TextChangedEventArgs args)
         {
-            if (!(sender is Entry entry))
+            if (!(sender is Entry entry) || args.NewTextValue == null)
                 return;
             
             var cleaned = _allowedDigitsRegex.Replace(args.NewTextValue, string.Empty);
