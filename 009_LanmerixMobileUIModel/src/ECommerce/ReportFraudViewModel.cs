@@ -20,7 +20,7 @@ public class ReportFraudViewModel : PageViewModelBase
 
     string teamPhoneNumber;
     string abroadPhoneNumber;
-    bool hasBackButton;
+    bool hasBackButton = true;
 
     public override string AutoTrackedScreenName => "ReportFraud";
 
