@@ -19,6 +19,8 @@ public partial class InitiatePaymentPage : LanmerixContentPage
     protected override void OnBindingContextChanged()
     {
         base.OnBindingContextChanged();
+        if (ViewModel == null)
+            return;
         // Subscribed on every binding context change without unsubscribing, so handlers can pile
         // up if the context is set again.
         ViewModel.PropertyChanged += (sender, e) =>
@@ -30,6 +32,8 @@ public partial class InitiatePaymentPage : LanmerixContentPage
                 HideSpinner();
         };
 
+        webView.Navigated -= Handle_Navigated;
+        webView.Navigating -= Handle_Navigating;
         webView.Navigated += Handle_Navigated;
         webView.Navigating += Handle_Navigating;
     }
