@@ -66,6 +66,7 @@ public class CreditJobTests
             "type Enter amount 5", "tap Confirm amount", "type Your name John Doe", "type Your sort code 110693",
             "type Your account number 01031134", "tap Confirm account", "tap DoneButton", .. Phone.LogIn("11111")]);
 
+        Assert.Contains("label: Variable rate", After(phone, "tap Transfers"));
         Assert.Contains("label: £3.00", After(phone, "tap Confirm account"));
         Assert.Contains("We've got your Money Transfer request", screen);
     }
