@@ -106,7 +106,7 @@ namespace Lanmerix.Mobile.Common
 
         IEnumerator IEnumerable.GetEnumerator()
         {
-            return (IEnumerator)this.GetEnumerator();
+            return this.GetEnumerator();
         }
 
         /// <summary>

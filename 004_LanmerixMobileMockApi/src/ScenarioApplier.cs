@@ -20,7 +20,7 @@ namespace Lanmerix.Mobile.MockApi
 
         public void RegisterMockApi<T>(T api) where T : MockApi
 		{
-            apis.Add((MockApi)api);
+            apis.Add(api);
 		}
 
 		/// <summary>
@@ -63,7 +63,7 @@ namespace Lanmerix.Mobile.MockApi
             // APIs share one state, so each state is changed once.
             foreach (var state in apis.Select(api => api.State).Distinct())
             {
-                ((List<PaymentPostDated>)state.PostDatedPayment.Response).Add(new PaymentPostDated
+                state.PostDatedPayment.Response.Add(new PaymentPostDated
                 {
                     Amount = 5000,
                     Date = DateTime.Today.AddMonths(1)

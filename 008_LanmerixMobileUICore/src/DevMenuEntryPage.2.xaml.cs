@@ -168,7 +168,7 @@ namespace Lanmerix.Mobile.UI.Core
         /// </summary>
         private static object Translate(string key)
         {
-            return ((IMarkupExtension)new TranslateExtension { Text = key }).ProvideValue(null);
+            return new TranslateExtension { Text = key }.ProvideValue(null);
         }
     }
 }

@@ -22,7 +22,7 @@ public partial class TransfersPage : LanmerixContentPage
 
     private void CalculateCardWidth()
     {
-        var width = (App.Current.MainPage as VisualElement).Width;
+        var width = App.Current.MainPage.Width;
         // Width is not yet laid out (non-positive) on first appearance, so fall back to the
         // display width converted from pixels to device-independent units by dividing by density.
         if (width <= 0)

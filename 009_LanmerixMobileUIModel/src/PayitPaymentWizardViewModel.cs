@@ -268,7 +268,7 @@ public abstract class PayitPaymentWizardViewModel : PaymentWizardViewModel, IWiz
         var request = new PayitPaymentInitiateRequest
         {
             //pass double amount to the api
-            Amount = (double)PaymentAmount * 0.01,
+            Amount = PaymentAmount * 0.01,
             RedirectUrl = string.Empty,
             Reason = string.Empty
         };

@@ -368,7 +368,7 @@ public class PaymentsSummaryViewModelNew : PageViewModelBase
         if (details.CurrentMinimumPaymentAmount > 0 && details?.CurrentPaymentDueDate is not null)
         {
             // Both sides use whole dates, so the time of day does not move the count.
-            return Convert.ToInt32(((DateTime)details.CurrentPaymentDueDate.Date - DateTime.UtcNow.Date).TotalDays);
+            return Convert.ToInt32((details.CurrentPaymentDueDate.Date - DateTime.UtcNow.Date).TotalDays);
         }
         else
         {

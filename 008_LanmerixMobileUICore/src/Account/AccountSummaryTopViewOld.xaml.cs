@@ -59,7 +59,7 @@ public partial class AccountSummaryTopViewOld : AbsoluteLayout
 
         // On Android the full display height is used; elsewhere the main page height is used. The
         // height picks one of three ring sizes below.
-        var windowHeight = DeviceInfo.Current.Platform == DevicePlatform.Android ? DeviceDisplay.MainDisplayInfo.Height : ((VisualElement)App.Current!.MainPage!).Height;
+        var windowHeight = DeviceInfo.Current.Platform == DevicePlatform.Android ? DeviceDisplay.MainDisplayInfo.Height : App.Current!.MainPage!.Height;
 
         // Below 620 gives the smallest ring, below 700 the medium one, and anything else the
         // largest.

@@ -49,13 +49,13 @@ namespace Lanmerix.Mobile.UI.Core.Controls
 
         public object DefaultItem
         {
-            get => (object)GetValue(DefaultItemProperty);
+            get => GetValue(DefaultItemProperty);
             set => SetValue(DefaultItemProperty, value);
         }
 
         public object SelectedItem
         {
-            get => (object)GetValue(SelectedItemProperty);
+            get => GetValue(SelectedItemProperty);
             set
             {
                 SetValue(SelectedItemProperty, value);

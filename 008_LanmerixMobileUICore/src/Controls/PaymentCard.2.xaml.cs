@@ -243,7 +243,7 @@ namespace Lanmerix.Mobile.UI.Core.Controls
                         var TemplateName = "PaymentDueCardStack" + "Key";
                         var PaymentCardView = s as PaymentCard;
           
-                        var paymentDueStack = PaymentCardView.Parent as StackLayout;
+                        var paymentDueStack = PaymentCardView.Parent;
                         // CreateContent builds a fresh view each time. The result must be a View,
                         // or the cast yields null and Add fails.
                         var paymentDueCardView = ((DataTemplate)PaymentCardView.Resources[TemplateName]).CreateContent() as View;
@@ -268,7 +268,7 @@ namespace Lanmerix.Mobile.UI.Core.Controls
                         var TemplateName = "AutoPayCardStack" + "Key";
                         var PaymentCardView = s as PaymentCard;
           
-                        var paymentDueStack = PaymentCardView.Parent as StackLayout;
+                        var paymentDueStack = PaymentCardView.Parent;
                         var paymentDueCardView = ((DataTemplate)PaymentCardView.Resources[TemplateName]).CreateContent() as View;
              
                         paymentDueStack.Children.Add(paymentDueCardView);
@@ -291,7 +291,7 @@ namespace Lanmerix.Mobile.UI.Core.Controls
                         var TemplateName = "ActionCardWithOneRowStack" + "Key";
                         var PaymentCardView = s as PaymentCard;
           
-                        var ActionCardWithOneRowStack = PaymentCardView.Parent as StackLayout;
+                        var ActionCardWithOneRowStack = PaymentCardView.Parent;
                         var ActionCardWithOneRowView = ((DataTemplate)PaymentCardView.Resources[TemplateName]).CreateContent() as View;
              
                         ActionCardWithOneRowStack.Children.Add(ActionCardWithOneRowView);
@@ -314,7 +314,7 @@ namespace Lanmerix.Mobile.UI.Core.Controls
                     {
                         var TemplateName = "PlainCardStack" + "Key";
                         var PaymentCardView = s as PaymentCard;
-                        var plainCardStack = PaymentCardView.Parent as StackLayout;
+                        var plainCardStack = PaymentCardView.Parent;
                         var plainCardView = ((DataTemplate)PaymentCardView.Resources[TemplateName]).CreateContent() as View;
                         plainCardStack.Children.Add(plainCardView);
                     }
@@ -333,7 +333,7 @@ namespace Lanmerix.Mobile.UI.Core.Controls
                         var TemplateName = "PlainActionCardStack" + "Key";
                         var PaymentCardView = s as PaymentCard;
 
-                        var plainActionCardStack = PaymentCardView.Parent as StackLayout;
+                        var plainActionCardStack = PaymentCardView.Parent;
                         var plainActionCardView = ((DataTemplate)PaymentCardView.Resources[TemplateName]).CreateContent() as View;
 
                         plainActionCardStack.Children.Add(plainActionCardView);
@@ -353,7 +353,7 @@ namespace Lanmerix.Mobile.UI.Core.Controls
                         var TemplateName = "PlainActionCardWithOneRowStack" + "Key";
                         var PaymentCardView = s as PaymentCard;
                    
-                        var plainActionCardWithOneRowStack = PaymentCardView.Parent as StackLayout;
+                        var plainActionCardWithOneRowStack = PaymentCardView.Parent;
                         var plainActionCardWithOneRowView = ((DataTemplate)PaymentCardView.Resources[TemplateName]).CreateContent() as View;
                        
                         plainActionCardWithOneRowStack.Children.Add(plainActionCardWithOneRowView);
@@ -376,7 +376,7 @@ namespace Lanmerix.Mobile.UI.Core.Controls
                         var TemplateName = "CardWithActionIconGrid" + "Key";
                         var PaymentCardView = s as PaymentCard;
                    
-                        var CardWithIconStack = PaymentCardView.Parent as StackLayout;
+                        var CardWithIconStack = PaymentCardView.Parent;
                         var CardWithIconView = ((DataTemplate)PaymentCardView.Resources[TemplateName]).CreateContent() as View;
                        
                         CardWithIconStack.Children.Add(CardWithIconView);
@@ -396,7 +396,7 @@ namespace Lanmerix.Mobile.UI.Core.Controls
                         var TemplateName = "HighlightCardGrid" + "Key";
                         var PaymentCardView = s as PaymentCard;
              
-                        var HighlightCardStack = PaymentCardView.Parent as StackLayout;
+                        var HighlightCardStack = PaymentCardView.Parent;
                         var HighlightCardView = ((DataTemplate)PaymentCardView.Resources[TemplateName]).CreateContent() as View;
                    
                         HighlightCardStack.Children.Add(HighlightCardView);
@@ -418,7 +418,7 @@ namespace Lanmerix.Mobile.UI.Core.Controls
                         var TemplateName = "HighlightLinkCardStack" + "Key";
                         var PaymentCardView = s as PaymentCard;
                
-                        var HighlightLinkCardStack = PaymentCardView.Parent as StackLayout;
+                        var HighlightLinkCardStack = PaymentCardView.Parent;
                         var HighlightLinkCardView = ((DataTemplate)PaymentCardView.Resources[TemplateName]).CreateContent() as View;
  
                         // On iOS the tap goes on the Label named "LinkLabel". On other platforms
@@ -432,13 +432,13 @@ namespace Lanmerix.Mobile.UI.Core.Controls
                             // card even though the view lives in the parent stack.
                             var linkTapped = new TapGestureRecognizer();
                             linkTapped.Tapped += (s, e) => { PaymentCardView.LinkFireClicked(); };
-                            ((View)HighlightLinkCardView.FindByName<Label>("LinkLabel")).GestureRecognizers.Add(linkTapped);
+                            HighlightLinkCardView.FindByName<Label>("LinkLabel").GestureRecognizers.Add(linkTapped);
                         }
                         else
                         {
                             var linkTapped = new TapGestureRecognizer();
                             linkTapped.Tapped += (s, e) => { PaymentCardView.LinkFireClicked(); };
-                            ((GestureElement)HighlightLinkCardView.FindByName<Span>("LinkSpanStrip")).GestureRecognizers.Add(linkTapped);
+                            HighlightLinkCardView.FindByName<Span>("LinkSpanStrip").GestureRecognizers.Add(linkTapped);
                         }
                
                         // Gestures are attached before the view goes into the parent, so the link
@@ -459,7 +459,7 @@ namespace Lanmerix.Mobile.UI.Core.Controls
                     {
                         var TemplateName = "HighlightCardWithIconGrid" + "Key";
                         var PaymentCardView = s as PaymentCard;
-                        var HighlightCardWithIconStack = PaymentCardView.Parent as StackLayout;
+                        var HighlightCardWithIconStack = PaymentCardView.Parent;
                         var HighlightCardWithIconView = ((DataTemplate)PaymentCardView.Resources[TemplateName]).CreateContent() as View;
                       
                         // A tap on the "TooltipIcon" image calls TooltipFireClicked on this card.
@@ -468,7 +468,7 @@ namespace Lanmerix.Mobile.UI.Core.Controls
                         var tooltipTapped = new TapGestureRecognizer();
                         tooltipTapped.Tapped += (s, e) => { PaymentCardView.TooltipFireClicked(); };
                       
-                        ((View)HighlightCardWithIconView.FindByName<Image>("TooltipIcon")).GestureRecognizers.Add(tooltipTapped);
+                        HighlightCardWithIconView.FindByName<Image>("TooltipIcon").GestureRecognizers.Add(tooltipTapped);
                
                         HighlightCardWithIconStack.Children.Add(HighlightCardWithIconView);
                     }
@@ -489,7 +489,7 @@ namespace Lanmerix.Mobile.UI.Core.Controls
                         var TemplateName = "HighlightCardWithIconWithBadgeGrid" + "Key";
                        
                         var PaymentCardView = s as PaymentCard;
-                        var HighlightCardWithIconWithBadgeStack = PaymentCardView.Parent as StackLayout;
+                        var HighlightCardWithIconWithBadgeStack = PaymentCardView.Parent;
                         var HighlightCardWithIconWithBadgeView = ((DataTemplate)PaymentCardView.Resources[TemplateName]).CreateContent() as View;
 
                         HighlightCardWithIconWithBadgeStack.Children.Add(HighlightCardWithIconWithBadgeView);
@@ -510,7 +510,7 @@ namespace Lanmerix.Mobile.UI.Core.Controls
                         // LanmerixButton named "PayNowButton".
                         var TemplateName = "PayByBankCardGrid" + "Key";
                         var PaymentCardView = s as PaymentCard;
-                        var PayByBankCardStack = PaymentCardView.Parent as StackLayout;
+                        var PayByBankCardStack = PaymentCardView.Parent;
                         var PayByBankCardView = ((DataTemplate)PaymentCardView.Resources[TemplateName]).CreateContent() as View;
                         
                         var PayNowBtn = PayByBankCardView.FindByName<LanmerixButton>("PayNowButton");
@@ -538,7 +538,7 @@ namespace Lanmerix.Mobile.UI.Core.Controls
                         var TemplateName = "HighlightCardWithThreeRowsStack" + "Key";
                         var PaymentCardView = s as PaymentCard;
                   
-                        var HighlightCardWithThreeRowsStack = PaymentCardView.Parent as StackLayout;
+                        var HighlightCardWithThreeRowsStack = PaymentCardView.Parent;
                         var HighlightCardWithThreeRowsView = ((DataTemplate)PaymentCardView.Resources[TemplateName]).CreateContent() as View;
                       
                         HighlightCardWithThreeRowsStack.Children.Add(HighlightCardWithThreeRowsView);
@@ -559,7 +559,7 @@ namespace Lanmerix.Mobile.UI.Core.Controls
                          var TemplateName = "SimpleTwoColumnCardGrid" + "Key";
                    
                          var PaymentCardView = s as PaymentCard;
-                         var SimpleTwoColumnCardStack = PaymentCardView.Parent as StackLayout;
+                         var SimpleTwoColumnCardStack = PaymentCardView.Parent;
                          var SimpleTwoColumnCardView = ((DataTemplate)PaymentCardView.Resources[TemplateName]).CreateContent() as View;
 
                          SimpleTwoColumnCardStack.Children.Add(SimpleTwoColumnCardView);
@@ -579,7 +579,7 @@ namespace Lanmerix.Mobile.UI.Core.Controls
                          var TemplateName = "StaticPayItPromoStack" + "Key";
                          var PaymentCardView = s as PaymentCard;
                     
-                         var StaticPayItPromoStack = PaymentCardView.Parent as StackLayout;
+                         var StaticPayItPromoStack = PaymentCardView.Parent;
                          var StaticPayItPromoView = ((DataTemplate)PaymentCardView.Resources[TemplateName]).CreateContent() as View;
        
                          // The button is named "PayNowButtonBlue" here, not "PayNowButton". Both

@@ -35,7 +35,7 @@ public partial class BeginDirectDebitPage : LanmerixContentPage
     /// provider.
     /// </summary>
     private static object Translate(string key) =>
-        ((IMarkupExtension)new TranslateExtension { Text = key }).ProvideValue(null);
+        new TranslateExtension { Text = key }.ProvideValue(null);
 
     [MemberNotNull(nameof(scrollView), nameof(indicatorView))]
     private void InitializeComponent()

@@ -56,7 +56,7 @@ public partial class PayitPaymentResult : LanmerixContentPage
 
 		var closeButton = new LanmerixButton();
 		closeButton.SetValue(LanmerixButton.TextProperty,
-			((IMarkupExtension)new TranslateExtension { Text = "CloseButton" }).ProvideValue(null));
+			new TranslateExtension { Text = "CloseButton" }.ProvideValue(null));
 		closeButton.SetDynamicResource(VisualElement.StyleProperty, "ButtoncloseStyle");
 		// Resolves against whatever BindingContext the grid inherits where it is placed; no source
 		// is set here.

@@ -60,7 +60,7 @@ namespace Lanmerix.Mobile.UI.Core.Payments
                 var closeButton = new LanmerixButton();
                 // The translation is resolved once, here, and stored as a fixed value rather than
                 // bound.
-                closeButton.SetValue(LanmerixButton.TextProperty, ((IMarkupExtension)new TranslateExtension { Text = "CloseButton" }).ProvideValue(null));
+                closeButton.SetValue(LanmerixButton.TextProperty, new TranslateExtension { Text = "CloseButton" }.ProvideValue(null));
                 closeButton.Style = root.FindStaticResource("ButtoncloseStyle") as Style;
                 closeButton.VerticalOptions = LayoutOptions.CenterAndExpand;
                 closeButton.SetBinding(ContentButton.CommandProperty, new Binding("DoneCommand"));

@@ -77,7 +77,7 @@ namespace Lanmerix.Mobile.UI.Core.Payments
 
                 var closeButton = new LanmerixButton();
                 closeButton.SetValue(LanmerixButton.TextProperty,
-                    ((IMarkupExtension)new TranslateExtension { Text = "CloseButton" }).ProvideValue(null));
+                    new TranslateExtension { Text = "CloseButton" }.ProvideValue(null));
                 closeButton.Style = FindResource("ButtoncloseWhiteStyle") as Style;
                 closeButton.VerticalOptions = LayoutOptions.CenterAndExpand;
                 closeButton.SetBinding(ContentButton.CommandProperty, new Binding("DoneCommand"));

@@ -26,7 +26,7 @@ public partial class PaymentsSummaryPage : global::Lanmerix.Mobile.UI.Core.Contr
         global::Lanmerix.Mobile.UI.Model.PaymentsSummaryViewModel target;
         // A null view model makes the write a silent no-op rather than an exception. The value is
         // then dropped.
-        if ((target = (global::Lanmerix.Mobile.UI.Model.PaymentsSummaryViewModel?)viewModel) != null) target.IsLoading = value;
+        if ((target = viewModel) != null) target.IsLoading = value;
     }
     /// <summary>
     /// The Source methods hand back the object whose property changes should refresh the getter.
@@ -107,7 +107,7 @@ public partial class PaymentsSummaryPage : global::Lanmerix.Mobile.UI.Core.Contr
     private static void SetShownotyetandnoDirectDebitMessage(global::Lanmerix.Mobile.UI.Model.PaymentsSummaryViewModel viewModel, bool value)
     {
         global::Lanmerix.Mobile.UI.Model.PaymentsSummaryViewModel target;
-        if ((target = (global::Lanmerix.Mobile.UI.Model.PaymentsSummaryViewModel?)viewModel) != null) target.ShownotyetandnoDirectDebitMessage = value;
+        if ((target = viewModel) != null) target.ShownotyetandnoDirectDebitMessage = value;
     }
     private static object GetShownotyetandnoDirectDebitMessageSource(global::Lanmerix.Mobile.UI.Model.PaymentsSummaryViewModel viewModel)
     {
@@ -124,7 +124,7 @@ public partial class PaymentsSummaryPage : global::Lanmerix.Mobile.UI.Core.Contr
     private static void SetNotyetandnoDDText(global::Lanmerix.Mobile.UI.Model.PaymentsSummaryViewModel viewModel, string value)
     {
         global::Lanmerix.Mobile.UI.Model.PaymentsSummaryViewModel target;
-        if ((target = (global::Lanmerix.Mobile.UI.Model.PaymentsSummaryViewModel?)viewModel) != null) target.NotyetandnoDDText = value;
+        if ((target = viewModel) != null) target.NotyetandnoDDText = value;
     }
     private static object GetNotyetandnoDDTextSource(global::Lanmerix.Mobile.UI.Model.PaymentsSummaryViewModel viewModel)
     {
@@ -145,7 +145,7 @@ public partial class PaymentsSummaryPage : global::Lanmerix.Mobile.UI.Core.Contr
     private static void SetNotyetandnoDDTextColour(global::Lanmerix.Mobile.UI.Model.PaymentsSummaryViewModel viewModel, global::Microsoft.Maui.Graphics.Color value)
     {
         global::Lanmerix.Mobile.UI.Model.PaymentsSummaryViewModel target;
-        if ((target = (global::Lanmerix.Mobile.UI.Model.PaymentsSummaryViewModel?)viewModel) != null) target.NotyetandnoDDTextColour = value;
+        if ((target = viewModel) != null) target.NotyetandnoDDTextColour = value;
     }
     private static object GetNotyetandnoDDTextColourSource(global::Lanmerix.Mobile.UI.Model.PaymentsSummaryViewModel viewModel)
     {
@@ -163,7 +163,7 @@ public partial class PaymentsSummaryPage : global::Lanmerix.Mobile.UI.Core.Contr
     private static void SetShowNextPaymentCoveredByDirectDebitMessage(global::Lanmerix.Mobile.UI.Model.PaymentsSummaryViewModel viewModel, bool value)
     {
         global::Lanmerix.Mobile.UI.Model.PaymentsSummaryViewModel target;
-        if ((target = (global::Lanmerix.Mobile.UI.Model.PaymentsSummaryViewModel?)viewModel) != null) target.ShowNextPaymentCoveredByDirectDebitMessage = value;
+        if ((target = viewModel) != null) target.ShowNextPaymentCoveredByDirectDebitMessage = value;
     }
     private static object GetShowNextPaymentCoveredByDirectDebitMessageSource(global::Lanmerix.Mobile.UI.Model.PaymentsSummaryViewModel viewModel)
     {
@@ -177,7 +177,7 @@ public partial class PaymentsSummaryPage : global::Lanmerix.Mobile.UI.Core.Contr
     private static void SetDirectDebitText(global::Lanmerix.Mobile.UI.Model.PaymentsSummaryViewModel viewModel, string value)
     {
         global::Lanmerix.Mobile.UI.Model.PaymentsSummaryViewModel target;
-        if ((target = (global::Lanmerix.Mobile.UI.Model.PaymentsSummaryViewModel?)viewModel) != null) target.DirectDebitText = value;
+        if ((target = viewModel) != null) target.DirectDebitText = value;
     }
     private static object GetDirectDebitTextSource(global::Lanmerix.Mobile.UI.Model.PaymentsSummaryViewModel viewModel)
     {
@@ -191,7 +191,7 @@ public partial class PaymentsSummaryPage : global::Lanmerix.Mobile.UI.Core.Contr
     private static void SetDirectDebitMessageTextColour(global::Lanmerix.Mobile.UI.Model.PaymentsSummaryViewModel viewModel, global::Microsoft.Maui.Graphics.Color value)
     {
         global::Lanmerix.Mobile.UI.Model.PaymentsSummaryViewModel target;
-        if ((target = (global::Lanmerix.Mobile.UI.Model.PaymentsSummaryViewModel?)viewModel) != null) target.DirectDebitMessageTextColour = value;
+        if ((target = viewModel) != null) target.DirectDebitMessageTextColour = value;
     }
     private static object GetDirectDebitMessageTextColourSource(global::Lanmerix.Mobile.UI.Model.PaymentsSummaryViewModel viewModel)
     {

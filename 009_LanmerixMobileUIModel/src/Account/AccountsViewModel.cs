@@ -657,11 +657,11 @@ public class AccountsViewModel : PageViewModelBase
 	/// example, (1200 - 200) / 2000 gives 0.5. A limit of 0 or less gives 0, and the result is
 	/// clamped to the range 0 to 1.
 	/// </summary>
-	public double BalanceFraction => FractionClamp((CreditLimit > 0) ? ((double)(details.CurrentBalance - details.LoanBalance) / (double)CreditLimit) : 0.0);
+	public double BalanceFraction => FractionClamp((CreditLimit > 0) ? ((double)(details.CurrentBalance - details.LoanBalance) / CreditLimit) : 0.0);
 
-	public double PendingFraction => FractionClamp((CreditLimit > 0) ? ((double)details.PendingCredit / (double)CreditLimit) : 0.0);
+	public double PendingFraction => FractionClamp((CreditLimit > 0) ? ((double)details.PendingCredit / CreditLimit) : 0.0);
 
-	public double AvailableFraction => FractionClamp((CreditLimit > 0) ? ((double)details.AvailableCredit / (double)CreditLimit) : 0.0);
+	public double AvailableFraction => FractionClamp((CreditLimit > 0) ? ((double)details.AvailableCredit / CreditLimit) : 0.0);
 
 	/// <summary>
 	/// The fraction is floored, so 0.899 shows as 89. Because it is clamped, the value is always in

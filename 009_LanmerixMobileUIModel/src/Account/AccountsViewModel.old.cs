@@ -432,7 +432,7 @@ namespace Lanmerix.Mobile.UI.Model.Account
         /// </summary>
         int? DaysUntil(DateTimeOffset date)
         {
-            return date == DateTimeOffset.MinValue ? (int?) null : (int) (date.Date - DateTimeOffset.UtcNow.Date).Days;
+            return date == DateTimeOffset.MinValue ? (int?) null : (date.Date - DateTimeOffset.UtcNow.Date).Days;
         }
 
         private ProductDetails details = new ProductDetails();

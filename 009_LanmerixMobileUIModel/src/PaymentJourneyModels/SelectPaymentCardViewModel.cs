@@ -324,7 +324,7 @@ public class SelectPaymentCardViewModel : PaymentWizardViewModel
                             // State is reset before copying this wizard's values in, so nothing
                             // from an earlier attempt survives.
                             vm.ResetSate();
-                            ((PaymentWizardViewModel)vm).SetWizardValues(this);
+                            vm.SetWizardValues(this);
                             vm.IsNewPaymentJourney = true;
                             vm.IsPaybyBankPayment = IsPaybyBankPayment;
                         }));

@@ -9,7 +9,7 @@ public static class IsoCurrencyFormatter
     /// </summary>
     public static string Format(int amount, int currencyCode, int exponent)
     {
-        decimal amountWithExponent = (decimal)amount / Convert.ToDecimal(Math.Pow(10, exponent));
+        decimal amountWithExponent = amount / Convert.ToDecimal(Math.Pow(10, exponent));
         var currencyEnum = Enum.GetName(typeof(CurrencyCodes), currencyCode);
         CultureInfo? cultureForISOCurrency = null;
         // The first specific culture whose region uses the currency is taken, so the symbol and
