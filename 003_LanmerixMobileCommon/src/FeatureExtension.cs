@@ -62,8 +62,7 @@ namespace Lanmerix.Mobile.Common
                 // An unknown enum value gives a null field, which throws a NullReferenceException;
                 // this is not caught here.
                 var memberInfo = featureTypeInfo.GetDeclaredField(feature.ToString());
-                var featureDetailAttribute = memberInfo.GetCustomAttribute<FeatureDetailAttribute>();
-                return featureDetailAttribute;
+                return memberInfo.GetCustomAttribute<FeatureDetailAttribute>();
             }
             catch (AmbiguousMatchException)
             {

@@ -52,12 +52,10 @@ namespace Lanmerix.Mobile.Platform.Droid.Handlers
         {
             if (VirtualView.ClassId != DisableCopyPasteForOTPEntry)
             {
-                var entryCell = new CustomKeyboardEditText(Context, VirtualView);
-                return entryCell;
+                return new CustomKeyboardEditText(Context, VirtualView);
             }
 
-            var customEditText = new CustomKeyboardEditTextManual(Context, VirtualView);
-            return customEditText;
+            return new CustomKeyboardEditTextManual(Context, VirtualView);
         }
 
         protected override void ConnectHandler(Android.Widget.EditText platformView)

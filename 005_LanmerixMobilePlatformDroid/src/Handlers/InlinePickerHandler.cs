@@ -29,8 +29,7 @@ namespace Lanmerix.Mobile.Platform.Droid.Handlers
         protected override Spinner CreatePlatformView()
         {
             // Dialog mode shows the choices in a popup dialog instead of a dropdown.
-            var spinner = new Spinner(Context, SpinnerMode.Dialog);
-            return spinner;
+            return new Spinner(Context, SpinnerMode.Dialog);
         }
 
         protected override void ConnectHandler(Spinner platformView)

@@ -11,8 +11,7 @@ namespace Lanmerix.Mobile.UI.Core.Controls
         {
             // Calls made before a function is registered wait here until one is.
             var func = await executeJavaScriptFuncTcs.Task;
-            var result = await func(script);
-			return result;
+            return await func(script);
         }
 
 		[EditorBrowsable(EditorBrowsableState.Never)]

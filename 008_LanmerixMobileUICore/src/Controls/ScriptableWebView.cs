@@ -52,8 +52,7 @@ public class ScriptableWebView : WebView
     {
         // Waits until SetExecuteJavaScriptFunc has been called, and does not complete before that.
         var func = await executeJavaScriptFuncTcs.Task;
-        var result = await func(script);
-        return result;
+        return await func(script);
     }
 
     [EditorBrowsable(EditorBrowsableState.Never)]

@@ -86,8 +86,7 @@ public abstract class MoneyTransferViewModel : PageViewModelBase
             var dailyInterest = (Amount * AerPercentage) / 36500;
             var dailyInterestRounded = Math.Round(dailyInterest, 2);
             
-            var finalDailyInterest = (int)Math.Ceiling(dailyInterestRounded);
-            return finalDailyInterest;
+            return (int)Math.Ceiling(dailyInterestRounded);
         }
     }
 
@@ -106,8 +105,7 @@ public abstract class MoneyTransferViewModel : PageViewModelBase
             var oneOffFee = (Amount * fee) / 100;
             var oneOffFeeRounded = Math.Round(oneOffFee, 2);
             // Ceiling after rounding to 2 places means any fraction of a penny adds a whole penny.
-            var finalOneOffFee = (int)Math.Max(Math.Ceiling(oneOffFeeRounded), 300);
-            return finalOneOffFee;
+            return (int)Math.Max(Math.Ceiling(oneOffFeeRounded), 300);
         }
     }
 
