@@ -57,7 +57,7 @@ namespace Lanmerix.Mobile.UI.Model
         /// </summary>
         public Func<Task> CorrectPinEntered { get; set; }
 
-        public int PinLength => 5;
+        public int PinLength => BuildData.PIN_LENGTH;
 
         /// <summary>
         /// This is generally loaded by default (as the user is already logged in)

@@ -84,7 +84,7 @@ namespace Lanmerix.Mobile.UI.Model
     /// Five digits; longer input is rejected in the Pin setter and a complete Pin moves to
     /// confirmation.
     /// </summary>
-    public int PinLength => 5;
+    public int PinLength => BuildData.PIN_LENGTH;
     public string Pin
     {
       get => this.pin;
