@@ -54,8 +54,8 @@ public class RegistrationTests
     }
 
     /// <summary>
-    /// The view models ExistingCustomerServicingRouteConfigurator maps, read from its source while
-    /// its pages wait to be written.
+    /// The view models ExistingCustomerServicingRouteConfigurator maps, read from the Map and With
+    /// calls in its source file.
     /// </summary>
     static IEnumerable<Type> RoutedViewModels([CallerFilePath] string here = "")
     {
