@@ -7,7 +7,7 @@ namespace Lanmerix.Mobile.UI.Core.Controls;
 
 public partial class PaymentCard : global::Lanmerix.Mobile.UI.Core.Controls.FormCell
 {
-	private sealed partial class ik
+	private sealed partial class HighlightCardWithIconWithBadgeTemplate
 	{
 		/// <summary>
 		/// Builds the card's visual tree by hand; every binding uses the element named

@@ -11,7 +11,7 @@ namespace Lanmerix.Mobile.UI.Core.Controls;
 [XamlFilePath("Controls/PaymentCard.xaml")]
 public partial class PaymentCard : FormCell
 {
-    private sealed partial class ic
+    private sealed partial class PaymentDueCardTemplate
     {
         /// <summary>
         /// Builds the payment-due card view tree in code: a three-column grid with the icon, a
