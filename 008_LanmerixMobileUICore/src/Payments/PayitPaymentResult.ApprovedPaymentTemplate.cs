@@ -8,7 +8,7 @@ namespace Lanmerix.Mobile.UI.Core.Payments
 {
     public partial class PayitPaymentResult : LanmerixContentPage
     {
-        private sealed partial class fb
+        private sealed partial class ApprovedPaymentTemplate
         {
             internal PayitPaymentResult root;
 

@@ -9,7 +9,7 @@ namespace Lanmerix.Mobile.UI.Core.Payments {
 
     public partial class PayitPaymentResult : LanmerixContentPage {
 
-        private sealed partial class fg {
+        private sealed partial class TechnicalErrorTemplate {
 
             internal PayitPaymentResult root;
 

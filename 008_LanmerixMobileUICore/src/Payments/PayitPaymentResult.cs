@@ -37,7 +37,7 @@ public partial class PayitPaymentResult : LanmerixContentPage
             // The result templates: Approved, pending (status unknown), customer aborted and
             // technical error have their own layouts; rejected, not processed and other errors
             // share the failed-payment layout.
-            private object LoadPayitApprovedTemplate() => new fb { root = this }.LoadDataTemplate();
+            private object LoadPayitApprovedTemplate() => new ApprovedPaymentTemplate { root = this }.LoadDataTemplate();
 
             private object LoadPayitRejectedTemplate() => LoadFailedResultTemplate();
 
@@ -47,7 +47,7 @@ public partial class PayitPaymentResult : LanmerixContentPage
 
             private object LoadPayitCustomerAbortedJourneyTemplate() => LoadDataTemplate();
 
-            private object LoadPayitTechnicalErrorTemplate() => new fg { root = this }.LoadDataTemplate();
+            private object LoadPayitTechnicalErrorTemplate() => new TechnicalErrorTemplate { root = this }.LoadDataTemplate();
 
             private object LoadPayitOtherErrorTemplate() => LoadFailedResultTemplate();
 
