@@ -39,10 +39,10 @@ public partial class PaymentDecisionPage : LanmerixContentPage
         UnSelectAll();
         if (!string.IsNullOrEmpty(ViewModel?.ChosenPaymentType))
         {
-            ViewModel.TgiggerPropChanged(nameof(ViewModel.ChosenPaymentType));
+            ViewModel.TriggerPropChanged(nameof(ViewModel.ChosenPaymentType));
             if (ViewModel.ChosenPaymentType == ChosenPaymentType.CustomAmount.ToString())
-                ViewModel.TgiggerPropChanged(nameof(ViewModel.CustomAmount));
-            ViewModel.TgiggerPropChanged(nameof(ViewModel.MinAdditionalPlusAmount));
+                ViewModel.TriggerPropChanged(nameof(ViewModel.CustomAmount));
+            ViewModel.TriggerPropChanged(nameof(ViewModel.MinAdditionalPlusAmount));
         }
     }
 

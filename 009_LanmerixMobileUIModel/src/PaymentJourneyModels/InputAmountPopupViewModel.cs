@@ -142,14 +142,14 @@ public class InputAmountPopupViewModel : PageViewModelBase
                 if(PaymentDecisionVM.ChosenPaymentType == ChosenPaymentType.CustomAmount.ToString())
                 {                    
                     PaymentDecisionVM.CustomAmount = CurrencyFormatter.ConvertFromFormattedAmount(PaymentEntryText);
-                    PaymentDecisionVM.TgiggerPropChanged("CustomAmount");
+                    PaymentDecisionVM.TriggerPropChanged("CustomAmount");
                 }
                 else
                 {
                     // The payment type is switched to CustomAmount before the amount is set.
                     PaymentDecisionVM.ChosenPaymentType = ChosenPaymentType.CustomAmount.ToString();                    
                     PaymentDecisionVM.CustomAmount = CurrencyFormatter.ConvertFromFormattedAmount(PaymentEntryText);
-                    PaymentDecisionVM.TgiggerPropChanged("CustomAmount");
+                    PaymentDecisionVM.TriggerPropChanged("CustomAmount");
                 }
             }
             else

@@ -288,7 +288,7 @@ public class PaymentDecisionViewModel : PageViewModelBase
     /// Lets the popups raise change notifications for properties they have written on this view
     /// model.
     /// </summary>
-    public void TgiggerPropChanged(string prop)
+    public void TriggerPropChanged(string prop)
     {
         OnPropertyChanged(prop);
     }
