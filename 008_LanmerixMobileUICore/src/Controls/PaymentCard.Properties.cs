@@ -6,11 +6,11 @@ namespace Lanmerix.Mobile.UI.Core.Controls
     public partial class PaymentCard : FormCell
     {
         /// <summary>
-        /// Flag bound through the "CanShowRecoment" name. It defaults to false, so whatever it
+        /// Flag bound through the "CanShowRecommend" name. It defaults to false, so whatever it
         /// gates stays hidden until it is set.
         /// </summary>
-        public static readonly BindableProperty CanShowRecomentProperty =
-            BindableProperty.Create(propertyName: "CanShowRecoment",
+        public static readonly BindableProperty CanShowRecommendProperty =
+            BindableProperty.Create(propertyName: "CanShowRecommend",
                 returnType: typeof(bool),
                 declaringType: typeof(PaymentCard),
                 defaultValue: false);
@@ -593,7 +593,7 @@ namespace Lanmerix.Mobile.UI.Core.Controls
 
 
         // CLR properties of the bindable properties above, under the names they are registered with.
-        public bool CanShowRecoment { get => (bool)GetValue(CanShowRecomentProperty); set => SetValue(CanShowRecomentProperty, value); }
+        public bool CanShowRecommend { get => (bool)GetValue(CanShowRecommendProperty); set => SetValue(CanShowRecommendProperty, value); }
         public string RecommentText { get => (string)GetValue(RecommentTextProperty); set => SetValue(RecommentTextProperty, value); }
         public Color CardColor { get => (Color)GetValue(CardColorProperty); set => SetValue(CardColorProperty, value); }
         public Color CardBorderColor { get => (Color)GetValue(CardBorderColorProperty); set => SetValue(CardBorderColorProperty, value); }
