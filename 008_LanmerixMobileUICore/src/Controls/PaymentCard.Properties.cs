@@ -15,8 +15,8 @@ namespace Lanmerix.Mobile.UI.Core.Controls
                 declaringType: typeof(PaymentCard),
                 defaultValue: false);
 
-        public static readonly BindableProperty RecommentTextProperty =
-            BindableProperty.Create(propertyName: "RecommentText",
+        public static readonly BindableProperty RecommendTextProperty =
+            BindableProperty.Create(propertyName: "RecommendText",
                 returnType: typeof(string),
                 declaringType: typeof(PaymentCard),
                 defaultValue: string.Empty);
@@ -594,7 +594,7 @@ namespace Lanmerix.Mobile.UI.Core.Controls
 
         // CLR properties of the bindable properties above, under the names they are registered with.
         public bool CanShowRecommend { get => (bool)GetValue(CanShowRecommendProperty); set => SetValue(CanShowRecommendProperty, value); }
-        public string RecommentText { get => (string)GetValue(RecommentTextProperty); set => SetValue(RecommentTextProperty, value); }
+        public string RecommendText { get => (string)GetValue(RecommendTextProperty); set => SetValue(RecommendTextProperty, value); }
         public Color CardColor { get => (Color)GetValue(CardColorProperty); set => SetValue(CardColorProperty, value); }
         public Color CardBorderColor { get => (Color)GetValue(CardBorderColorProperty); set => SetValue(CardBorderColorProperty, value); }
         public Color CardHighlightColor { get => (Color)GetValue(CardHighlightColorProperty); set => SetValue(CardHighlightColorProperty, value); }
