@@ -577,7 +577,7 @@ public partial class PaymentCard : FormCell
     public bool IsHighlightCard { get; set; }
     public string Title { get; set; }
     public string AdditionalDesc { get; set; }
-    public bool HasAditionalDesc { get; set; }
+    public bool HasAdditionalDesc { get; set; }
     public string CardHighlightColor { get; set; }
     public double CustomHeight { get; set; }
 
@@ -663,9 +663,9 @@ public partial class PaymentCard : FormCell
             HorizontalOptions = LayoutOptions.Start
         };
         descriptionLabel.SetValue(Effects.TypographyEffect.FontWeightProperty, Effects.FontWeight.Regular);
-        // The description is shown only when HasAditionalDesc is true; AdditionalDesc on its own
+        // The description is shown only when HasAdditionalDesc is true; AdditionalDesc on its own
         // does not control visibility, so a set text with the flag false stays hidden.
-        descriptionLabel.SetBinding(VisualElement.IsVisibleProperty, new Binding(nameof(HasAditionalDesc), source: this));
+        descriptionLabel.SetBinding(VisualElement.IsVisibleProperty, new Binding(nameof(HasAdditionalDesc), source: this));
         descriptionLabel.SetValue(Label.TextColorProperty, textColor);
         descriptionLabel.SetBinding(Label.TextProperty, new Binding(nameof(AdditionalDesc), source: this));
         textStack.Children.Add(descriptionLabel);

@@ -117,7 +117,7 @@ public partial class PaymentCard : FormCell
             Padding = new Thickness(0)
         };
         // The frequency row sits in row 3, and when hidden its Auto row collapses to zero height.
-        frequencyStack.SetBinding(VisualElement.IsVisibleProperty, CardBinding("HasAditionalDesc"));
+        frequencyStack.SetBinding(VisualElement.IsVisibleProperty, CardBinding("HasAdditionalDesc"));
         Grid.SetRow(frequencyStack, 3);
         Grid.SetColumn(frequencyStack, 1);
         frequencyStack.Children.Add(CreateInfoLabel("Frequency : "));
@@ -132,11 +132,11 @@ public partial class PaymentCard : FormCell
             AutomationId = "EditorAddIcon9"
         };
         // The arrow binds the same flag as the frequency row through the inverse converter, so
-        // exactly one of the two shows: the frequency line when HasAditionalDesc is true, the
+        // exactly one of the two shows: the frequency line when HasAdditionalDesc is true, the
         // arrow when it is false. If the converter resource is missing, FindResource returns null
         // and the arrow would follow the flag directly.
         forwardIcon.SetBinding(VisualElement.IsVisibleProperty,
-            CardBinding("HasAditionalDesc", FindResource("InverseBoolConverter") as IValueConverter));
+            CardBinding("HasAdditionalDesc", FindResource("InverseBoolConverter") as IValueConverter));
         Grid.SetColumn(forwardIcon, 2);
         // Same four-row span as the type icon, so the arrow stays centred against the text column.
         Grid.SetRowSpan(forwardIcon, 4);

@@ -77,8 +77,8 @@ namespace Lanmerix.Mobile.UI.Core.Controls
         /// Defaults to false, so AdditionalDesc has no effect on its own until this flag is turned
         /// on.
         /// </summary>
-        public static readonly BindableProperty HasAditionalDescProperty =
-            BindableProperty.Create(propertyName: "HasAditionalDesc",
+        public static readonly BindableProperty HasAdditionalDescProperty =
+            BindableProperty.Create(propertyName: "HasAdditionalDesc",
                 returnType: typeof(bool),
                 declaringType: typeof(PaymentCard),
                 defaultValue: false);
@@ -602,7 +602,7 @@ namespace Lanmerix.Mobile.UI.Core.Controls
         public string PrimaryDesc { get => (string)GetValue(PrimaryDescProperty); set => SetValue(PrimaryDescProperty, value); }
         public string SecondaryDesc { get => (string)GetValue(SecondaryDescProperty); set => SetValue(SecondaryDescProperty, value); }
         public string AdditionalDesc { get => (string)GetValue(AdditionalDescProperty); set => SetValue(AdditionalDescProperty, value); }
-        public bool HasAditionalDesc { get => (bool)GetValue(HasAditionalDescProperty); set => SetValue(HasAditionalDescProperty, value); }
+        public bool HasAdditionalDesc { get => (bool)GetValue(HasAdditionalDescProperty); set => SetValue(HasAdditionalDescProperty, value); }
         public bool ShowLink { get => (bool)GetValue(ShowLinkProperty); set => SetValue(ShowLinkProperty, value); }
         public bool HideLink { get => (bool)GetValue(HideLinkProperty); set => SetValue(HideLinkProperty, value); }
         public string ActionIconSource { get => (string)GetValue(ActionIconProperty); set => SetValue(ActionIconProperty, value); }

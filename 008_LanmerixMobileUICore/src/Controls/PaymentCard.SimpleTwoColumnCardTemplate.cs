@@ -53,9 +53,9 @@ public partial class PaymentCard : FormCell
 			Margin = new Thickness(0.0, 6.0, 0.0, 0.0),
 			VerticalTextAlignment = TextAlignment.Center
 		};
-		// The extra description is hidden unless HasAditionalDesc is true, so a card without one
+		// The extra description is hidden unless HasAdditionalDesc is true, so a card without one
 		// shows only the title.
-		additionalDescLabel.SetBinding(VisualElement.IsVisibleProperty, new Binding("HasAditionalDesc", source: this));
+		additionalDescLabel.SetBinding(VisualElement.IsVisibleProperty, new Binding("HasAdditionalDesc", source: this));
 		additionalDescLabel.SetBinding(Label.TextProperty, new Binding("AdditionalDesc", source: this));
 		additionalDescLabel.VerticalOptions = LayoutOptions.Center;
 		additionalDescLabel.HorizontalOptions = LayoutOptions.StartAndExpand;
