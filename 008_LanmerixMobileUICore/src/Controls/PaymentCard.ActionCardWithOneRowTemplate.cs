@@ -17,7 +17,7 @@ public partial class PaymentCard : FormCell
         };
         // The property is named by string, so renaming it breaks the binding without a compile
         // error.
-        actionCardStack.SetBinding(VisualElement.IsVisibleProperty, new Binding("ActionCardWithOnerow", source: this));
+        actionCardStack.SetBinding(VisualElement.IsVisibleProperty, new Binding("ActionCardWithOneRow", source: this));
 
         var grid = new Grid
         {

@@ -275,8 +275,8 @@ namespace Lanmerix.Mobile.UI.Core.Controls
                     }
                 });
 
-        public static readonly BindableProperty ActionCardWithOnerowProperty =
-           BindableProperty.Create(propertyName: nameof(ActionCardWithOnerow),
+        public static readonly BindableProperty ActionCardWithOneRowProperty =
+           BindableProperty.Create(propertyName: nameof(ActionCardWithOneRow),
                 returnType: typeof(bool),
                 declaringType: typeof(PaymentCard),
                 defaultValue: false,
@@ -285,9 +285,8 @@ namespace Lanmerix.Mobile.UI.Core.Controls
                 {
                     if ((bool)n)
                     {
-                        // Looks up "ActionCardWithOneRowStackKey". The capital R differs from the
-                        // property name ActionCardWithOnerow, so the resource key must match this
-                        // string, not the property.
+                        // Looks up "ActionCardWithOneRowStackKey", the resource key named after this
+                        // property.
                         var TemplateName = "ActionCardWithOneRowStack" + "Key";
                         var PaymentCardView = s as PaymentCard;
           
@@ -622,7 +621,7 @@ namespace Lanmerix.Mobile.UI.Core.Controls
         public bool ShowArrow { get => (bool)GetValue(ShowArrowProperty); set => SetValue(ShowArrowProperty, value); }
         public bool IsPaymentDueCard { get => (bool)GetValue(IsPaymentDueCardProperty); set => SetValue(IsPaymentDueCardProperty, value); }
         public bool IsAutoPayCard { get => (bool)GetValue(IsAutoPayCardProperty); set => SetValue(IsAutoPayCardProperty, value); }
-        public bool ActionCardWithOnerow { get => (bool)GetValue(ActionCardWithOnerowProperty); set => SetValue(ActionCardWithOnerowProperty, value); }
+        public bool ActionCardWithOneRow { get => (bool)GetValue(ActionCardWithOneRowProperty); set => SetValue(ActionCardWithOneRowProperty, value); }
         public bool IsPlainCard { get => (bool)GetValue(IsPlainCardProperty); set => SetValue(IsPlainCardProperty, value); }
         public bool IsPlainActionCard { get => (bool)GetValue(IsPlainActionCardProperty); set => SetValue(IsPlainActionCardProperty, value); }
         public bool IsPlainActionCardWithOneRow { get => (bool)GetValue(IsPlainActionCardWithOneRowProperty); set => SetValue(IsPlainActionCardWithOneRowProperty, value); }
