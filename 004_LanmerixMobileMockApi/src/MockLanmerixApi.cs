@@ -778,7 +778,7 @@ public class MockLanmerixApi : MockApi, ILanmerixApi
         });
     }
 
-    public async Task<IApiResult<string>> GetRemainingLoginAtempts()
+    public async Task<IApiResult<string>> GetRemainingLoginAttempts()
     {
         // The count is returned as a string, not a number.
         return await Success("3");

@@ -227,7 +227,7 @@ public interface ILanmerixApi : INetworkDefinition {
     Task<IApiResult<BankWizardResponse>> ValidateBankAccount(AccountValidationRequest data);
 
     Task<IApiResult<NmaRegStatusResponse>> GetNmaRegStatus();
-    Task<IApiResult<string>> GetRemainingLoginAtempts();
+    Task<IApiResult<string>> GetRemainingLoginAttempts();
     Task<IApiResult<PreLoginToggleResponse>> GetPreLoginToggles();
     /// <summary>
     /// Returns no result, so a failed log call gives the caller no status to check.

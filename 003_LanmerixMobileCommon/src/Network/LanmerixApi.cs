@@ -1262,9 +1262,9 @@ namespace Lanmerix.Mobile.Common.Network
         #endregion
 
         [APIEndpoint(APIDefinitionIdentifier.ExternalLanmerix | APIDefinitionIdentifier.UAT, "/users/loginatempts", APIDefinitionHttpMethod.Get, true, true, true, false, 0, false)]
-        public async Task<IApiResult<string>> GetRemainingLoginAtempts()
+        public async Task<IApiResult<string>> GetRemainingLoginAttempts()
         {
-            APIEndpointAttribute endpoint = GetAPIEndpointForMethod("GetRemainingLoginAtempts");
+            APIEndpointAttribute endpoint = GetAPIEndpointForMethod("GetRemainingLoginAttempts");
 
             return await GetResultAsync<string>(endpoint);
         }

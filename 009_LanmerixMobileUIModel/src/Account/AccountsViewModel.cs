@@ -248,7 +248,7 @@ public class AccountsViewModel : PageViewModelBase
 			bool canClose = true;
 			if (FeatureExtension.IsEnabled(Feature.NMA_Login_Limit_0))
 			{
-				string value = (await api.GetRemainingLoginAtempts()).TryGetResult();
+				string value = (await api.GetRemainingLoginAttempts()).TryGetResult();
 				// Convert.ToInt32 turns a null string into 0, and 0 makes the popup non-closable.
 				// A non-numeric string throws a FormatException.
 				BuildData.Instance.UpdateLoginLimit(Convert.ToInt32(value));
