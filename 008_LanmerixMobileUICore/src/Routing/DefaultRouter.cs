@@ -171,9 +171,9 @@ public class DefaultRouter : Router
         var page = await this.CreatePageAsync(route.Mapping, message.ViewInitializer);
         var initTask = this.InitPage(page);
 
-        // BrintToFront pushes onto the root stack; otherwise the page goes into the innermost
+        // BringToFront pushes onto the root stack; otherwise the page goes into the innermost
         // NavigationPage, e.g. the stack inside the current tab.
-        var container = route.BrintToFront ? this.RootPage : this.FindContextualNavigationPage();
+        var container = route.BringToFront ? this.RootPage : this.FindContextualNavigationPage();
         await this.OpenPage(container, page, message.HistoryAction ?? route.HistoryAction);
 
         // Perform any page init concurrently before the page actually appears.

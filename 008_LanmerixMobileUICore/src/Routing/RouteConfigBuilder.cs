@@ -124,7 +124,7 @@ namespace Lanmerix.Mobile.UI.Core.Routing
 
             public ISinglePageRouteConfiguration BringToFront(bool value = true)
             {
-                route.BrintToFront = value;
+                route.BringToFront = value;
 
                 return this;
             }

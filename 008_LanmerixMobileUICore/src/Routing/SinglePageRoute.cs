@@ -5,7 +5,7 @@ namespace Lanmerix.Mobile.UI.Core.Routing
     /// </summary>
     public class SinglePageRoute : RouteBase
     {
-        public bool BrintToFront { get; set;  }
+        public bool BringToFront { get; set;  }
 
         public PageMapping Mapping { get; set; }
     }
