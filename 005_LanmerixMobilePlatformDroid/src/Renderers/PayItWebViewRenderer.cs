@@ -48,7 +48,7 @@ namespace Lanmerix.Mobile.Platform.Droid.Renderers
 
         protected void OpenedInExternalBrowser()
         {
-            ((PayItWebView)Element)?.DidOpenInExternalBrower();
+            ((PayItWebView)Element)?.DidOpenInExternalBrowser();
         }
     }
 

@@ -69,7 +69,7 @@ namespace Lanmerix.Mobile.UI.Core.Controls
         /// Runs OpenedExternalBrowserCommand with a null parameter; nothing happens when no command
         /// is bound.
         /// </summary>
-        public void DidOpenInExternalBrower()
+        public void DidOpenInExternalBrowser()
         {
             if (OpenedExternalBrowserCommand != null)
             {
