@@ -20,13 +20,13 @@ public class StatusBarBackgroundColorEffect : PlatformEffect
         parentPage = Element!.ParentPage();
 
         parentPage.Appearing += OnParentPageAppearing;
-        parentPage.Disappearing += OnParentPageDissappearing;
+        parentPage.Disappearing += OnParentPageDisappearing;
     }
 
     protected override void OnDetached()
     {
         parentPage!.Appearing -= OnParentPageAppearing;
-        parentPage.Disappearing -= OnParentPageDissappearing;
+        parentPage.Disappearing -= OnParentPageDisappearing;
         parentPage = null;
         // Detaching restores the default colour so the next page does not inherit this one's
         // status bar.
@@ -50,7 +50,7 @@ public class StatusBarBackgroundColorEffect : PlatformEffect
         UpdateStatusBar();
     }
 
-    private void OnParentPageDissappearing(
+    private void OnParentPageDisappearing(
         object? sender,
         EventArgs e)
     {
