@@ -248,7 +248,7 @@ public abstract class PayitPaymentWizardViewModel : PaymentWizardViewModel, IWiz
     }
     protected async Task InitiatePayitPayment()
     {
-        await InitatePayitCall();
+        await InitiatePayitCall();
     }
     /// <summary>
     /// Clears both retry and state, so the next technical error is treated as a first attempt.
@@ -259,7 +259,7 @@ public abstract class PayitPaymentWizardViewModel : PaymentWizardViewModel, IWiz
         UpdateState(PayitPaymentStatus.None);
     }
 
-    private async Task InitatePayitCall()
+    private async Task InitiatePayitCall()
     {
         // PaymentAmount is an integer scaled by 100, and the API takes a decimal amount, so 1250
         // is sent as 12.5. Zero is rejected before any call is made.
