@@ -14,8 +14,8 @@ namespace Lanmerix.Mobile.UI.Model
     public class DownloadShareTestViewModel : PageViewModelBase
     {
         private bool downloading;
-        public DownloadShareTestViewModel(IMessengerHub messanger)
-            : base(messanger)
+        public DownloadShareTestViewModel(IMessengerHub messenger)
+            : base(messenger)
         {
             TestDownLoadCommand = new AsyncCommand(async _ =>
             {
