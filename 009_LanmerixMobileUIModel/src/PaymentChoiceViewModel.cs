@@ -293,7 +293,7 @@ namespace Lanmerix.Mobile.UI.Model
 
             if (!productDetails.IsInCollectionsState)
             {
-                Icon1 = new MinumumPaymentPaymentChoiceWidget(productDetails);
+                Icon1 = new MinimumPaymentPaymentChoiceWidget(productDetails);
                 elementShownMIActivities.Add(PostMIActivityAsync(nameof(PaymentJourney), paymentJourneyScreenString, icon1.PaymentChoice.ToString(), "Show"));
 
                 if (FeatureExtension.IsEnabled(Feature.RecommendedPaymentChoice))
@@ -562,9 +562,9 @@ namespace Lanmerix.Mobile.UI.Model
         }
     }
 
-    public class MinumumPaymentPaymentChoiceWidget : PaymentChoiceWidget
+    public class MinimumPaymentPaymentChoiceWidget : PaymentChoiceWidget
     {
-        public MinumumPaymentPaymentChoiceWidget(ProductDetails productDetails) : base(productDetails) { }
+        public MinimumPaymentPaymentChoiceWidget(ProductDetails productDetails) : base(productDetails) { }
 
         protected override string SelectedImage => "minimumPaymentSelected";
 

@@ -27,7 +27,7 @@ namespace Lanmerix.Mobile.UI.Model
         /// </summary>
         public static string? GetTrackingId(PaymentChoiceWidget widget)
         {
-            if (widget.GetType() == typeof(MinumumPaymentPaymentChoiceWidget))
+            if (widget.GetType() == typeof(MinimumPaymentPaymentChoiceWidget))
                 return "Minimum";
 
             if (widget.GetType() == typeof(StatementBalancePaymentChoiceWidget))
