@@ -275,9 +275,9 @@ public class PaymentsSummaryViewModelNew : PageViewModelBase
     /// Balance is the latest statement balance, not the live CurrentBalance. It is 0 when there is
     /// no statement.
     /// </summary>
-    public bool NoBalAndHasRecuring => Balance == 0 && HasRecurringPayment;
+    public bool NoBalAndHasRecurring => Balance == 0 && HasRecurringPayment;
 
-    public bool NoBalAndNoRecuring => Balance == 0 && NoRecurringPayment;
+    public bool NoBalAndNoRecurring => Balance == 0 && NoRecurringPayment;
 
     public bool ShowDDSetupComplete => HasDirectDebit;
 
