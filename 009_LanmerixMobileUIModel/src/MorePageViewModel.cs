@@ -890,11 +890,11 @@ namespace Lanmerix.Mobile.UI.Model
             {
                 if (FeatureExtension.IsEnabled(Feature.Loans))
                 {
-                    var loanReferal = await this.api.GetLoanReferral();
+                    var loanReferral = await this.api.GetLoanReferral();
 
                     // Eligible only when a referral response exists and holds at least one entry.
                     // With the Loans feature off, the value is left as it was.
-                    IsEligibleForLoan = loanReferal.HasResponse && loanReferal.Response.Any();
+                    IsEligibleForLoan = loanReferral.HasResponse && loanReferral.Response.Any();
                 }
 
                 // Notified manually because IsEligibleForLoan is an auto-property that raises no
