@@ -104,7 +104,7 @@ namespace Lanmerix.Mobile.UI.Model
                 {
                     // No registered card. Open card entry form.
                     await Api.PostMiActivity(new Activity() { Category = "PaymentJourney", Screen = "PayitPaymentTechnicalError", Component = "PayWithNonRegisteredCardButton", Action = "Click" });
-                    await PayWithNonRegisterdCard();
+                    await PayWithNonRegisteredCard();
                 }
                 else
                 {

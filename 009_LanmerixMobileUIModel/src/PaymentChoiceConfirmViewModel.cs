@@ -71,7 +71,7 @@ namespace Lanmerix.Mobile.UI.Model
         public ICommand PayWithAnotherCard => new LockingAsyncCommand(async _ =>
         {
             await PostMiAsync(HasRegisteredCard ? "PayWithNonRegisteredCardButton" : "PayWithDebitCardButton", "Click");
-            await PayWithNonRegisterdCard();
+            await PayWithNonRegisteredCard();
         });
 
         public ICommand ContinueCommand => new LockingAsyncCommand(async _ =>
@@ -81,7 +81,7 @@ namespace Lanmerix.Mobile.UI.Model
             // this path, because the null-conditional yields null for the number.
             if (ForceRegisterCard || string.IsNullOrWhiteSpace(PaymentCard?.Number) || PaymentCard.Expiry.HasExpired)
             {
-                await PayWithNonRegisterdCard();
+                await PayWithNonRegisteredCard();
             }
             else
             {

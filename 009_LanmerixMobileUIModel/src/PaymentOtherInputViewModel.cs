@@ -56,7 +56,7 @@ namespace Lanmerix.Mobile.UI.Model
         /// <summary>
         /// Without a valid amount the command completes without doing anything.
         /// </summary>
-        public ICommand PayWithAnotherCard => new LockingAsyncCommand(_ => CanContinue ? PayWithNonRegisterdCard() : Task.FromResult(true));
+        public ICommand PayWithAnotherCard => new LockingAsyncCommand(_ => CanContinue ? PayWithNonRegisteredCard() : Task.FromResult(true));
 
         public ICommand ContinueCommand => new LockingAsyncCommand(async _ =>
         {

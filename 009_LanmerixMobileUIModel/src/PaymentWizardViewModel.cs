@@ -363,7 +363,7 @@ public abstract class PaymentWizardViewModel : PageViewModelBase, IWizard<Paymen
     /// <summary>
     /// Payment has been started but user hasn't got any registered card 
     /// </summary>
-    protected Task PayWithNonRegisterdCard()
+    protected Task PayWithNonRegisteredCard()
     {
         Messenger.Broadcast(OpenViewMessage.For<ConfirmSaveCardViewModel>(x =>
         {
