@@ -743,15 +743,15 @@ namespace Lanmerix.Mobile.Common.Network
         {
             APIEndpointAttribute endpoint = GetAPIEndpointForMethod("GetStatementPreferencesPrompt");
 
-            var apiResut = await GetResultAsync<StatementPreferencesPrompt>(endpoint);
+            var apiResult = await GetResultAsync<StatementPreferencesPrompt>(endpoint);
 
             // Any code other than 200, even one with a parsed body, is returned as a failure.
-            if(apiResut.StatusCode == 200)
+            if(apiResult.StatusCode == 200)
             {
-                return apiResut;
+                return apiResult;
             }
 
-            return apiResut.WithFailure<StatementPreferencesPrompt>();
+            return apiResult.WithFailure<StatementPreferencesPrompt>();
         }
 
         [APIEndpoint(APIDefinitionIdentifier.ExternalLanmerix | APIDefinitionIdentifier.UAT, "/my/products/creditcards/statements/monthly/{date}", APIDefinitionHttpMethod.Get, true, false, false, false, 0, false)]
