@@ -29,6 +29,6 @@ public partial class NextAction : AbsoluteLayout
                 (BindingContext as AccountsViewModelOld).GoToBalanceTransferOfferCommand.Execute(null);                
             }
         };
-        BalanceTranferOfferContentView.GestureRecognizers.Add(firstGestureRecognizer);
+        BalanceTransferOfferContentView.GestureRecognizers.Add(firstGestureRecognizer);
     }
 }
