@@ -37,7 +37,7 @@ public class MockAccount4 : ApiState
         });
         this.DirectDebits = ApiState.Success(new DirectDebits());
         this.PostDatedPayment = ApiState.Success(new PostDatedPayment());
-        this.Transactions = ApiState.Success(new FourTransactionz());
+        this.Transactions = ApiState.Success(new FourTransactions());
         // A recently issued card with a full delivery address: issued 21 days ago and expected 7
         // days ago.
         this.LostAndStolen = ApiState.Success(new LostAndStolen

@@ -200,9 +200,9 @@ namespace Lanmerix.Mobile.MockApi.Data
     /// <summary>
     /// Exactly four entries dated today: three debits and one credit. None sets Type.
     /// </summary>
-    public class FourTransactionz : List<Transaction>
+    public class FourTransactions : List<Transaction>
     {
-        public FourTransactionz()
+        public FourTransactions()
         {
             Add(new Transaction
             {
