@@ -565,7 +565,7 @@ public class MockLanmerixApi : MockApi, ILanmerixApi
     /// is the app's WalletResponse, whose forWalletSdk is the card for Google Pay, with the account's digits,
     /// mobile number and card address.
     /// </summary>
-    async Task<IApiResult<WalletProvisioningResult>> ILanmerixApi.WalletProvision(WallerPassthruData data)
+    async Task<IApiResult<WalletProvisioningResult>> ILanmerixApi.WalletProvision(WalletPassthruData data)
     {
         static string Decode(string base64) => Encoding.UTF8.GetString(Convert.FromBase64String(base64));
         static string Encode(object value) => Convert.ToBase64String(Encoding.UTF8.GetBytes(JsonConvert.SerializeObject(value)));

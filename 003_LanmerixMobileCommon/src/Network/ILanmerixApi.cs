@@ -181,7 +181,7 @@ public interface ILanmerixApi : INetworkDefinition {
     Task<IApiResult<CardDetailsResult>> GetCurrentCardForWallet();
     Task<IApiResult<string>> GetCanShowAppleSplashScreen();
 
-    Task<IApiResult<WalletProvisioningResult>> WalletProvision(WallerPassthruData data);
+    Task<IApiResult<WalletProvisioningResult>> WalletProvision(WalletPassthruData data);
 
     /// <summary>
     /// PIN, CVV and PAN are returned encrypted, each from its own call that takes the same request

@@ -908,7 +908,7 @@ namespace Lanmerix.Mobile.Common.Network
         }
 
         [APIEndpoint(APIDefinitionIdentifier.ExternalLanmerix | APIDefinitionIdentifier.UAT, "/api/v1/currentCard/walletProvisionData", APIDefinitionHttpMethod.Post, true, true, true, false, 0, false)]
-        public async Task<IApiResult<WalletProvisioningResult>> WalletProvision(WallerPassthruData data)
+        public async Task<IApiResult<WalletProvisioningResult>> WalletProvision(WalletPassthruData data)
         {
             APIEndpointAttribute endpoint = GetAPIEndpointForMethod("WalletProvision", data);
             string text = MagicBoxBase.FormatEndpoint(endpoint.Endpoint, new Dictionary<string, string>());

@@ -312,7 +312,7 @@ namespace Lanmerix.Mobile.Platform.Droid.Wallet
                     };
 
                     var passThruFromAppJson = JsonConvert.SerializeObject(passThruFromApp);
-                    var walletPassthruData = new WallerPassthruData();
+                    var walletPassthruData = new WalletPassthruData();
                     walletPassthruData.PassthruData = passThruFromAppJson == null ? null : Convert.ToBase64String(System.Text.Encoding.UTF8.GetBytes(JsonConvert.SerializeObject(passThruFromApp)));
 
                     var getCardDataResult = await api.WalletProvision(walletPassthruData);

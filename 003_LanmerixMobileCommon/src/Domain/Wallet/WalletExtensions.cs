@@ -13,7 +13,7 @@ public static class WalletExtensions
     public static string WalletPopupViewedKey = "WalletPopupViewed";
 }
 
-public class WallerPassthruData
+public class WalletPassthruData
 {
     public string PassthruData { get; set; }
 }
