@@ -75,7 +75,7 @@ public class ConverterTests(AppHost host)
         { new EqualityConverter(), NextPayment.AllPaid, NextPayment.AllPaid, true },
         { new EqualityConverter(), NextPayment.AllPaid, NextPayment.SomePaid, false },
         { new NotEqualConverter(), "a", "a", false },
-        { new LostAndStolenPinCompromisedCoverter(), false, null, "Your PIN will remain the same." },
+        { new LostAndStolenPinCompromisedConverter(), false, null, "Your PIN will remain the same." },
         { new LostAndStolenLossTypeConverter(), LostAndStolenLossType.Stolen, null, "stolen" },
         { new SelectedItemEventArgsConverter(), new SelectedItemChangedEventArgs("card", 0), null, "card" },
     };

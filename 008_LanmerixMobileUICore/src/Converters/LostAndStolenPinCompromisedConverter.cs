@@ -6,7 +6,7 @@ namespace Lanmerix.Mobile.UI.Core.Converters
 	/// Maps whether the card's PIN counts as compromised to the PIN line on the replacement screen;
 	/// one-way only, since ConvertBack throws.
 	/// </summary>
-	public class LostAndStolenPinCompromisedCoverter : ValueConverter<bool, string>
+	public class LostAndStolenPinCompromisedConverter : ValueConverter<bool, string>
     {
         public override string Convert(bool value, Type targetType, object parameter, System.Globalization.CultureInfo culture)
 		{
