@@ -5,7 +5,7 @@ using Lanmerix.Mobile.Common;
 using Lanmerix.Mobile.Common.Domain;
 using Lanmerix.Mobile.Common.Network;
 using Lanmerix.Mobile.UI.Model.PaymentJourneyModels;
-using static Lanmerix.Mobile.Common.Network.ApiResultExtention;
+using static Lanmerix.Mobile.Common.Network.ApiResultExtension;
 
 namespace Lanmerix.Mobile.UI.Model
 {

@@ -7,7 +7,7 @@ using Newtonsoft.Json;
 using Newtonsoft.Json.Converters;
 using Newtonsoft.Json.Serialization;
 using Lanmerix.Mobile.Common.Network.Security;
-using static Lanmerix.Mobile.Common.Network.ApiResultExtention;
+using static Lanmerix.Mobile.Common.Network.ApiResultExtension;
 using Lanmerix.Mobile.Common.Domain.OpenBanking;
 
 

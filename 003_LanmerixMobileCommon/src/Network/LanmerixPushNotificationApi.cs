@@ -5,7 +5,7 @@ using System.Threading.Tasks;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Converters;
 using Newtonsoft.Json.Serialization;
-using static Lanmerix.Mobile.Common.Network.ApiResultExtention;
+using static Lanmerix.Mobile.Common.Network.ApiResultExtension;
 using Lanmerix.Mobile.Common.Domain;
 using Lanmerix.Mobile.Common.Network.Security;
 

@@ -5,7 +5,7 @@ using System.Linq;
 using System.Threading.Tasks;
 using Lanmerix.Mobile.Common.Domain;
 using Lanmerix.Mobile.Common.Network;
-using static Lanmerix.Mobile.Common.Network.ApiResultExtention;
+using static Lanmerix.Mobile.Common.Network.ApiResultExtension;
 
 namespace Lanmerix.Mobile.Common.Network.Security
 {

@@ -8,7 +8,7 @@ namespace Lanmerix.Mobile.Common.Network;
 /// Turns a result without a response into an ApiResultNotSetException, so callers get either data
 /// or an exception.
 /// </summary>
-public static class ApiResultExtention
+public static class ApiResultExtension
 {
 	/// <summary>
 	/// Await task and get API result.
