@@ -91,7 +91,7 @@ public class PaymentDeviceDataViewModel : PaymentWizardViewModel
         return GotoInitiatePayment(initiate);
     });
 
-    public ICommand ErrorOccuredCommand => new LockingAsyncCommand(_ => ShowPage<PaymentErrorViewModel>());
+    public ICommand ErrorOccurredCommand => new LockingAsyncCommand(_ => ShowPage<PaymentErrorViewModel>());
 
     /// <summary>
     /// Copies the wizard state onto the next page so the same payment continues.

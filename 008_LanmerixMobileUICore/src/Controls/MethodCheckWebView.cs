@@ -31,12 +31,12 @@ namespace Lanmerix.Mobile.UI.Core.Controls
             set { SetValue(MethodCheckTimeoutCommandProperty, value); }
         }
 
-        public static readonly BindableProperty ErrorOccuredCommandProperty = BindableProperty.Create(nameof(ErrorOccuredCommand),
+        public static readonly BindableProperty ErrorOccurredCommandProperty = BindableProperty.Create(nameof(ErrorOccurredCommand),
             typeof(ICommand), typeof(MethodCheckWebView));
-        public ICommand ErrorOccuredCommand
+        public ICommand ErrorOccurredCommand
         {
-            get { return (ICommand)GetValue(ErrorOccuredCommandProperty); }
-            set { SetValue(ErrorOccuredCommandProperty, value); }
+            get { return (ICommand)GetValue(ErrorOccurredCommandProperty); }
+            set { SetValue(ErrorOccurredCommandProperty, value); }
         }
         #endregion
 

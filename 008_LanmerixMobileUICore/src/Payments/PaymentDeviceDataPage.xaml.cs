@@ -23,7 +23,7 @@ public partial class PaymentDeviceDataPage : LanmerixContentPage
         webView.Navigated += async (_, e) =>
         {
             if (e.Result != WebNavigationResult.Success)
-                Finish(webView.ErrorOccuredCommand, null);
+                Finish(webView.ErrorOccurredCommand, null);
             else
                 Finish(webView.MethodCheckCompletionCommand, await webView.GatherDeviceData());
         };
