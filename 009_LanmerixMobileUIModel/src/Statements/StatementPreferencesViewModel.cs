@@ -12,7 +12,7 @@ namespace Lanmerix.Mobile.UI.Model.Statements
 
         private readonly ILanmerixApi api;
         private bool hasLoaded;
-        private bool recievePaperStatements;
+        private bool receivePaperStatements;
 
         public override string AutoTrackedScreenName => "StatementPreferences";
 
@@ -22,7 +22,7 @@ namespace Lanmerix.Mobile.UI.Model.Statements
 
             // The description text depends on the toggle, so it is refreshed whenever the toggle
             // changes.
-            this.ForwardChangeEvent(nameof(RecievePaperStatements), nameof(StatementPreferencesDescriptionText));
+            this.ForwardChangeEvent(nameof(ReceivePaperStatements), nameof(StatementPreferencesDescriptionText));
         }
 
         public override async Task InitAsync()
@@ -31,18 +31,18 @@ namespace Lanmerix.Mobile.UI.Model.Statements
             {
                 // Setting the property here happens before hasLoaded is true, so the value read
                 // from the server is not posted back.
-                RecievePaperStatements = (await api.GetStatementPreferences().TryGetResult()).ReceivePaperStatements;
+                ReceivePaperStatements = (await api.GetStatementPreferences().TryGetResult()).ReceivePaperStatements;
                 hasLoaded = true;
             }, true);
         }
-        public bool RecievePaperStatements
+        public bool ReceivePaperStatements
         {
-            get => recievePaperStatements;
+            get => receivePaperStatements;
             set
             {
                 // Assigning the same value again posts nothing and sends no tracking event.
-                if (value == recievePaperStatements){ return; }
-                SetProperty(ref recievePaperStatements, value);
+                if (value == receivePaperStatements){ return; }
+                SetProperty(ref receivePaperStatements, value);
                 // Only changes the user makes after loading are sent to the server.
                 if (!hasLoaded) { return; }
                 // Not awaited, so the toggle shows the new value whether or not the request
@@ -59,7 +59,7 @@ namespace Lanmerix.Mobile.UI.Model.Statements
             }
         }
 
-        public string StatementPreferencesDescriptionText => this.RecievePaperStatements ? PaperStatementToggleOnText : PaperStatementToggleOffText;
+        public string StatementPreferencesDescriptionText => this.ReceivePaperStatements ? PaperStatementToggleOnText : PaperStatementToggleOffText;
 
         /// <summary>
         /// Command to navigate back
