@@ -113,7 +113,7 @@ public class SelectPaymentCardViewModel : PaymentWizardViewModel
     bool hasCpa;
     bool hasDirectDebit;
     bool showCpaSetup;
-    private bool hasRecentlyMadeSameAmmount;
+    private bool hasRecentlyMadeSameAmount;
 
     /// <summary>
     /// Reads cards, CPA and product details together; productDetails and registeredCards are used
@@ -156,11 +156,11 @@ public class SelectPaymentCardViewModel : PaymentWizardViewModel
         {
             // Compares posting dates in UTC, so near midnight the local day can differ; amounts
             // must match exactly.
-            HasRecentlyMadeSameAmmount =
+            HasRecentlyMadeSameAmount =
                 pendingTransactions.Any(x => x.PostedDate?.Date == DateTimeOffset.UtcNow.Date && x.Amount == PaymentAmount);
 
             // NoteText is set only on a match and never cleared here.
-            if (HasRecentlyMadeSameAmmount)
+            if (HasRecentlyMadeSameAmount)
                 NoteText =
                     $"You’ve already paid this amount ({CurrencyFormatter.FormatAmount(PaymentAmount, Currency.GBP, "N2")}) today. Debit card payments can take up to 2 working days to show on your balance.";
         }
@@ -184,10 +184,10 @@ public class SelectPaymentCardViewModel : PaymentWizardViewModel
         set => SetProperty(ref showCpaSetup, value);
     }
 
-    public bool HasRecentlyMadeSameAmmount
+    public bool HasRecentlyMadeSameAmount
     {
-        get => hasRecentlyMadeSameAmmount;
-        set => SetProperty(ref hasRecentlyMadeSameAmmount, value);
+        get => hasRecentlyMadeSameAmount;
+        set => SetProperty(ref hasRecentlyMadeSameAmount, value);
     }
 
     private string _chosenPaymentType;
