@@ -55,7 +55,7 @@ namespace Lanmerix.Mobile.UI.Model
         }
 
         /// <summary>
-        /// InsuffientHeadroomState and OverlimitState share the "Proceed" id; every other state
+        /// InsufficientHeadroomState and OverlimitState share the "Proceed" id; every other state
         /// returns null.
         /// </summary>
         public static string? GetTrackingId(MoneyTransferIntroState state)
@@ -63,7 +63,7 @@ namespace Lanmerix.Mobile.UI.Model
             if (state.GetType() == typeof(ArrearsState))
                 return "MakePayment";
 
-            if (state.GetType() == typeof(InsuffientHeadroomState) || state.GetType() ==typeof(OverlimitState))
+            if (state.GetType() == typeof(InsufficientHeadroomState) || state.GetType() ==typeof(OverlimitState))
                 return "Proceed";
 
             return null;

@@ -66,7 +66,7 @@ public class ArrearsState : MoneyTransferIntroState
     public override string MiComponentName => "BringUpToDateButton";
 }
 
-public class InsuffientHeadroomState : MoneyTransferIntroState
+public class InsufficientHeadroomState : MoneyTransferIntroState
 {
     public override string ButonText => "Reduce your balance";
 

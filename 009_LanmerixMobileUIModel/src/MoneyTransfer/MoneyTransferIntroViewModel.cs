@@ -105,7 +105,7 @@ public class MoneyTransferIntroViewModel : MoneyTransferViewModel
 
         if(utilisationAmount > MoneyTransferIntroViewModel.UtilisationPercentage || availableToWithdraw < MoneyTransferIntroViewModel.MaxAmountLimit)
         {
-            return new InsuffientHeadroomState();
+            return new InsufficientHeadroomState();
         }
 
         // Reached when nothing above explains the refusal; the customer is told a transfer may
