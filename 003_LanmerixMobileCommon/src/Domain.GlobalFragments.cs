@@ -266,7 +266,7 @@ namespace Lanmerix.Mobile.Common
 	{
 		bool IsBiometricScanningAvailable();
 
-		BiometicType GetBiometicType();
+		BiometricType GetBiometricType();
 
 		Task<BiometricLoginResult> CheckBiometricsAsync(string reason);
 
@@ -570,12 +570,12 @@ namespace Lanmerix.Mobile.Common
 
 	#endregion
 
-	#region BiometicType
+	#region BiometricType
 
 	/// <summary>
-	/// Name spelled as used by IBiometricService.
+	/// The kind of biometrics IBiometricService.GetBiometricType reports.
 	/// </summary>
-	public enum BiometicType
+	public enum BiometricType
 	{
 		None,
 		FingerPrint,

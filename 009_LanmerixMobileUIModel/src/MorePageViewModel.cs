@@ -931,19 +931,19 @@ namespace Lanmerix.Mobile.UI.Model
         /// </summary>
         private void UpdateBiometricsMenuEntry()
         {
-            var type = this.biometricService.GetBiometicType();
+            var type = this.biometricService.GetBiometricType();
 
             switch (type)
             {
-                case BiometicType.None:
+                case BiometricType.None:
                     ShowBiometricAuthItem = false;
                     BiometricAuthTitle = string.Empty;
                     break;
-                case BiometicType.FacialRecognition:
+                case BiometricType.FacialRecognition:
                     ShowBiometricAuthItem = true;
                     BiometricAuthTitle = "Face ID Authentication";
                     break;
-                case BiometicType.FingerPrint:
+                case BiometricType.FingerPrint:
                     ShowBiometricAuthItem = true;
                     // The same TouchId value is labelled "Touch ID" on iOS and "Fingerprint"
                     // elsewhere.

@@ -42,10 +42,10 @@ namespace Lanmerix.Mobile.UI.Model
             this.platformService = platformService;
             this.api = api;
 
-            switch (biometricService.GetBiometicType())
+            switch (biometricService.GetBiometricType())
             {
-                case BiometicType.FingerPrint: BiometricsIcon = "touchIdIcon.png"; break;
-                case BiometicType.FacialRecognition: BiometricsIcon = "faceIdIcon.png"; break;
+                case BiometricType.FingerPrint: BiometricsIcon = "touchIdIcon.png"; break;
+                case BiometricType.FacialRecognition: BiometricsIcon = "faceIdIcon.png"; break;
             }
 
             GetPinFromBiometricCommand = new AsyncCommand(GetPinFromBiometric);

@@ -24,7 +24,7 @@ namespace Lanmerix.Mobile.UI.Model
       }
       else
       {
-        var type = biometricService.GetBiometicType() == BiometicType.FacialRecognition
+        var type = biometricService.GetBiometricType() == BiometricType.FacialRecognition
           ? "Face ID"
           : "Touch ID";
 

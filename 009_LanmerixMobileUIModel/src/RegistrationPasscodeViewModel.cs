@@ -40,10 +40,10 @@ namespace Lanmerix.Mobile.UI.Model
       this.ForwardChangeEvent(nameof(this.CurrentViewIndex), nameof(this.CanGoBack));
       this.ForwardChangeEvent(nameof(this.IsLoading), nameof(this.ShowKeypad));
 
-      var biometicType = biometricService.GetBiometicType();
+      var biometricType = biometricService.GetBiometricType();
       if (platformService.CurrentPlatformType == PlatformType.iOS)
       {
-        var type = biometicType == BiometicType.FacialRecognition ? "Face ID" : "Touch ID";
+        var type = biometricType == BiometricType.FacialRecognition ? "Face ID" : "Touch ID";
         this.BiometricTitle = $"Enable {type}";
         this.BiometricHeadline = $"Use {type} to log in to your Lanmerix App quicker and easier";
         this.BiometricToggleTitle = type;

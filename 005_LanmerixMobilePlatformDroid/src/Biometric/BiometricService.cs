@@ -52,13 +52,13 @@ public class BiometricService : Common.IBiometricService
         fingerprintManager.IsHardwareDetected &&
         fingerprintManager.HasEnrolledFingerprints;
 
-    public Common.BiometicType GetBiometicType()
+    public Common.BiometricType GetBiometricType()
     {
         if(!IsBiometricScanningAvailable())
         {
-            return Common.BiometicType.None;
+            return Common.BiometricType.None;
         }
-        return Common.BiometicType.FingerPrint;
+        return Common.BiometricType.FingerPrint;
     }
 
     public Task<Common.BiometricResult> EnrolBiometricsAsync(string pin, string reason)

@@ -26,13 +26,13 @@ namespace Lanmerix.Mobile.UI.Model.Settings
         {
             this.passcodeService = passcodeService;
             this.walletExtensionsService = walletExtensionsService;
-            var biometricType = biometricService.GetBiometicType();
+            var biometricType = biometricService.GetBiometricType();
 
             // Apple devices name Face ID or Touch ID; every other platform is shown as fingerprint
             // authentication, whatever sensor it has.
             if (platformService.CurrentPlatformType == PlatformType.iOS)
             {
-                var type = biometricType == BiometicType.FacialRecognition ? "Face ID" : "Touch ID";
+                var type = biometricType == BiometricType.FacialRecognition ? "Face ID" : "Touch ID";
                 Title = $"Enable {type}";
                 Headline = $"Use {type} to log in to your Lanmerix App quicker and easier";
                 ToggleTitle = type;
