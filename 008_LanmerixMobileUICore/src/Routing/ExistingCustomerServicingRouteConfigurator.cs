@@ -48,7 +48,7 @@ using Lanmerix.Mobile.UI.Model.Shared;
 using Lanmerix.Mobile.UI.Model.Statements;
 using Lanmerix.Mobile.UI.Model.Transactions.Improved;
 using Lanmerix.Mobile.UI.Model.Wallet;
-using PaymentChoiceConfirma = Lanmerix.Mobile.UI.Core.Payments.PaymentChoiceConfirmPage;
+using PaymentChoiceConfirm = Lanmerix.Mobile.UI.Core.Payments.PaymentChoiceConfirmPage;
 using PaymentChoice = Lanmerix.Mobile.UI.Core.Payments.PaymentChoicePage;
 using PaymentReceived = Lanmerix.Mobile.UI.Core.Payments.PaymentReceivedPage;
 using ConfirmPayment = Lanmerix.Mobile.UI.Core.Payments.ConfirmPaymentPage;
@@ -228,7 +228,7 @@ namespace Lanmerix.Mobile.UI.Core.Routing
             builder.MapSinglePage<PreferenceHubViewModel, PreferenceHubPage>().BringToFront(true);
             builder.MapSinglePage<CLIFindOutMoreViewModel, LocalWebPage>().BringToFront(true);
             builder.MapSinglePage<PaymentChoiceViewModel, PaymentChoice>().BringToFront(true);
-            builder.MapSinglePage<PaymentChoiceConfirmViewModel, PaymentChoiceConfirma>().BringToFront(true);
+            builder.MapSinglePage<PaymentChoiceConfirmViewModel, PaymentChoiceConfirm>().BringToFront(true);
             builder.MapSinglePage<PaymentOptionsInfoViewModel, LocalWebPage>().BringToFront(true);
             builder.MapSinglePage<PaymentOtherInputViewModel, PaymentOtherInputPage>().BringToFront(true);
             builder.MapSinglePage<CollectionsStateInfoViewModel, LocalWebPage>().BringToFront(true);
