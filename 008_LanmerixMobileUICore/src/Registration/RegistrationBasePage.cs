@@ -33,7 +33,7 @@ public class RegistrationBasePage : LanmerixContentPage
         var progressBar = new Controls.ProgressBar { StepCount = 3 };
         progressBar.SetDynamicResource(Controls.ProgressBar.StepCompletedColorProperty, "GlobalBrandCallToActionColor");
         progressBar.SetDynamicResource(Controls.ProgressBar.StepActiveColorProperty, "GlobalColorTextBranded");
-        progressBar.SetDynamicResource(Controls.ProgressBar.StepNotCompletedColorProperty, "GlobalBrandFormBackgroudColorOpaque");
+        progressBar.SetDynamicResource(Controls.ProgressBar.StepNotCompletedColorProperty, "GlobalBrandFormBackgroundColorOpaque");
         progressBar.SetBinding(Controls.ProgressBar.CurrentStepProperty, new Binding(nameof(Progress), source: this));
         this.SetBinding(CurrentViewIndexProperty, "CurrentViewIndex");
         InnerContent = new StackLayout { Spacing = 0, Children = { progressBar, currentView } };
