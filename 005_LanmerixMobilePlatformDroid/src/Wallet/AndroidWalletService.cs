@@ -127,7 +127,7 @@ namespace Lanmerix.Mobile.Platform.Droid.Wallet
                     // Pending and any other state return false.
                     case (int)TokenState.Needs_Identity_Verification:
                     case (int)TokenState.Suspended:
-                    case (int)TokenState.Deactivated:
+                    case (int)TokenState.Active:
                         return true;
                     // A pending token is not reported as added. Its issuer id is kept so
                     // provisioning can resume it instead of pushing a new card.

@@ -8,5 +8,5 @@ public enum TokenState
     Pending = 2,
     Needs_Identity_Verification,
     Suspended,
-    Deactivated
+    Active
 }
