@@ -3,7 +3,7 @@ using Lanmerix.Mobile.Platform.Droid;
 
 namespace Lanmerix.Mobile.Tests.Droid;
 
-/// <summary>005's platform services on the Android stand-in; its Java libraries keep their files in a temporary folder.</summary>
+/// <summary>The Android head's platform services on the Android stand-in; its Java libraries keep their files in a temporary folder.</summary>
 public class PlatformServicesTests
 {
     // The device binding fingerprint is salted with the embedded Constants.json's FingerprintSalt64.

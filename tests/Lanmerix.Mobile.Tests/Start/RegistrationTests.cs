@@ -23,7 +23,7 @@ using Lanmerix.Mobile.Tests.UIModel;
 namespace Lanmerix.Mobile.Tests.Start;
 
 /// <summary>
-/// MauiProgram's registrations, in its order, over stubs of the services 005 registers itself.
+/// MauiProgram's registrations, in its order, over stubs of the services the Android head registers itself.
 /// </summary>
 public class RegistrationTests
 {
@@ -59,7 +59,7 @@ public class RegistrationTests
     /// </summary>
     static IEnumerable<Type> RoutedViewModels([CallerFilePath] string here = "")
     {
-        var source = File.ReadAllText(Path.Combine(Path.GetDirectoryName(here), "../../../008_LanmerixMobileUICore/src/Routing/ExistingCustomerServicingRouteConfigurator.cs"));
+        var source = File.ReadAllText(Path.Combine(Path.GetDirectoryName(here), "../../../Lanmerix.Mobile.UI.Core/src/Routing/ExistingCustomerServicingRouteConfigurator.cs"));
         var viewModels = typeof(IPageViewModel).Assembly.GetTypes().ToLookup(t => t.Name);
         return Regex.Matches(source, @"(?:Map(?:SinglePage|Modal)|With(?:Optional)?)<(\w+)").Select(m => viewModels[m.Groups[1].Value].Single()).Distinct();
     }

@@ -1,4 +1,4 @@
-// Stand-in for the DSAPP client library behind 006's DSAPPClient (Java side): the check of a user's
+// Stand-in for the DSAPP client library behind the security binding's DSAPPClient (Java side): the check of a user's
 // SRP password (the activation code), whose last digit is a check digit over the others (Luhn). A
 // failed check throws DSAPPException with the library's error code.
 using System.Linq;

@@ -1,4 +1,4 @@
-// Stand-in for the device binding library behind 006's IDeviceBinding (Java side): a fingerprint of
+// Stand-in for the device binding library behind the security binding's IDeviceBinding (Java side): a fingerprint of
 // the device, the same for the same device and salt on every run.
 using System;
 using System.IO;

@@ -1,4 +1,4 @@
-// Stand-in for the secure storage library behind 006's ISecureStorage (Java side): a named store of
+// Stand-in for the secure storage library behind the security binding's ISecureStorage (Java side): a named store of
 // strings, held in memory and written to a file encrypted (AES-GCM) with a key derived (PBKDF2) from a passphrase.
 using System;
 using System.Collections.Generic;

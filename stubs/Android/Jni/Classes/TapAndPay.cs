@@ -1,4 +1,4 @@
-// Stand-in for Google Play services' Tap and Pay client behind 001 and its tasks (Java side): this
+// Stand-in for Google Play services' Tap and Pay client behind the Tap and Pay binding and its tasks (Java side): this
 // phone has an active Google wallet, its wallet id and stable hardware id made once per device and
 // kept with the tokens pushed on it in $ANDROID_STUB_DATA/system/tapandpay.json. Pushing a card
 // (pushTokenize, or tokenize for a pending token) opens Google Pay's sheet, another app over the app

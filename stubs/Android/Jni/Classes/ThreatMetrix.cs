@@ -1,4 +1,4 @@
-// Stand-in for the app's ThreatMetrix wrapper library behind 002 (Java side): profiling completes
+// Stand-in for the app's ThreatMetrix wrapper library behind the ThreatMetrix binding (Java side): profiling completes
 // once with a new session id; there is no profiling server to send the device profile to.
 using System;
 

@@ -1,5 +1,5 @@
 // Stand-in for _Microsoft.Android.Resource.Designer.ResourceConstant, which the .NET Android build
-// generates from the app's Resources folder (005_LanmerixMobilePlatformDroid/Resources): one constant
+// generates from the app's Resources folder (Lanmerix.Mobile.Platform.Droid/Resources): one constant
 // per resource, numbered as aapt2 numbers them (package 0x7f, then the type, then the entry in name order).
 namespace _Microsoft.Android.Resource.Designer;
 
