@@ -137,7 +137,7 @@ public class MinPaymentDecisionViewModel : PageViewModelBase
     /// The popup gets a reference to this view model and is expected to write the extra amount back
     /// here; IsCustomAmount false marks it as the minimum-plus case.
     /// </summary>
-    public ICommand AditionalAmtCommand => new LockingAsyncCommand(async _ =>
+    public ICommand AdditionalAmtCommand => new LockingAsyncCommand(async _ =>
     {
         await PostMIActivityAsync(api, ScreenName, "AdditionalAmountCTA", "Click");
         await messenger.BroadcastAsync(OpenViewMessage.ForQueue<InputAmountPopupViewModel>(x =>
