@@ -26,8 +26,6 @@ public static class ApiResultExtension
 		var result = await task;
 		if (result == null)
 			throw new NullReferenceException("TryGetResult: API result is null");
-		// Checks HasResponse, not Status, so a cancelled result that has HasResponse set passes
-		// and returns its default value.
 		if (!result.HasResponse)
 		{
 			throw ApiResultNotSetException.FromApiResult(result);
