@@ -60,10 +60,7 @@ namespace Lanmerix.Mobile.Common.Network
             var request = new NotificationPreferenceRequest { NotificationPreference = notificationPreference };
             APIEndpointAttribute ep = GetAPIEndpointForMethod("PostNotificationPreference", new Type[] { typeof(NotificationPreference) });
             var content = await SerialiseContentAsync(request, ep.ShouldUseSecureMessaging);
-            // The submit result is discarded, so this returns true even when the server rejects
-            // the preference.
-            await SubmitClientAsync(ep, content: content);
-            return true;
+            return (await SubmitClientAsync(ep, content: content))?.IsSuccessStatusCode ?? false;
         }
     }
 }

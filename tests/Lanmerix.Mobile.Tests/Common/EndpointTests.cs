@@ -1,6 +1,10 @@
+using System.Net;
 using System.Reflection;
 using Lanmerix.Mobile.Common;
+using Lanmerix.Mobile.Common.Domain;
 using Lanmerix.Mobile.Common.Network;
+using Lanmerix.Mobile.Common.Network.Security;
+using Lanmerix.Mobile.Tests.UIModel;
 using static Lanmerix.Mobile.Common.APIDefinitionIdentifier;
 
 namespace Lanmerix.Mobile.Tests.Common;
@@ -119,5 +123,30 @@ public class EndpointTests
     public void FormatEndpoint_refuses_unclosed_or_undescribed_placeholders(string endpoint, Type exception)
     {
         Assert.Throws(exception, () => Box.Format(endpoint, new Dictionary<string, string> { ["productId"] = "12" }));
+    }
+
+    // A server answering each request with the next status in turn (the last one repeats).
+    class Server(params HttpStatusCode[] codes) : HttpMessageHandler
+    {
+        int requests;
+        protected override Task<HttpResponseMessage> SendAsync(HttpRequestMessage request, CancellationToken token)
+            => Task.FromResult(new HttpResponseMessage(codes[Math.Min(requests++, codes.Length - 1)]) { Content = new StringContent("{}") });
+    }
+
+    static ISecurityProviderResolver Security()
+    {
+        // The base URLs come from the embedded Constants.json; encryption passes the body through.
+        BuildData.Load<LanmerixBuildDataJson, LanmerixBuildConstants>();
+        return Stub.Of<ISecurityProviderResolver>((_, _) => Stub.Of<ISecurityProvider>((name, args) => name == "Encrypt" ? Task.FromResult((string)args[0]) : null));
+    }
+
+    [Theory]
+    [InlineData(HttpStatusCode.OK, true)]
+    [InlineData(HttpStatusCode.BadRequest, false)]
+    public async Task The_notification_preference_counts_as_saved_only_when_the_server_takes_it(HttpStatusCode code, bool saved)
+    {
+        var api = new LanmerixPushNotificationApi(new Server(code), Stub.Of<IPlatformService>(), Security(), Stub.Of<IBearerTokenStorage>(), new DefaultMessengerHub());
+
+        Assert.Equal(saved, await api.PostNotificationPreference(NotificationPreference.On));
     }
 }
