@@ -127,8 +127,8 @@ namespace Lanmerix.Mobile.Common.Network
 
             private static bool ShouldCache(HttpResponseMessage? message)
             {
-                // A null response is never stored.
-                if (message is null)
+                // A null response or an error status (400 and up) is never stored.
+                if (message is null || (int)message.StatusCode >= 400)
                 {
                     return false;
                 }
@@ -138,8 +138,7 @@ namespace Lanmerix.Mobile.Common.Network
                     return true;
                 }
 
-                // A response with Cache-Control: no-cache is not stored; all other responses are,
-                // whatever their status code.
+                // A response with Cache-Control: no-cache is not stored; all other responses are.
                 return !(headers.CacheControl?.NoCache == true);
             }
         }

@@ -149,4 +149,13 @@ public class EndpointTests
 
         Assert.Equal(saved, await api.PostNotificationPreference(NotificationPreference.On));
     }
+
+    [Fact]
+    public async Task A_server_error_on_a_GET_is_not_served_again_from_the_cache()
+    {
+        var api = new LanmerixApi(new Server(HttpStatusCode.InternalServerError, HttpStatusCode.OK), Stub.Of<IPlatformService>(), new DefaultMessengerHub(), Stub.Of<IBearerTokenStorage>(), Security());
+
+        Assert.False((await api.GetContactDetails()).HasResponse);
+        Assert.True((await api.GetContactDetails()).HasResponse);
+    }
 }
