@@ -597,14 +597,23 @@ public class AccountsViewModel : PageViewModelBase
 		}
 	}
 
+	// A failure once the summary has loaded (the offer popup request) keeps the summary.
 	protected override void ShowConnectionError(Func<Task> retryAction, string requestId)
 	{
+		if (LoadingState == AccountsState.Loaded)
+		{
+			return;
+		}
 		LoadingFailedRequestId = requestId;
 		LoadingState = AccountsState.FailedConnectionError;
 	}
 
 	protected override void ShowServerError(Func<Task> retryAction, string requestId)
 	{
+		if (LoadingState == AccountsState.Loaded)
+		{
+			return;
+		}
 		LoadingFailedRequestId = requestId;
 		LoadingState = AccountsState.FailedServerError;
 	}

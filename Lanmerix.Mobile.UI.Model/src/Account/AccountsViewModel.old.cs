@@ -207,7 +207,7 @@ namespace Lanmerix.Mobile.UI.Model.Account
         private async Task FetchDetails()
         {
             // TryRequest routes failures to ShowConnectionError or ShowServerError, which set
-            // LoadingState to a failed value instead of Loaded.
+            // LoadingState to a failed value unless it has already become Loaded.
             await TryRequest(api, async () =>
             {
                 LoadingState = AccountsState.Loading;
@@ -395,16 +395,25 @@ namespace Lanmerix.Mobile.UI.Model.Account
 
         /// <summary>
         /// The retry action is not kept. The error state shown by the view retries through
-        /// RetryCommand, which calls FetchDetails.
+        /// RetryCommand, which calls FetchDetails. A failure once the summary has loaded (the
+        /// offer popup request) keeps the summary.
         /// </summary>
         protected override void ShowConnectionError(Func<Task> retryAction, string requestId)
         {
+            if (LoadingState == AccountsState.Loaded)
+            {
+                return;
+            }
             LoadingFailedRequestId = requestId;
             LoadingState = AccountsState.FailedConnectionError;
         }
 
         protected override void ShowServerError(Func<Task> retryAction, string requestId)
         {
+            if (LoadingState == AccountsState.Loaded)
+            {
+                return;
+            }
             LoadingFailedRequestId = requestId;
             LoadingState = AccountsState.FailedServerError;
         }

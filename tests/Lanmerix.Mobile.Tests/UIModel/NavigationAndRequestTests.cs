@@ -3,9 +3,11 @@ using System.Windows.Input;
 using Lanmerix.Mobile.Common;
 using Lanmerix.Mobile.Common.Domain;
 using Lanmerix.Mobile.Common.Domain.ECommerce;
+using Lanmerix.Mobile.Common.Domain.Wallet;
 using Lanmerix.Mobile.Common.Network;
 using Lanmerix.Mobile.MockApi;
 using Lanmerix.Mobile.UI.Model;
+using Lanmerix.Mobile.UI.Model.Account;
 using Lanmerix.Mobile.UI.Model.ContactDetails;
 using Lanmerix.Mobile.UI.Model.ECommerce;
 
@@ -75,6 +77,23 @@ public class NavigationAndRequestTests
         api.ResultStatusOverride = null;
         retry.Execute(null);
         Assert.Equal(2, opened.Count);
+    }
+
+    // The account summary reads its feature switches from the embedded Constants.json.
+    class Constants : BuildConstantsData { public override string ClientId => null; }
+    class Json : BuildDataJson<Constants> { }
+
+    [Fact]
+    public void The_account_summary_stays_loaded_when_its_offer_popup_request_fails()
+    {
+        BuildData.Load<Json, Constants>();
+        var api = new MockLanmerixApi(null, messenger, new ScenarioApplier());
+        api.State.ProductOffer = MockApiResult.Error<Productoffer>(ResultStatus.ServerError);
+        var vm = new AccountsViewModelOld(messenger, api, Stub.Of<IPermissionsService>(), Stub.Of<IPersistentStorage>(), Stub.Of<IPlatformService>(), Stub.Of<IPreferencesDataService>(), Stub.Of<IWalletService>());
+
+        vm.OnAppearingAsync().Wait();
+
+        Assert.Equal(AccountsViewModelOld.AccountsState.Loaded, vm.LoadingState);
     }
 
     [Theory]
