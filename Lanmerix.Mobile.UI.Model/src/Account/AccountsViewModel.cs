@@ -356,14 +356,14 @@ public class AccountsViewModel : PageViewModelBase
 				{
 					BalanceTransferDetails result2 = await balanceTransfers.TryGetResult();
 					hasBalanceTransferOffer = result2.Resource.BalanceTransferOffer.Any() && !result2.Resource.BalanceTransferOffer[0].EligibleForCreditLineIncrease;
-				}, TaskContinuationOptions.OnlyOnRanToCompletion) : Task.CompletedTask);
+				}) : Task.CompletedTask);
 				// hasLoansOffer is true only when the referral call returned a response with at
 				// least one entry. An empty list, or no response at all, leaves it false.
 				Task loansTask = (FeatureExtension.IsEnabled(Feature.Loans) && FeatureExtension.IsEnabled(Feature.LoansOffer) ? api.GetLoanReferral().ContinueWith(async delegate(Task<IApiResult<IEnumerable<LoanReferral>>> loans)
 				{
 					IApiResult<IEnumerable<LoanReferral>> result = await loans;
 					hasLoansOffer = result.HasResponse && result.Response.Any();
-				}, TaskContinuationOptions.OnlyOnRanToCompletion) : Task.CompletedTask);
+				}) : Task.CompletedTask);
 				Task<IApiResult<ProductDetails>> productDetailsTask = api.GetProductDetails(productId);
 				// A null CpaResult leaves cpa null, and HasCpa then reads false.
 				Task cpaTask = (FeatureExtension.IsEnabled(Feature.Cpa) ? api.GetCpa(productId).TryGetResult().ContinueWith(async delegate(Task<CpaResult> cpaResponse)
@@ -374,8 +374,10 @@ public class AccountsViewModel : PageViewModelBase
 				// The three offer tasks are ContinueWith wrappers, so awaiting them only waits
 				// until each async continuation starts, not until it finishes. As a result,
 				// hasBalanceTransferOffer, hasLoansOffer and cpa may still hold their old values
-				// when the properties below are read. If the antecedent fails, the continuation is
-				// skipped under OnlyOnRanToCompletion, and the wrapper then ends as cancelled.
+				// when the properties below are read. If the CPA antecedent fails, its continuation
+				// is skipped under OnlyOnRanToCompletion, and the wrapper then ends as cancelled.
+				// The balance transfer and loans continuations also run after a faulted request,
+				// and throw before setting their flag.
 				await Task.WhenAll(productDetailsTask, balanceTransferTask, loansTask, cpaTask);
 				// details is replaced only after WhenAll. Until then, every computed property
 				// reads the ProductDetails from the previous load, or the empty instance created

@@ -226,22 +226,22 @@ namespace Lanmerix.Mobile.UI.Model.Account
                     }
                   
 
-                    // The offer lookups run alongside the product details fetch. Each continuation
-                    // runs only if its request completed, so a failed request leaves its flag at
-                    // the value from the previous load.
+                    // The offer lookups run alongside the product details fetch. A continuation
+                    // whose request failed or faulted throws before setting its flag, so a failed
+                    // request leaves its flag at the value from the previous load.
                     Task balanceTransfersTask = FeatureExtension.IsEnabled(Feature.BalanceTransfer) ? api.GetBalanceTransferOffer(productId).ContinueWith(async (balanceTransfers) =>
                     {
                         var transferDetails = await balanceTransfers.TryGetResult();
                         // An offer counts only if the first entry is not also eligible for a
                         // credit line increase. An empty list means no offer.
                         hasBalanceTransferOffer = transferDetails.Resource.BalanceTransferOffer.Any() && !transferDetails.Resource.BalanceTransferOffer[0].EligibleForCreditLineIncrease;
-                    }, TaskContinuationOptions.OnlyOnRanToCompletion) : Task.CompletedTask;
+                    }) : Task.CompletedTask;
 
                     Task loansTask = FeatureExtension.IsEnabled(Feature.LoansOffer) && FeatureExtension.IsEnabled(Feature.LoansUpdate) ? api.GetLoanReferral().ContinueWith(async loans =>
                     {
                         var loanOffer = await loans;
                         hasLoansOffer = loanOffer.HasResponse && loanOffer.Response.Any();
-                    }, TaskContinuationOptions.OnlyOnRanToCompletion) : Task.CompletedTask;
+                    }) : Task.CompletedTask;
 
                     var productDetailsTask = api.GetProductDetails(productId);
                     await Task.WhenAll(productDetailsTask, balanceTransfersTask, loansTask);

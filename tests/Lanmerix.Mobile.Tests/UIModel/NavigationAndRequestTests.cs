@@ -83,12 +83,16 @@ public class NavigationAndRequestTests
     class Constants : BuildConstantsData { public override string ClientId => null; }
     class Json : BuildDataJson<Constants> { }
 
-    [Fact]
-    public void The_account_summary_stays_loaded_when_its_offer_popup_request_fails()
+    [Theory]
+    [InlineData("ProductOffer")]
+    [InlineData("BalanceTransferOffer")]
+    [InlineData("LoanReferral")]
+    public void The_account_summary_stays_loaded_when_an_offer_request_fails(string request)
     {
         BuildData.Load<Json, Constants>();
         var api = new MockLanmerixApi(null, messenger, new ScenarioApplier());
-        api.State.ProductOffer = MockApiResult.Error<Productoffer>(ResultStatus.ServerError);
+        // The offer popup request answers a server error; an offer lookup with no canned reply faults.
+        typeof(ApiState).GetProperty(request).SetValue(api.State, request == "ProductOffer" ? MockApiResult.Error<Productoffer>(ResultStatus.ServerError) : null);
         var vm = new AccountsViewModelOld(messenger, api, Stub.Of<IPermissionsService>(), Stub.Of<IPersistentStorage>(), Stub.Of<IPlatformService>(), Stub.Of<IPreferencesDataService>(), Stub.Of<IWalletService>());
 
         vm.OnAppearingAsync().Wait();
