@@ -76,6 +76,9 @@ namespace Lanmerix.Mobile.Platform.Droid.Renderers
                     nativeControl.AddTextChangedListener(this);
                 }
 
+                // A reused control shows the keypad for the element it now renders.
+                nativeControl.entry = e.NewElement;
+
                 nativeControl.SetSingleLine(false);
                 nativeControl.Gravity = GravityFlags.Top;
                 nativeControl.SetHorizontallyScrolling(false);
@@ -189,7 +192,7 @@ namespace Lanmerix.Mobile.Platform.Droid.Renderers
 
         public class CustomKeyboardEditText : EditText
         {
-            readonly VEntry entry;
+            internal VEntry entry;
 
             public CustomKeyboardEditText(Context context, VEntry entry)
                 : base(context)

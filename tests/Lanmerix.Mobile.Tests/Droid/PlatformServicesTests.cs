@@ -69,6 +69,23 @@ public class PlatformServicesTests
         Assert.Equal(identifier, new PlatformService(new DefaultMessengerHub(), null).DeviceIdentifier);
     }
 
+    [Fact]
+    public void An_editor_control_reused_for_another_editor_shows_the_keypad_for_that_editor()
+    {
+        LanmerixKeyboard.Setup(new Android.App.Activity());
+        var keypad = LanmerixKeyboard.Instance;
+        var renderer = new Lanmerix.Mobile.Platform.Droid.Renderers.EditorRenderer(Android.App.Application.Context);
+        var numeric = new Lanmerix.Mobile.UI.Core.Controls.ExtendedEditor { Keyboard = Keyboard.Numeric };
+        renderer.SetElement(new Lanmerix.Mobile.UI.Core.Controls.ExtendedEditor { Keyboard = Keyboard.Text });
+        renderer.SetElement(numeric);
+
+        renderer.Control.RequestFocus();
+        var shown = keypad.KeyboardView.Keyboard;
+        keypad.Show(numeric);
+
+        Assert.Same(keypad.KeyboardView.Keyboard, shown);
+    }
+
     [Theory]
     [InlineData("", -5706)]
     [InlineData("12345678", -4528)]
