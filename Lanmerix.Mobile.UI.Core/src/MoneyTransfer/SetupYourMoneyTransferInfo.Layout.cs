@@ -205,8 +205,8 @@ public partial class SetupYourMoneyTransferInfo : LanmerixContentPage
             {
                 Spans =
                 {
-                    TextSpan("Subject to a minimum fee of £"),
-                    BoundSpan("Fee", "{0:0.##}")
+                    // Fee is the rate; the minimum is the 300p floor of the one-off fee.
+                    TextSpan("Subject to a minimum fee of £3")
                 }
             }
         };

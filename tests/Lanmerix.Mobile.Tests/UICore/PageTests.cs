@@ -23,4 +23,15 @@ public class PageTests(AppHost host)
         Assert.True(types.Count > 150, $"{types.Count} XAML types");
         Assert.True(failures.Count == 0, string.Join("\n", failures));
     }
+
+    /// <summary>A standard-rate money transfer offer states its minimum fee in pounds, not its fee rate.</summary>
+    [Fact]
+    public void The_standard_money_transfer_offer_states_the_minimum_fee() => host.Ui.Invoke(() =>
+    {
+        var offer = new Lanmerix.Mobile.UI.Model.MoneyTransfer.SetupYourMoneyTransferInfoViewModel(new Lanmerix.Mobile.Common.DefaultMessengerHub(), null) { Fee = 5 };
+        var page = new Lanmerix.Mobile.UI.Core.MoneyTransfer.SetupYourMoneyTransferInfo(offer);
+
+        var texts = page.GetVisualTreeDescendants().OfType<Label>().Select(l => l.FormattedText?.ToString()).ToList();
+        Assert.Contains("Subject to a minimum fee of £3", texts);
+    });
 }
