@@ -230,11 +230,10 @@ namespace Lanmerix.Mobile.UI.Core.Controls
                 defaultBindingMode: BindingMode.Default,
                 propertyChanged: (s, o, n) =>
                 {
-                    // The new view is placed in the PaymentCard's parent, after the card itself,
-                    // not inside it. Because of this, the parent must already be a StackLayout
-                    // when the flag is set. If it is not, "as StackLayout" returns null and Add
-                    // throws a NullReferenceException. A flag set in XAML before the card is
-                    // attached to a parent hits the same case.
+                    // The new view is placed in Parent, the card's own StackLayout named in its
+                    // XAML (it hides Element.Parent), not in the layout that holds the card. The
+                    // constructor's InitializeComponent makes it, so a flag set in XAML, before
+                    // the card has a parent, finds it.
                     if ((bool)n)
                     {
                         // Resource key is the layout name plus "Key", for example
