@@ -41,8 +41,8 @@ namespace Lanmerix.Mobile.UI.Core.Controls
             // Reset any translation as well, this is needed on slow transitions if the wizard is navigated back from a deeper page onto one that is backwards of the current one as the old sleeve will have translated the wizard pagem so it comes from the correct orientation
             wizardPage.TranslationX = 0;
 
-            // The sleeve header's button runs NextCommand, not a back action, so it advances the
-            // wizard.
+            // The sleeve header's button runs NextCommand: while a step is in the sleeve, Next
+            // only closes the sleeve, which takes the user back to the wizard.
             wizardSleeveHeader.Title = wizardPage.SleeveTitle ?? wizardPage.Title;
             wizardSleeveHeader.BackCommand = wizardViewModel.NextCommand;
             wizardSleeveContent.Content = wizardPage;
