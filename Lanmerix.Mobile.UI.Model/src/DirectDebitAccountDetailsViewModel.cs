@@ -162,7 +162,7 @@ namespace Lanmerix.Mobile.UI.Model
                 }
             });
 
-            if (result.Status == ResultStatus.ApiResult || result.Status == ResultStatus.UnknownFailure)
+            if (result?.Status == ResultStatus.ApiResult || result?.Status == ResultStatus.UnknownFailure)
             {
                 if (result.TryGetResult())
                 {

@@ -100,6 +100,18 @@ public class NavigationAndRequestTests
         Assert.Equal(AccountsViewModelOld.AccountsState.Loaded, vm.LoadingState);
     }
 
+    [Fact]
+    public void A_direct_debit_whose_product_lookup_has_no_connection_opens_the_connection_error_and_stops_loading()
+    {
+        var api = new MockLanmerixApi(null, messenger, new ScenarioApplier()) { ResultStatusOverride = ResultStatus.NoConnection };
+        var vm = new DirectDebitAccountDetailsViewModel(messenger, api) { AccountName = "John Doe", SortCode = "12-34-56", AccountNumber = "12345678" };
+
+        ((Task)typeof(DirectDebitAccountDetailsViewModel).GetMethod("ProcessDirectDebit", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(vm, null)).Wait();
+
+        Assert.False(vm.IsLoading);
+        Assert.Equal(typeof(LoadingFailedViewModel), Assert.Single(opened).ViewType);
+    }
+
     [Theory]
     [InlineData(StepUpJourneyType.NotInApp, -1)]
     [InlineData(StepUpJourneyType.InApp, 3)]
