@@ -18,9 +18,10 @@ namespace Lanmerix.Mobile.UI.Model
     {
         private readonly UniversalLinkService universalLinkService;
         /// <summary>
-        /// Ensures the backgrounding handler is subscribed at most once per instance.
+        /// Ensures the backgrounding handler is subscribed at most once while the screen is shown.
         /// </summary>
         private bool subscribedToBackgrounding = false;
+        private IDisposable backgroundingSubscription;
         private bool denyNavigation;
         
         public override string AutoTrackedScreenName => "PayItWebView";
@@ -166,9 +167,9 @@ namespace Lanmerix.Mobile.UI.Model
             // result page.
             if(DeviceInfo.Platform == deviceType && !subscribedToBackgrounding && universalLinkService.UniversalUri == null)
             {
-                // The subscription is never removed; after backgrounding, every later background
-                // event reopens accounts.
-                Messenger.Subscribe<AppEnteredBackgroundMessage>(async (x) =>
+                // The subscription is removed when the screen leaves, so only backgrounding from
+                // this screen reopens accounts.
+                backgroundingSubscription = Messenger.Subscribe<AppEnteredBackgroundMessage>(async (x) =>
                 {
                     if (FeatureExtension.IsEnabled(Feature.FullAccountRedesign))
                     {
@@ -181,6 +182,13 @@ namespace Lanmerix.Mobile.UI.Model
                 });
                 subscribedToBackgrounding = true;
             }
+        }
+
+        public override Task OnDisappearingAsync()
+        {
+            backgroundingSubscription?.Dispose();
+            subscribedToBackgrounding = false;
+            return base.OnDisappearingAsync();
         }
     }
 }

@@ -21,4 +21,20 @@ public class AppTests(AppHost host)
         Assert.True(viewModel.IsLoading);
         Assert.Contains(new Uri("https://payit.example/miscope2?ParticipantSessionId=1"), host.Opened);
     });
+
+    [Fact]
+    public void Backgrounding_opens_the_accounts_only_while_the_Payit_web_view_that_sent_the_customer_to_the_browser_is_shown()
+    {
+        var messenger = new DefaultMessengerHub();
+        var opened = new List<OpenViewMessage>();
+        messenger.Subscribe<OpenViewMessage>(opened.Add);
+        var viewModel = new PayitWebViewViewModel(messenger, null, new UniversalLinkService());
+
+        viewModel.OpenedExternalBrowserCommand.Execute(null);
+        messenger.Broadcast(new AppEnteredBackgroundMessage());
+        viewModel.OnDisappearingAsync().Wait();
+        messenger.Broadcast(new AppEnteredBackgroundMessage());
+
+        Assert.Single(opened);
+    }
 }
