@@ -49,11 +49,10 @@ namespace Lanmerix.Mobile.UI.Model.Settings
 
         public override async Task OnAppearingAsync()
         {
-            // The handler is attached before the stored state is loaded, so the initial assignment
-            // below reaches OnPropertyChanged and, when a PIN is registered, opens the
-            // verification page.
-            PropertyChanged += OnPropertyChanged;
+            // The handler is attached after the stored state is loaded, so only the user's own
+            // toggle reaches OnPropertyChanged.
             BiometricsEnabled = await passcodeService.HasPasscodeStoredAsync();
+            PropertyChanged += OnPropertyChanged;
             await base.OnAppearingAsync();
         }
 

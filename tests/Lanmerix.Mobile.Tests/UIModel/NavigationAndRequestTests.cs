@@ -112,6 +112,18 @@ public class NavigationAndRequestTests
         Assert.Equal(typeof(LoadingFailedViewModel), Assert.Single(opened).ViewType);
     }
 
+    [Fact]
+    public void The_fingerprint_setting_with_a_stored_passcode_shows_on_without_asking_for_the_passcode_again()
+    {
+        var passcode = Stub.Of<IPasscodeService>((name, _) => name == "HasPasscodeStoredAsync" ? Task.FromResult(true) : null);
+        var vm = new UI.Model.Settings.BiometricsSettingViewModel(messenger, passcode, Stub.Of<IBiometricService>(), Stub.Of<IPlatformService>(), Stub.Of<Lanmerix.Mobile.Common.Domain.Wallet.IWalletExtensionsService>());
+
+        vm.OnAppearingAsync().Wait();
+
+        Assert.True(vm.BiometricsEnabled);
+        Assert.Empty(opened);
+    }
+
     [Theory]
     [InlineData(StepUpJourneyType.NotInApp, -1)]
     [InlineData(StepUpJourneyType.InApp, 3)]
