@@ -98,11 +98,16 @@ public class CheckRecentTransactionsViewModel : LostAndStolenBaseViewModel
             DateOfLoss = DateOfLoss
         };
 
-        // Same request as the recognise path apart from the outcome; after it, the customer is
-        // sent to the fraud call screen instead.
+        // Same request as the recognise path apart from the outcome; after it succeeds, the
+        // customer is sent to the fraud call screen instead.
         var tasks = ReportLostAndStolen(request);
         var postMITask = PostMIActivityAsync("DontRecogniseTheseButton", "click");
         await Task.WhenAll(tasks, postMITask);
+
+        if (!await tasks)
+        {
+            return;
+        }
 
         await Messenger.BroadcastAsync(OpenViewMessage.For<CallUsFraudViewModel>(x => x.SetModel(this)));
     });

@@ -1,3 +1,11 @@
+using Lanmerix.Mobile.Common;
+using Lanmerix.Mobile.Common.Domain;
+using Lanmerix.Mobile.Common.Network;
+using Lanmerix.Mobile.MockApi;
+using Lanmerix.Mobile.Tests.UIModel;
+using Lanmerix.Mobile.UI.Model;
+using Lanmerix.Mobile.UI.Model.LostAndStolen;
+
 namespace Lanmerix.Mobile.Tests.Jobs;
 
 public class CardJobTests
@@ -9,6 +17,12 @@ public class CardJobTests
     static readonly string[] Passcode = Phone.LogIn("11111");
 
     static string Date(int days) => DateTime.Today.AddDays(days).ToString("ddMMyyyy");
+
+    // The view models read the embedded Constants.json.
+    class Constants : BuildConstantsData { public override string ClientId => null; }
+    class Json : BuildDataJson<Constants> { }
+
+    public CardJobTests() => BuildData.Load<Json, Constants>();
 
     [Fact]
     public void A_card_awaiting_activation_asks_the_customer_to_call()
@@ -148,5 +162,18 @@ public class CardJobTests
 
         Assert.Contains("Tesco Superstore", phone.Transcript);
         Assert.Contains(shown, screen);
+    }
+
+    [Fact]
+    public void A_failed_report_of_unrecognised_transactions_does_not_open_the_fraud_call_screen()
+    {
+        var messenger = new DefaultMessengerHub();
+        var opened = new List<OpenViewMessage>();
+        messenger.Subscribe<OpenViewMessage>(opened.Add);
+        var api = Stub.Of<ILanmerixApi>((name, _) => name == "PostLostAndStolen" ? Task.FromResult(MockApiResult.Success(new LostAndStolenResult { Success = false })) : null);
+
+        new CheckRecentTransactionsViewModel(messenger, Stub.Of<IPlatformService>(), api).DontRecogniseCommand.Execute(null);
+
+        Assert.DoesNotContain(opened, m => m.ViewType == typeof(CallUsFraudViewModel));
     }
 }
