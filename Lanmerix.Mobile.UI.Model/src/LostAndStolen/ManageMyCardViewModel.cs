@@ -111,7 +111,7 @@ public class ManageMyCardViewModel : LostAndStolenBaseViewModel
                 await SetCards(IsLostOrStolen);
             }
             IsLoading = false;
-            if (CanShowViewPin)
+            if (CanShowViewPin || CanShowViewCard)
             {
                 var response = await api.GetIncollectionDetailsV2();
                 CollectionDetails = response.TryGetResult();

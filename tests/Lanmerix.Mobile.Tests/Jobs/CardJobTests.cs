@@ -1,5 +1,6 @@
 using Lanmerix.Mobile.Common;
 using Lanmerix.Mobile.Common.Domain;
+using Lanmerix.Mobile.Common.Domain.Wallet;
 using Lanmerix.Mobile.Common.Network;
 using Lanmerix.Mobile.MockApi;
 using Lanmerix.Mobile.Tests.UIModel;
@@ -23,6 +24,8 @@ public class CardJobTests
     class Json : BuildDataJson<Constants> { }
 
     public CardJobTests() => BuildData.Load<Json, Constants>();
+
+    static readonly IPlatformService Android = Stub.Of<IPlatformService>((name, _) => name == "get_CurrentPlatformType" ? PlatformType.Android : null);
 
     [Fact]
     public void A_card_awaiting_activation_asks_the_customer_to_call()
@@ -175,5 +178,19 @@ public class CardJobTests
         new CheckRecentTransactionsViewModel(messenger, Stub.Of<IPlatformService>(), api).DontRecogniseCommand.Execute(null);
 
         Assert.DoesNotContain(opened, m => m.ViewType == typeof(CallUsFraudViewModel));
+    }
+
+    [Fact]
+    public void The_card_details_load_the_collection_details_with_the_PIN_view_off()
+    {
+        var loads = 0;
+        var api = Stub.Of<ILanmerixApi>((name, _) => { loads += name == "GetIncollectionDetailsV2" ? 1 : 0; return null; });
+        Feature.ViewPin.Disable();
+        var vm = new ManageMyCardViewModel(new DefaultMessengerHub(), Android, api, Stub.Of<IWalletService>());
+        Feature.ViewPin.Enable();
+
+        vm.OnAppearingAsync().Wait();
+
+        Assert.Equal(1, loads);
     }
 }
