@@ -137,6 +137,7 @@ public class ManageMyCardViewModel : LostAndStolenBaseViewModel
                 // IsCardInTheWallet keeps its previous value.
                 if (!string.IsNullOrEmpty(cardNumber))
                     this.IsCardInTheWallet = await this.walletService.HasCardBeenAddedToWalletAsync(cardNumber);
+                this.walletService.StatusChanged -= this.OnWalletServiceStatusChanged;
                 this.walletService.StatusChanged += this.OnWalletServiceStatusChanged;
                 await this.walletService.InitAsync();
                 this.SuccessTitleText = this.platformService.CurrentPlatformType == PlatformType.Android ? Strings.GoogleSuccessTitleText : Strings.AppleSuccessTitleText;

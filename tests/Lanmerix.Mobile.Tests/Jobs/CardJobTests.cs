@@ -193,4 +193,24 @@ public class CardJobTests
 
         Assert.Equal(1, loads);
     }
+
+    [Fact]
+    public void Manage_my_card_listens_to_the_wallet_once_however_often_it_appears_and_not_once_disposed()
+    {
+        Delegate handlers = null;
+        var wallet = Stub.Of<IWalletService>((name, args) =>
+        {
+            handlers = name == "add_StatusChanged" ? Delegate.Combine(handlers, (Delegate)args[0]) : name == "remove_StatusChanged" ? Delegate.Remove(handlers, (Delegate)args[0]) : handlers;
+            return null;
+        });
+        var messenger = new DefaultMessengerHub();
+        var vm = new ManageMyCardViewModel(messenger, Android, new MockLanmerixApi(Android, messenger, new ScenarioApplier()), wallet);
+
+        vm.OnAppearingAsync().Wait();
+        vm.OnAppearingAsync().Wait();
+        Assert.Single(handlers.GetInvocationList());
+
+        vm.Dispose();
+        Assert.Null(handlers);
+    }
 }
