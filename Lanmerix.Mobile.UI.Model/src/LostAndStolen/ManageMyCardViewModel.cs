@@ -37,9 +37,9 @@ public class ManageMyCardViewModel : LostAndStolenBaseViewModel
         {
             if (this.platformService.CurrentPlatformType == PlatformType.Android)
             {
-                return FeatureExtension.IsEnabled(Feature.WalletGoogle) && walletService.IsWalletAvailable && IsEligible;
+                return FeatureExtension.IsEnabled(Feature.WalletGoogle) && walletService?.IsWalletAvailable == true && IsEligible;
             }
-            return FeatureExtension.IsEnabled(Feature.WalletApple) && walletService.IsWalletAvailable && IsEligible;
+            return FeatureExtension.IsEnabled(Feature.WalletApple) && walletService?.IsWalletAvailable == true && IsEligible;
         }
     }
     private readonly IWalletService walletService;
@@ -87,6 +87,7 @@ public class ManageMyCardViewModel : LostAndStolenBaseViewModel
     public ManageMyCardViewModel(IMessengerHub messenger, IPlatformService platformService, ILanmerixApi api) : base(messenger, platformService, api)
     {
         this.api = api;
+        this.platformService = platformService;
     }
 
     public override async Task OnAppearingAsync()
@@ -130,7 +131,7 @@ public class ManageMyCardViewModel : LostAndStolenBaseViewModel
             }
             // The wallet lookup and subscription run only when the current platform's own wallet
             // feature is enabled. Android uses the Google flag and iOS the Apple flag.
-            if ((this.platformService.CurrentPlatformType == PlatformType.Android && FeatureExtension.IsEnabled(Feature.WalletGoogle)) || (this.platformService.CurrentPlatformType == PlatformType.iOS && FeatureExtension.IsEnabled(Feature.WalletApple)))
+            if (this.walletService != null && ((this.platformService.CurrentPlatformType == PlatformType.Android && FeatureExtension.IsEnabled(Feature.WalletGoogle)) || (this.platformService.CurrentPlatformType == PlatformType.iOS && FeatureExtension.IsEnabled(Feature.WalletApple))))
             {
                 var cardNumber = CardDetailsResult?.CardLast4Digits ?? string.Empty;
                 // No last-four digits means there is nothing to match against the wallet, so
@@ -470,7 +471,7 @@ public class ManageMyCardViewModel : LostAndStolenBaseViewModel
         }
 
         // Undoes the StatusChanged subscription made in OnAppearingAsync.
-        if (disposing)
+        if (disposing && this.walletService != null)
         {
             this.walletService.StatusChanged -= this.OnWalletServiceStatusChanged;
         }

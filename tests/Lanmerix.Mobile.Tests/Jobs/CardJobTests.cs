@@ -213,4 +213,16 @@ public class CardJobTests
         vm.Dispose();
         Assert.Null(handlers);
     }
+
+    [Fact]
+    public void Manage_my_card_without_a_wallet_service_appears_offers_no_wallet_and_is_disposed()
+    {
+        var messenger = new DefaultMessengerHub();
+        var vm = new ManageMyCardViewModel(messenger, Android, new MockLanmerixApi(Android, messenger, new ScenarioApplier()));
+
+        vm.OnAppearingAsync().Wait();
+
+        Assert.False(vm.IsWalletAvailable);
+        vm.Dispose();
+    }
 }
