@@ -435,13 +435,13 @@ public class ManageMyCardViewModel : LostAndStolenBaseViewModel
 
     public CardDetailsResult CardDetailsResult { get; set; } = null;
     /// <summary>
-    /// Wallet availability can change after load, so the bound property and the command's enabled
-    /// state are refreshed.
+    /// Wallet availability can change after load, so the bound property is refreshed, and the
+    /// command's enabled state when the command is a Command.
     /// </summary>
     private void OnWalletServiceStatusChanged(object sender, WalletServiceStatusChangedEventArgs e)
     {
         this.OnPropertyChanged(nameof(this.IsWalletAvailable));
-        (this.AddWalletCommand as Microsoft.Maui.Controls.Command).ChangeCanExecute();
+        (this.AddWalletCommand as Microsoft.Maui.Controls.Command)?.ChangeCanExecute();
     }
     public CardProvisioningResult CardProvisioningResult
     {

@@ -209,6 +209,7 @@ public class CardJobTests
         vm.OnAppearingAsync().Wait();
         vm.OnAppearingAsync().Wait();
         Assert.Single(handlers.GetInvocationList());
+        handlers.DynamicInvoke(wallet, new WalletServiceStatusChangedEventArgs());
 
         vm.Dispose();
         Assert.Null(handlers);
