@@ -20,10 +20,7 @@ public class CardJobTests
     static string Date(int days) => DateTime.Today.AddDays(days).ToString("ddMMyyyy");
 
     // The view models read the embedded Constants.json.
-    class Constants : BuildConstantsData { public override string ClientId => null; }
-    class Json : BuildDataJson<Constants> { }
-
-    public CardJobTests() => BuildData.Load<Json, Constants>();
+    public CardJobTests() => BuildData.Load<LanmerixBuildDataJson, LanmerixBuildConstants>();
 
     static readonly IPlatformService Android = Stub.Of<IPlatformService>((name, _) => name == "get_CurrentPlatformType" ? PlatformType.Android : null);
 

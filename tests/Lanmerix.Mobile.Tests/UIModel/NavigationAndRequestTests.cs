@@ -79,17 +79,14 @@ public class NavigationAndRequestTests
         Assert.Equal(2, opened.Count);
     }
 
-    // The account summary reads its feature switches from the embedded Constants.json.
-    class Constants : BuildConstantsData { public override string ClientId => null; }
-    class Json : BuildDataJson<Constants> { }
-
     [Theory]
     [InlineData("ProductOffer")]
     [InlineData("BalanceTransferOffer")]
     [InlineData("LoanReferral")]
     public void The_account_summary_stays_loaded_when_an_offer_request_fails(string request)
     {
-        BuildData.Load<Json, Constants>();
+        // The account summary reads its feature switches from the embedded Constants.json.
+        BuildData.Load<LanmerixBuildDataJson, LanmerixBuildConstants>();
         var api = new MockLanmerixApi(null, messenger, new ScenarioApplier());
         // The offer popup request answers a server error; an offer lookup with no canned reply faults.
         typeof(ApiState).GetProperty(request).SetValue(api.State, request == "ProductOffer" ? MockApiResult.Error<Productoffer>(ResultStatus.ServerError) : null);
